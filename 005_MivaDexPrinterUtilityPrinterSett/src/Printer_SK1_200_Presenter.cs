@@ -1,0 +1,69 @@
+using System;
+using MivaDex.PrinterUtility.PrinterUtilityFn;
+
+namespace MivaDex.PrinterUtility.PrinterSettingsFn
+{
+    /// <summary>
+    /// Presenter variant of the kiosk model. Its switches 1 to 4 match the plain model, it adds
+    /// presenter entries on switches 5 and 6, and it has only a guide entry on switch 24.
+    /// </summary>
+    internal class Printer_SK1_200_Presenter : PrinterSupportedSettingInfo
+
+    {
+        public Printer_SK1_200_Presenter(IPrinterConnection printerConnection)
+        {
+            this.printerConnection = printerConnection;
+
+            if (printerConnection.PrinterEmulation == PrinterEmulationType.StarLine)
+            {
+                AppendSupportedSetting_StarLineMode();
+            }
+        }
+
+        private void AppendSupportedSetting_StarLineMode()
+        {
+            // Top margin adjustment defaults to 7, as on the plain model.
+            supportedSettings.Add(new SettingBaseInfo(1, SettingValue.AdjustTopMargin, Properties.Resources.Setting1_Adjust_TopMargin_Title, 7));
+            supportedSettings.Add(new SettingBaseInfo(1, SettingValue.BlackMarkSK1, Properties.Resources.Setting1_BlackMarkSK1_Title));
+            supportedSettings.Add(new SettingBaseInfo(1, SettingValue.ZeroChr, Properties.Resources.Setting1_Zero_Character_Title));
+            supportedSettings.Add(new SettingBaseInfo(1, SettingValue.InternationalChrPage, Properties.Resources.Setting1_International_Chr_Title, Convert.ToUInt16(InternationalChr_Page.Japanese)));
+            // Print speed uses a bare 112 mask with default 5.
+            supportedSettings.Add(new SettingBaseInfo(2, 112, Properties.Resources.Setting2_Print_Speed_Title, 5));
+            supportedSettings.Add(new SettingBaseInfo(2, SettingValue.PrintDensity, Properties.Resources.Setting2_Print_Density_Title, 4));
+            // The code page default is the raw value 7, not an enum member.
+            supportedSettings.Add(new SettingBaseInfo(3, SettingValue.CharacterCodepage, Properties.Resources.Setting3_CodePage_Title, 7));
+            supportedSettings.Add(new SettingBaseInfo(3, SettingValue.AnkSize, Properties.Resources.Setting3_ANK_Character_Size_Title, Convert.ToUInt16(InitSetting_ANK_Character_Size.font_BC)));
+            supportedSettings.Add(new SettingBaseInfo(3, SettingValue.LinefeedAmount, Properties.Resources.Setting3_LineFeed_Amount_Title));
+            supportedSettings.Add(new SettingBaseInfo(4, SettingValue.PrintableArea, Properties.Resources.Setting4_Printable_Area_Title, Convert.ToUInt16(PrintableArea_SK1_200.P66_5mm)));
+            supportedSettings.Add(new SettingBaseInfo(5, SettingValue.LedSk1Off, Properties.Resources.Setting5_LED_SK1_Title));
+            // Presenter retract time shares switch 5 with the LED entry, so the two bit masks must
+            // not overlap.
+            supportedSettings.Add(new SettingBaseInfo(5, SettingValue.PresenterRetractTime, Properties.Resources.Setting5_Presenter_RetractTime_Title));
+            // The paper-in-presenter entry defaults to Yes.
+            supportedSettings.Add(new SettingBaseInfo(6, SettingValue.PaperInPresenterAtPowerOn, Properties.Resources.Setting6_Paper_InPresenter_AtPowerOn_Title, Convert.ToUInt16(PaperPresent.Yes)));
+            supportedSettings.Add(new SettingBaseInfo(6, SettingValue.AsbPresenterPaperPositionStatus, Properties.Resources.Setting6_ASB_Presenter_Paper_Position_Status_Title));
+            supportedSettings.Add(new SettingBaseInfo(6, SettingValue.PresenterMode, Properties.Resources.Setting6_PresenterMode_Title));
+            supportedSettings.Add(new SettingBaseInfo(7, SettingValue.AutomaticStatus, Properties.Resources.Setting7_Automatic_Status_Title, Convert.ToUInt16(InitSetting_AutomaticStatus.OffSK1_200)));
+            supportedSettings.Add(new SettingBaseInfo(7, SettingValue.NsbSk1, Properties.Resources.Setting7_NSB_Title, Convert.ToUInt16(InitSetting_NormallyStatusBack_SK1_200.Off)));
+            supportedSettings.Add(new SettingBaseInfo(10, SettingValue.NearendSensor, Properties.Resources.SettingA_NearEnd_Sensor_Title));
+            supportedSettings.Add(new SettingBaseInfo(11, SettingValue.PricterResetOnErrorRecovery, Properties.Resources.SettingB_PrinterResetInErrorRecovery_Title, Convert.ToUInt16(InitSetting_PrinterReset.not_printerRESET)));
+            supportedSettings.Add(new SettingBaseInfo(11, SettingValue.StatusSendingCondition, Properties.Resources.SettingB_Status_Sending_Condition_Title));
+            supportedSettings.Add(new SettingBaseInfo(11, SettingValue.SerialErrorHandling, Properties.Resources.SettingB_Serial_Error_Handling_Title));
+            supportedSettings.Add(new SettingBaseInfo(12, SettingValue.UsbSerialNumber, Properties.Resources.SettingC_Usb_SerialNo_Title));
+            // Only the presenter guide is listed on switch 24. The bezel entries of the plain
+            // model are absent.
+            supportedSettings.Add(new SettingBaseInfo(24, SettingValue.PresnterGuide, Properties.Resources.SettingO_PresenterGuide_Title));
+
+            // Serial settings are listed only for an RS232C connection, and baud rate defaults to
+            // 9600.
+            if (printerConnection.InterfaceType == InterfaceType.RS232C)
+            {
+                supportedSettings.Add(new SettingBaseInfo(31, SettingValue.StopBit, Properties.Resources.SettingV_StopBit_Title));
+                supportedSettings.Add(new SettingBaseInfo(31, SettingValue.ParityCheck, Properties.Resources.SettingV_ParityCheck_Title));
+                supportedSettings.Add(new SettingBaseInfo(31, SettingValue.DataLength, Properties.Resources.SettingV_DataLength_Title));
+                supportedSettings.Add(new SettingBaseInfo(31, SettingValue.BaudRate, Properties.Resources.SettingV_BaudRate_Title, Convert.ToUInt16(Setting_SerialBaudRate.b_9600)));
+                supportedSettings.Add(new SettingBaseInfo(31, SettingValue.BusyControl, Properties.Resources.SettingV_BusyControl_Title));
+            }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace MivaDex.Helpers.EventLog {
+    public interface IFactory {
+
+        /// <summary>
+        /// Creates an event logger.
+        /// </summary>
+        IEventLogger New_EventLogger();
+    }
+}

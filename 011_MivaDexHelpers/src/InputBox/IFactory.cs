@@ -1,0 +1,9 @@
+namespace MivaDex.Helpers.InputBox {
+    public interface IFactory {
+
+        /// <summary>
+        /// Creates an input box provider.
+        /// </summary>
+        IInputBoxProvider New_InputBoxProvider();
+    }
+}

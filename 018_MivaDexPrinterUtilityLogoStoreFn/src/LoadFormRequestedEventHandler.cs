@@ -1,0 +1,7 @@
+namespace MivaDex.PrinterUtility.LogoStoreFn
+{
+    /// <summary>
+    /// Raised when the store form is loaded.
+    /// </summary>
+    internal delegate void LoadFormRequestedEventHandler();
+}

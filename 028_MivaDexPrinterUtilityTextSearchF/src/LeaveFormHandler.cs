@@ -1,0 +1,7 @@
+namespace MivaDex.PrinterUtility.TextSearchFn
+{
+    /// <summary>
+    /// Raised when the user leaves the form.
+    /// </summary>
+    delegate void LeaveFormHandler();
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace MivaDex.PrinterUtility.WindowsPrinterQueueFn
+{
+	/// <summary>
+	/// A Delegate for Test Print Button
+	/// </summary>
+	public delegate void TestPrintEngagementForPrinterEventHandler(string name);
+}
