@@ -113,6 +113,9 @@ namespace MivaDex.StarConfigurationFormatHelpers
 
         [DataMember(Order = 1, Name = "dns")]
         public Dns NetworkPasswordProtectedDns { get; set; }
+
+        [DataMember(Order = 2, Name = "wlan")]
+        public Wlan NetworkPasswordProtectedWlan { get; set; }
     }
 
     [DataContract]

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using StarIO;
 using Resources = MivaDex.PrinterUtility.PrinterUtilityFn.Properties.Resources;
 
 namespace MivaDex.PrinterUtility.PrinterUtilityFn
@@ -63,12 +62,12 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         /// </summary>
         public static string MapDisplayValue(InterfaceType value)
         {
-            if (value == StarIO.InterfaceType.Serial) return InterfaceTypeEnumMapper.DISPLAY_SERIAL;
-            else if (value == StarIO.InterfaceType.Parallel) return InterfaceTypeEnumMapper.DISPLAY_PARALLEL;
-            else if (value == StarIO.InterfaceType.USB) return InterfaceTypeEnumMapper.DISPLAY_USB;
-            else if (value == StarIO.InterfaceType.Ethernet) return InterfaceTypeEnumMapper.DISPLAY_ETHERNET;
-            else if (value == StarIO.InterfaceType.WiFi) return InterfaceTypeEnumMapper.DISPLAY_WIFI;
-            else if (value == StarIO.InterfaceType.USB_CDC) return InterfaceTypeEnumMapper.DISPLAY_USB_CDC;
+            if (value == InterfaceType.Serial) return InterfaceTypeEnumMapper.DISPLAY_SERIAL;
+            else if (value == InterfaceType.Parallel) return InterfaceTypeEnumMapper.DISPLAY_PARALLEL;
+            else if (value == InterfaceType.USB) return InterfaceTypeEnumMapper.DISPLAY_USB;
+            else if (value == InterfaceType.Ethernet) return InterfaceTypeEnumMapper.DISPLAY_ETHERNET;
+            else if (value == InterfaceType.WiFi) return InterfaceTypeEnumMapper.DISPLAY_WIFI;
+            else if (value == InterfaceType.USB_CDC) return InterfaceTypeEnumMapper.DISPLAY_USB_CDC;
             else return InterfaceTypeEnumMapper.DISPLAY_BLUETOOTH;
         }
 
@@ -77,12 +76,12 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         /// </summary>
         public static string MapValue(InterfaceType value)
         {
-            if (value == StarIO.InterfaceType.Serial) return InterfaceTypeEnumMapper.SERIAL;
-            else if (value == StarIO.InterfaceType.Parallel) return InterfaceTypeEnumMapper.PARALLEL;
-            else if (value == StarIO.InterfaceType.USB) return InterfaceTypeEnumMapper.USB;
-            else if (value == StarIO.InterfaceType.Ethernet) return InterfaceTypeEnumMapper.ETHERNET;
-            else if (value == StarIO.InterfaceType.WiFi) return InterfaceTypeEnumMapper.WIFI;
-            else if (value == StarIO.InterfaceType.USB_CDC) return InterfaceTypeEnumMapper.USB_CDC;
+            if (value == InterfaceType.Serial) return InterfaceTypeEnumMapper.SERIAL;
+            else if (value == InterfaceType.Parallel) return InterfaceTypeEnumMapper.PARALLEL;
+            else if (value == InterfaceType.USB) return InterfaceTypeEnumMapper.USB;
+            else if (value == InterfaceType.Ethernet) return InterfaceTypeEnumMapper.ETHERNET;
+            else if (value == InterfaceType.WiFi) return InterfaceTypeEnumMapper.WIFI;
+            else if (value == InterfaceType.USB_CDC) return InterfaceTypeEnumMapper.USB_CDC;
             else return InterfaceTypeEnumMapper.BLUETOOTH;
         }
 

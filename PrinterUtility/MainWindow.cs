@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace MivaDex.PrinterUtility.PrinterUtilityFn.App
+{
+    /// <summary>
+    /// The main window: the plug-in list on the left, the selected plug-in's Display on the right.
+    /// </summary>
+    public class MainWindow : Form
+    {
+        private readonly IPrinterConnection printerConnection;
+        private readonly ListView listViewFunctions = new ListView();
+        private readonly Panel panelDisplay = new Panel();
+        private readonly ImageList imageListIcons = new ImageList();
+        private List<IPrinterUtilityFn> functions = new List<IPrinterUtilityFn>();
+
+        public MainWindow(IPrinterConnection printerConnection)
+        {
+            this.printerConnection = printerConnection;
+
+            this.Text = "Printer Utility";
+            this.ClientSize = new Size(960, 640);
+            this.imageListIcons.ImageSize = new Size(32, 32);
+            this.listViewFunctions.Dock = DockStyle.Left;
+            this.listViewFunctions.Width = 280;
+            this.listViewFunctions.View = View.Tile;
+            this.listViewFunctions.TileSize = new Size(260, 48);
+            this.listViewFunctions.LargeImageList = this.imageListIcons;
+            this.listViewFunctions.MultiSelect = false;
+            this.listViewFunctions.HideSelection = false;
+            this.listViewFunctions.Columns.Add("Title");
+            this.listViewFunctions.Columns.Add("Description");
+            this.listViewFunctions.SelectedIndexChanged += (s, e) => this.ShowSelectedFunction();
+            this.panelDisplay.Dock = DockStyle.Fill;
+            this.panelDisplay.AutoScroll = true;
+            this.Controls.Add(this.panelDisplay);
+            this.Controls.Add(this.listViewFunctions);
+            this.Load += (s, e) => this.ShowFunctionList();
+        }
+
+        /// <summary>
+        /// Creates every public class in the DLLs of the folder that implements IPrinterUtilityFn,
+        /// initializes it with the connection, leaves out those that do not support the printer,
+        /// and returns the rest in DisplayOrderRank order.
+        /// </summary>
+        public static List<IPrinterUtilityFn> LoadFunctions(string folder, IPrinterConnection printerConnection)
+        {
+            var functions = new List<IPrinterUtilityFn>();
+            foreach (var path in Directory.GetFiles(folder, "*.dll"))
+            {
+                Type[] types;
+                try
+                {
+                    types = Assembly.LoadFrom(path).GetTypes();
+                }
+                catch (Exception)
+                {
+                    continue;
+                }
+                foreach (var type in types)
+                {
+                    if (!type.IsClass || type.IsAbstract || !type.IsPublic) continue;
+                    if (!typeof(IPrinterUtilityFn).IsAssignableFrom(type)) continue;
+                    var function = (IPrinterUtilityFn)Activator.CreateInstance(type);
+                    try
+                    {
+                        function.Initialize(printerConnection);
+                    }
+                    catch (FunctionNotSupportedException)
+                    {
+                        continue;
+                    }
+                    functions.Add(function);
+                }
+            }
+            return functions.OrderBy(f => f.DisplayOrderRank).ToList();
+        }
+
+        private void ShowFunctionList()
+        {
+            this.functions = LoadFunctions(Path.GetDirectoryName(Application.ExecutablePath), this.printerConnection);
+            this.listViewFunctions.Items.Clear();
+            this.imageListIcons.Images.Clear();
+            foreach (var function in this.functions)
+            {
+                this.imageListIcons.Images.Add(function.Icon ?? new Bitmap(32, 32));
+                var item = new ListViewItem(new[] { function.Title, function.Description }, this.imageListIcons.Images.Count - 1);
+                this.listViewFunctions.Items.Add(item);
+            }
+            if (this.listViewFunctions.Items.Count > 0) this.listViewFunctions.Items[0].Selected = true;
+        }
+
+        private void ShowSelectedFunction()
+        {
+            if (this.listViewFunctions.SelectedIndices.Count == 0) return;
+            var display = this.functions[this.listViewFunctions.SelectedIndices[0]].Display;
+            this.panelDisplay.Controls.Clear();
+            if (display == null) return;
+            display.Dock = DockStyle.Fill;
+            this.panelDisplay.Controls.Add(display);
+        }
+    }
+}

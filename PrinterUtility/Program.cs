@@ -1,0 +1,19 @@
+using System;
+using System.Windows.Forms;
+
+namespace MivaDex.PrinterUtility.PrinterUtilityFn.App
+{
+    /// <summary>
+    /// Starts the printer utility: visual styles, then the main window.
+    /// </summary>
+    static class Program
+    {
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new MainWindow(new PrinterConnection()));
+        }
+    }
+}
