@@ -83,5 +83,14 @@ namespace MivaDex.PrinterUtility.NetworkPrinterDiscovery
             // A reply whose protocol text matches none of the known names yields no entry at all.
             get;
         }
+
+        /// <summary>
+        /// The name that tells apart printers with the same address and model, or empty when the
+        /// reply carries none.
+        /// </summary>
+        string IdentificationName
+        {
+            get;
+        }
     }
 }

@@ -44,5 +44,21 @@ namespace MivaDex.PrinterUtility.NetworkPrinterDiscovery
         /// Link local.
         /// </summary>
         LinkLocal = 7,
+
+        /// <summary>
+        /// Any other protocol.
+        /// </summary>
+        Other = 8,
+
+        /// <summary>
+        /// The printer answered but did not obtain its IP address; such an entry is listed
+        /// with " *".
+        /// </summary>
+        Icmp = 9,
+
+        /// <summary>
+        /// An IPv6 record.
+        /// </summary>
+        IP6 = 10,
     }
 }

@@ -92,5 +92,14 @@ namespace MivaDex.PrinterUtility.NetworkPrinterDiscovery
             get { return ipProtocol; }
         }
 
+        /// <summary>
+        /// The discovery reply that PrinterDiscoverer parses has no identification field, so this
+        /// is always empty.
+        /// </summary>
+        string INetworkPrinterData.IdentificationName
+        {
+            get { return string.Empty; }
+        }
+
     }
 }

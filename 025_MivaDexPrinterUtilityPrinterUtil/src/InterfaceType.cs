@@ -13,12 +13,16 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         Parallel,
         USB,
         Ethernet,
+        Network = Ethernet,
         WiFi,
         Bluetooth,
         USB_CDC,
+        UsbCdc = USB_CDC,
         /// <summary>
         /// NotSet is fixed at 999 so that adding new types before it leaves its value unchanged.
         /// </summary>
-        NotSet = 999
+        NotSet = 999,
+        Undefined = NotSet,
+        iOS
     }
 }

@@ -9,7 +9,14 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         /// StarLineMode is 0 and so is the default emulation.
         /// </summary>
         StarLineMode,
+        Star_Line = StarLineMode,
+        Default = StarLineMode,
+        StarLine = StarLineMode,
+        StarPRNT = StarLineMode,
         StarPageMode,
-        ESCPOS
+        StarPage = StarPageMode,
+        ESCPOS,
+        STAR_PRESTIGE,
+        Star_Dot_Impact
     }
 }

@@ -123,6 +123,10 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         public const String MCL21 = "MCL21";
         public const String MCL21_Driver = "Star MCL21";
         public const String MCD10 = "MCD10";
+        public const String Line42WithKanjiUns = "Line 42 with Kanji (UnS)";
+        public const String Line80WithKanji = "Line 80 with Kanji";
+        public const String Line80WithGroundUns = "Line 80 with Ground (UnS)";
+        public const String Page = "Page";
 
         /// <summary>
         /// The constructor is private because the class only has static members and is never
@@ -201,7 +205,11 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
                     SK5_31_Presenter,
                     BSC10II,
                     MCL21,
-                    MCD10
+                    MCD10,
+                    Line42WithKanjiUns,
+                    Line80WithKanji,
+                    Line80WithGroundUns,
+                    Page
                 };
             }
         }
@@ -432,6 +440,18 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
 
                 case PrinterModel.MCD10:
                     return MCD10;
+
+                case PrinterModel.Line42WithKanjiUns:
+                    return Line42WithKanjiUns;
+
+                case PrinterModel.Line80WithKanji:
+                    return Line80WithKanji;
+
+                case PrinterModel.Line80WithGroundUns:
+                    return Line80WithGroundUns;
+
+                case PrinterModel.Page:
+                    return Page;
 
                 default:
                     throw new ArgumentOutOfRangeException(nameof(value));
@@ -767,6 +787,18 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
 
                 case MCD10:
                     return PrinterModel.MCD10;
+
+                case Line42WithKanjiUns:
+                    return PrinterModel.Line42WithKanjiUns;
+
+                case Line80WithKanji:
+                    return PrinterModel.Line80WithKanji;
+
+                case Line80WithGroundUns:
+                    return PrinterModel.Line80WithGroundUns;
+
+                case Page:
+                    return PrinterModel.Page;
 
                 default:
                     throw new ArgumentOutOfRangeException(nameof(value));

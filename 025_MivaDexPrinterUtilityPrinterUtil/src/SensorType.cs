@@ -9,6 +9,7 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         /// NoUse is 0, so it is the default sensor type.
         /// </summary>
         NoUse,
+        None = NoUse,
         BlackMark,
         Gap
     }

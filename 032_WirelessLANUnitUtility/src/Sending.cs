@@ -48,7 +48,7 @@ namespace WirelessLANUnitUtility
     /// プリンタ設定の取得コマンドをプリンタへ送信し、プリンタ情報を取得します。
     /// </summary>
     /// <returns></returns>
-    public async Task<Dictionary<PrinterInformation, string>> FetchPrinterInformationCommandAsync(int timeout = 20000)
+    public async Task<Dictionary<MivaDex.StarCommandManager.Command.PrinterInformation, string>> FetchPrinterInformationCommandAsync(int timeout = 20000)
     {
       // Any failure surfaces as the single resource-message exception thrown by
       // ExecutePrinterCommandAsync.

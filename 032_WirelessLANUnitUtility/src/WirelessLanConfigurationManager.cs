@@ -449,7 +449,7 @@ namespace WirelessLANUnitUtility
 			// 製番を取得
 			var result = this.StarPrinter.FetchPrinterInformationCommandAsync(20000).Result;
 
-			var productSerialNumber = result[PrinterInformation.ProductSerialNumber];
+			var productSerialNumber = result[MivaDex.StarCommandManager.Command.PrinterInformation.ProductSerialNumber];
 
 			//＜画面表示するためのデータを格納＞
 			var builder = new WirelesslanTroubleShootingBuilder()

@@ -57,6 +57,7 @@ namespace MivaDex.StarIO
             OffLine = Bit(2, 0x08);
             CoverOpen = Bit(2, 0x20);
             ReceiptPaperEmpty = Bit(5, 0x08);
+            PaperSeparatorError = Bit(4, 0x08);
             CleaningNotification = Bit(9, 0x02);
             PartsReplacementNotification = Bit(9, 0x04);
         }
@@ -66,6 +67,8 @@ namespace MivaDex.StarIO
         public bool CoverOpen { get; }
 
         public bool ReceiptPaperEmpty { get; }
+        /// <summary>The label gap or black mark was not found (status byte 3, bit 3).</summary>
+        public bool PaperSeparatorError { get; }
 
         public bool CleaningNotification { get; }
 

@@ -24,7 +24,9 @@ namespace MivaDex.Helpers.CommandBuilders
             /// Black is the only colour BuildLogoStoreCommand2 accepts; any other value throws
             /// NotSupportedException.
             /// </summary>
-            Black = 0
+            Black = 0,
+            Mono = Black,
+            K_BLACK = Black
         }
 
         /// <summary>
@@ -40,7 +42,10 @@ namespace MivaDex.Helpers.CommandBuilders
             FullCut,
             PartialCut,
             FullCutWithFeed,
-            PartialCutWithFeed
+            PartialCutWithFeed,
+            FeedCut = FullCutWithFeed,
+            Partial = PartialCut,
+            SemiCutWithFeed = PartialCutWithFeed
         }
 
         /// <summary>

@@ -634,7 +634,8 @@ namespace MivaDex.Helpers.CommandBuilders {
         #region Nested types
 
         public enum ColorType {
-            Black
+            Black,
+            Mono = Black
         }
 
         public enum CutType {
@@ -642,7 +643,10 @@ namespace MivaDex.Helpers.CommandBuilders {
             FullCut,
             PartialCut,
             FullCutWithFeed,
-            PartialCutWithFeed
+            PartialCutWithFeed,
+            CutFeed = FullCutWithFeed,
+            Partial = PartialCut,
+            SemiCutWithFeed = PartialCutWithFeed
         }
 
         public enum FeedType {

@@ -24,7 +24,8 @@ namespace MivaDex.Helpers.CommandBuilders
         public enum CutType
         {
             NoCut = 0,
-            FullCutWithFeed
+            FullCutWithFeed,
+            CutFeed = FullCutWithFeed
         }
 
         #endregion

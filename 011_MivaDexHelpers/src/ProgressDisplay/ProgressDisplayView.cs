@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -262,6 +263,13 @@ namespace MivaDex.Helpers.ProgressDisplay
 			if (IsDisposed)
 				return;
 
+			// A worker that finished before the dialog was shown has already asked to close it.
+			lock (closeLock)
+			{
+				if (closeRequested)
+					return;
+			}
+
 			if (InvokeRequired)
 			{
 				Invoke(new MethodInvoker(delegate() { StartPosition = FormStartPosition.CenterParent; ShowDialog(owner); }));
@@ -282,6 +290,12 @@ namespace MivaDex.Helpers.ProgressDisplay
 			if (IsDisposed)
 				return;
 
+			lock (closeLock)
+			{
+				if (closeRequested)
+					return;
+			}
+
 			if (InvokeRequired)
 			{
 				Invoke(new MethodInvoker(delegate() { StartPosition = FormStartPosition.CenterParent; ShowDialog(parent); }));
@@ -297,6 +311,17 @@ namespace MivaDex.Helpers.ProgressDisplay
 		{
 			// Cleared before closing so that FormClosing does not cancel this programmatic close.
 			UserClose = false;
+
+			// Until the dialog has been shown, the close is only recorded: Show then returns at
+			// once, or OnShown closes the dialog that is already opening. Closing a form whose
+			// window is still being made, from another thread, can be lost, and the caller's
+			// Show would then never return.
+			lock (closeLock)
+			{
+				closeRequested = true;
+				if (!shown)
+					return;
+			}
 			
 			if (InvokeRequired)
 			{
@@ -324,6 +349,24 @@ namespace MivaDex.Helpers.ProgressDisplay
 		#endregion "IProgressDisplay"
 
 		#region "Events"
+
+		/// <summary>
+		/// Closes at once when a close was asked for before the dialog appeared.
+		/// </summary>
+		protected override void OnShown(EventArgs e)
+		{
+			base.OnShown(e);
+
+			bool closeNow;
+			lock (closeLock)
+			{
+				shown = true;
+				closeNow = closeRequested;
+			}
+
+			if (closeNow)
+				Close();
+		}
 		
 		/// <summary>
 		/// Cancels only user-initiated closes while UserClose is set. Closes by the system or the
@@ -342,6 +385,10 @@ namespace MivaDex.Helpers.ProgressDisplay
 		IWin32Window parent;
 		
 		bool UserClose;
+
+		readonly object closeLock = new object();
+		bool closeRequested;
+		bool shown;
 
 		#endregion "Fields"
 	}

@@ -66,12 +66,12 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
             // shown.
             bool IsReplacement = false;
 
-            if (status.CleaningNotification == true)
+            if (status?.CleaningNotification == true)
             {
                 IsReplacement = false;
             }
 
-            if (status.PartsReplacementNotification == true)
+            if (status?.PartsReplacementNotification == true)
             {
                 IsReplacement = true;
             }

@@ -1,7 +1,8 @@
 namespace MivaDex.StarCommandManager.Command
 {
     /// <summary>
-    /// Printer information item indexes, contiguous from 0 to 28. The numbering is separate from
+    /// Printer information item indexes, contiguous from 0 to 35 (Model and ModelName are other
+    /// names of PrinterModel). The numbering is separate from
     /// FactoryInformation; for example, ProductSerialNumber is 2 here and 5 there.
     /// </summary>
     public enum PrinterInformation
@@ -34,6 +35,15 @@ namespace MivaDex.StarCommandManager.Command
         ScfCrcCurrent = 25,  // Current SCF CRC
         ScfCrcFactory = 26,  // Factory SCF CRC
         ScfCrcDefault = 27,  // SCF CRC default value
-        PrinterModel = 28    // Printer model
+        PrinterModel = 28,   // Printer model
+        BluetoothLeDeviceName = 29,  // Bluetooth LE device name
+        BluetoothLeAddress = 30,  // Bluetooth LE address
+        WirelessLanDeviceName = 31,  // Wireless LAN device name
+        WirelessLanMacAddress = 32,  // Wireless LAN MAC address
+        WirelessLanModuleName = 33,  // Wireless LAN module name
+        WirelessLanChanel = 34,  // Wireless LAN channel
+        WirelessLanFirmwareVersion = 35,  // Wireless LAN firmware version
+        Model = PrinterModel,
+        ModelName = PrinterModel
     }
 }

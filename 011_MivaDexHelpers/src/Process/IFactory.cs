@@ -1,0 +1,10 @@
+namespace MivaDex.Helpers.Process
+{
+	public interface IFactory
+	{
+		/// <summary>
+		/// Creates a starter for processes and shell verbs.
+		/// </summary>
+		IProcessStarter New_ProcessStarter();
+	}
+}

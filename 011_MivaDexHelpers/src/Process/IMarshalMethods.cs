@@ -1,0 +1,7 @@
+namespace MivaDex.Helpers.Process
+{
+	internal interface IMarshalMethods
+	{
+		int GetLastWin32Error();
+	}
+}

@@ -1,0 +1,9 @@
+namespace MivaDex.Helpers.WindowControl
+{
+	public interface IManagedWindow
+	{
+		void SetWindowStateNormal();
+
+		void SetWindowToForground();
+	}
+}

@@ -1,0 +1,408 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Resources;
+using System.Threading;
+using System.Windows.Forms;
+using MivaDex.PrinterUtility.PrinterUtilityFn;
+using MivaDex.PrinterUtility.PrinterUtilityFn.App;
+using Xunit;
+
+namespace PrinterUtility.Tests
+{
+    /// <summary>
+    /// 020 MaintenanceFn and 003 ConnectPrinterNetworkUtilityFn, joined as the host joins them: the
+    /// plug-in is initialized with a real PrinterConnection and its Display shown in a window. The
+    /// printer is a loopback TcpListener; the shell's URL opener is stubs/xdg-open.
+    /// </summary>
+    public class MaintenanceAndNetworkUtilityFnTests
+    {
+        private const int Wait = 20000;
+        private static readonly byte[] LedOffReplacement = { 0x1B, 0x1D, 0x29, 0x4D, 0x02, 0x00, 0x30, 0x01 };
+        private static readonly string UrlLog = Path.Combine(Path.GetTempPath(), "pu-xdg-open-" + Guid.NewGuid().ToString("N") + ".log");
+
+        private static readonly ResourceManager Maintenance = new ResourceManager("MivaDex.PrinterUtility.MaintenanceFn.Properties.Resources", typeof(MaintenanceFn).Assembly);
+        private static readonly ResourceManager CloudSettings = new ResourceManager("MivaDex.PrinterUtility.ConnectPrinterNetworkUtilityFn.Properties.Resource", typeof(ConnectPrinterNetworkUtilityFn).Assembly);
+
+        static MaintenanceAndNetworkUtilityFnTests()
+        {
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "PrinterUtility.sln"))) root = Path.GetDirectoryName(root);
+            Environment.SetEnvironmentVariable("PATH", Path.Combine(root, "stubs") + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+            Environment.SetEnvironmentVariable("XDG_OPEN_LOG", UrlLog);
+        }
+
+        [Theory]
+        [InlineData(PrinterModel.JK205A, 0x04, 1, "https://www.vendor.example/mclabel3-rep.html?=a8", "String_Completed_parts_replacement")]
+        [InlineData(PrinterModel.MCLabel2, 0x02, 0, "https://www.vendor.example/mclabel2-cle.html?p=a6", "String_Completed_parts_cleaning")]
+        public void Maintenance_OpensThePageTheNotificationFlagsSelect(PrinterModel model, byte flags, int tab, string url, string checkBoxText)
+        {
+            using (var printer = new LoopbackPrinter(flags))
+            using (var ui = new UiHost(MaintenancePage(model, printer.Port)))
+            {
+                ui.WaitFor(() => ui.Find<TabControl>("tabControl1").SelectedIndex == tab && ui.Find<CheckBox>("checkBox_Complete").Text == Maintenance.GetString(checkBoxText) && !ui.ProgressShown());
+                Assert.Equal(url, ui.Get(() => ui.Find<LinkLabel>("linkLabel_detail_url").Links[0].LinkData));
+                Assert.False(ui.Get(() => ui.Find<Button>("btn_Apply").Enabled));
+                Assert.True(printer.Received.Contains(new byte[] { 0x1B, 0x06, 0x01 }));
+                ui.AssertNoErrors();
+            }
+        }
+
+        [Fact]
+        public void Maintenance_TickCompletedAndApply_SendsTheLedOffCommand()
+        {
+            using (var printer = new LoopbackPrinter(0x04))
+            using (var ui = new UiHost(MaintenancePage(PrinterModel.JK205A, printer.Port)))
+            {
+                ui.WaitFor(() => ui.Find<TabControl>("tabControl1").SelectedIndex == 1 && !ui.ProgressShown());
+                ui.Do(() => ui.Find<CheckBox>("checkBox_Complete").Checked = true);
+                Assert.True(ui.Get(() => ui.Find<Button>("btn_Apply").Enabled));
+
+                ui.Later(() => ui.Find<Button>("btn_Apply").PerformClick());
+                Form success = ui.WaitForDialog(Maintenance.GetString("String_MessageBoxCaption_Success"));
+                Assert.True(printer.Received.Contains(LedOffReplacement));
+                ui.Click(success, "OK");
+                ui.WaitFor(() => !ui.ProgressShown());
+                ui.AssertNoErrors();
+            }
+        }
+
+        [Fact]
+        public void Maintenance_PrinterNotAnswering_OffersRetryOrCancel()
+        {
+            using (var printer = new LoopbackPrinter(0x04))
+            using (var ui = new UiHost(MaintenancePage(PrinterModel.JK205A, DeadPort())))
+            {
+                // Reading the status: the host's Retry/Cancel box; Cancel leaves the cleaning page.
+                ui.Click(ui.WaitForDialogWith("Retry"), "Cancel");
+                ui.WaitFor(() => !ui.ProgressShown() && ui.Find<CheckBox>("checkBox_Complete").Text == Maintenance.GetString("String_Completed_parts_cleaning"));
+
+                // Apply: the plug-in's own box; Retry once the printer answers sends the command.
+                ui.Do(() => ui.Find<CheckBox>("checkBox_Complete").Checked = true);
+                ui.Later(() => ui.Find<Button>("btn_Apply").PerformClick());
+                Form failure = ui.WaitForDialog(Maintenance.GetString("String_MessageBoxCaption_Failure"));
+                Environment.SetEnvironmentVariable("STARIO_TCP_PORT", printer.Port.ToString());
+                ui.Click(failure, "Retry");
+                ui.Click(ui.WaitForDialog(Maintenance.GetString("String_MessageBoxCaption_Success")), "OK");
+                ui.WaitFor(() => !ui.ProgressShown());
+                Assert.True(printer.Received.Contains(new byte[] { 0x1B, 0x1D, 0x29, 0x4D, 0x02, 0x00, 0x30, 0x00 }));
+
+                // Apply again without a printer: Cancel ends it and nothing more is sent.
+                int sent = printer.Received.Length;
+                Environment.SetEnvironmentVariable("STARIO_TCP_PORT", DeadPort().ToString());
+                ui.Later(() => ui.Find<Button>("btn_Apply").PerformClick());
+                ui.Click(ui.WaitForDialog(Maintenance.GetString("String_MessageBoxCaption_Failure")), "Cancel");
+                ui.WaitFor(() => !ui.ProgressShown());
+                Assert.Equal(sent, printer.Received.Length);
+                ui.AssertNoErrors();
+            }
+        }
+
+        [Fact(Skip = "Mono 6.8 never hands a URL to xdg-open (mono/mono#19836): Process.Start(url) throws Win32Exception")]
+        public void Maintenance_LinkOpensItsUrl()
+        {
+            using (var printer = new LoopbackPrinter(0x04))
+            using (var ui = new UiHost(MaintenancePage(PrinterModel.JK205A, printer.Port)))
+            {
+                ui.WaitFor(() => ui.Find<TabControl>("tabControl1").SelectedIndex == 1 && !ui.ProgressShown());
+                ui.Later(() => ClickLink(ui.Find<LinkLabel>("linkLabel_detail_url")));
+                ui.WaitFor(() => OpenedUrls().Contains("https://www.vendor.example/mclabel3-rep.html?=a8"));
+                ui.AssertNoErrors();
+            }
+        }
+
+        [Fact]
+        public void ConnectPrinterNetwork_BSC10IIOnLan_OpensWithItsDescription()
+        {
+            IPrinterUtilityFn other = new ConnectPrinterNetworkUtilityFn();
+            Assert.Throws<FunctionNotSupportedException>(() => other.Initialize(Connection(PrinterModel.MCL32, InterfaceType.Ethernet, "TCP:127.0.0.1")));
+
+            IPrinterUtilityFn fn = new ConnectPrinterNetworkUtilityFn();
+            using (var ui = new UiHost(() => { fn.Initialize(Connection(PrinterModel.BSC10II, InterfaceType.Ethernet, "TCP:127.0.0.1")); return fn.Display; }))
+            {
+                Assert.Equal(CloudSettings.GetString("CloudSettingsFn_Title"), fn.Title);
+                Assert.Equal(CloudSettings.GetString("CloudSettingsFn_Description_BSC10II"), fn.Description);
+                Assert.NotNull(fn.Icon);
+                Assert.Equal(190, fn.DisplayOrderRank);
+                Assert.Equal(CloudSettings.GetString("WebConfigurationLinkLabelText"), ui.Get(() => ui.Find<LinkLabel>("webConfigLinkLabel").Text));
+                ui.AssertNoErrors();
+            }
+        }
+
+        [Fact(Skip = "Mono 6.8 never hands a URL to xdg-open (mono/mono#19836): Process.Start(url) throws Win32Exception")]
+        public void ConnectPrinterNetwork_LinkOpensThePrintersCloudPage()
+        {
+            IPrinterUtilityFn fn = new ConnectPrinterNetworkUtilityFn();
+            using (var ui = new UiHost(() => { fn.Initialize(Connection(PrinterModel.BSC10II, InterfaceType.Ethernet, "TCP:127.0.0.1")); return fn.Display; }))
+            {
+                ui.Later(() => ClickLink(ui.Find<LinkLabel>("webConfigLinkLabel")));
+                ui.WaitFor(() => OpenedUrls().Contains("http://127.0.0.1/html/cloudserv.htm"));
+                ui.AssertNoErrors();
+            }
+        }
+
+        [Fact]
+        public void ConnectPrinterNetwork_NonLanPort_ShowsTheWarning()
+        {
+            IPrinterUtilityFn fn = new ConnectPrinterNetworkUtilityFn();
+            using (var ui = new UiHost(() => { fn.Initialize(Connection(PrinterModel.BSC10II, InterfaceType.USB, "USBPRN:Star BSC10II")); return fn.Display; }))
+            {
+                int opened = OpenedUrls().Length;
+                ui.Later(() => ClickLink(ui.Find<LinkLabel>("webConfigLinkLabel")));
+                ui.Click(ui.WaitForDialog(CloudSettings.GetString("Msg_Warning_Title")), "OK");
+                Thread.Sleep(500);
+                Assert.Equal(opened, OpenedUrls().Length);
+                ui.AssertNoErrors();
+            }
+        }
+
+        private static Func<Control> MaintenancePage(PrinterModel model, int printerPort)
+        {
+            Environment.SetEnvironmentVariable("STARIO_TCP_PORT", printerPort.ToString());
+            IPrinterUtilityFn fn = new MaintenanceFn();
+            return () =>
+            {
+                var connection = Connection(model, InterfaceType.Ethernet, "TCP:127.0.0.1");
+                connection.PrinterEmulation = PrinterEmulation.StarPRNT;
+                fn.Initialize(connection);
+                return fn.Display;
+            };
+        }
+
+        private static PrinterConnection Connection(PrinterModel model, InterfaceType interfaceType, string portName)
+        {
+            return new PrinterConnection { PrinterModel = model, InterfaceType = interfaceType, PortName = portName };
+        }
+
+        private static int DeadPort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        private static void ClickLink(LinkLabel label)
+        {
+            typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(label, new object[] { new LinkLabelLinkClickedEventArgs(label.Links[0]) });
+        }
+
+        private static string[] OpenedUrls()
+        {
+            return File.Exists(UrlLog) ? File.ReadAllLines(UrlLog) : new string[0];
+        }
+
+        /// <summary>The printer: records every byte, answers ESC ACK SOH with a 10-byte ASB whose tenth byte holds the maintenance flags.</summary>
+        private sealed class LoopbackPrinter : IDisposable
+        {
+            private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            private readonly List<byte> received = new List<byte>();
+            private readonly byte[] asb;
+
+            public LoopbackPrinter(byte flags)
+            {
+                asb = new byte[] { 0x25, 0, 0, 0, 0, 0, 0, 0, 0, flags };
+                listener.Start();
+                new Thread(Serve) { IsBackground = true }.Start();
+            }
+
+            public int Port { get { return ((IPEndPoint)listener.LocalEndpoint).Port; } }
+
+            public Bytes Received { get { lock (received) return new Bytes(received.ToArray()); } }
+
+            private void Serve()
+            {
+                try
+                {
+                    while (true)
+                    {
+                        TcpClient client = listener.AcceptTcpClient();
+                        new Thread(() => Talk(client)) { IsBackground = true }.Start();
+                    }
+                }
+                catch (SocketException) { }
+                catch (ObjectDisposedException) { }
+            }
+
+            private void Talk(TcpClient client)
+            {
+                using (client)
+                {
+                    NetworkStream stream = client.GetStream();
+                    var mine = new List<byte>();
+                    var buffer = new byte[256];
+                    int count, answered = 0;
+                    try
+                    {
+                        while ((count = stream.Read(buffer, 0, buffer.Length)) > 0)
+                        {
+                            lock (received) received.AddRange(buffer.Take(count));
+                            mine.AddRange(buffer.Take(count));
+                            for (int at = new Bytes(mine.ToArray()).IndexOf(new byte[] { 0x1B, 0x06, 0x01 }, answered); at >= 0; at = new Bytes(mine.ToArray()).IndexOf(new byte[] { 0x1B, 0x06, 0x01 }, answered))
+                            {
+                                stream.Write(asb, 0, asb.Length);
+                                answered = at + 3;
+                            }
+                        }
+                    }
+                    catch (IOException) { }
+                }
+            }
+
+            public void Dispose()
+            {
+                listener.Stop();
+                Environment.SetEnvironmentVariable("STARIO_TCP_PORT", null);
+            }
+        }
+
+        private sealed class Bytes
+        {
+            private readonly byte[] data;
+            public Bytes(byte[] data) { this.data = data; }
+            public int Length { get { return data.Length; } }
+            public bool Contains(byte[] part) { return IndexOf(part, 0) >= 0; }
+            public int IndexOf(byte[] part, int from)
+            {
+                for (int i = from; i + part.Length <= data.Length; i++)
+                {
+                    if (data.Skip(i).Take(part.Length).SequenceEqual(part)) return i;
+                }
+                return -1;
+            }
+        }
+
+        /// <summary>A window on its own UI thread showing the plug-in's Display, as the host's main window does.</summary>
+        private sealed class UiHost : IDisposable
+        {
+            private readonly Thread thread;
+            private readonly List<Exception> errors = new List<Exception>();
+            private Form form;
+
+            public UiHost(Func<Control> display)
+            {
+                var ready = new ManualResetEventSlim();
+                thread = new Thread(() =>
+                {
+                    Application.ThreadException += (s, e) => { lock (errors) errors.Add(e.Exception); };
+                    form = new Form { ClientSize = new Size(700, 520), Text = "Printer Utility test" };
+                    form.Shown += (s, e) => ready.Set();
+                    try
+                    {
+                        Control control = display();
+                        control.Dock = DockStyle.Fill;
+                        form.Controls.Add(control);
+                        Application.Run(form);
+                    }
+                    catch (Exception e)
+                    {
+                        lock (errors) errors.Add(e);
+                        ready.Set();
+                    }
+                });
+                thread.SetApartmentState(ApartmentState.STA);
+                thread.IsBackground = true;
+                thread.Start();
+                Assert.True(ready.Wait(Wait), "the window did not open");
+                AssertNoErrors();
+            }
+
+            public T Get<T>(Func<T> read) { return (T)form.Invoke(read); }
+
+            public void Do(Action action) { form.Invoke(action); }
+
+            /// <summary>
+            /// Queued on the UI thread without waiting: for a click that opens a modal dialog. What
+            /// the click throws is recorded, as the host's message loop would report it.
+            /// </summary>
+            public void Later(Action action)
+            {
+                form.BeginInvoke(new Action(() =>
+                {
+                    try
+                    {
+                        action();
+                    }
+                    catch (Exception e)
+                    {
+                        lock (errors) errors.Add(e is TargetInvocationException ? e.InnerException : e);
+                    }
+                }));
+            }
+
+            public T Find<T>(string name) where T : Control
+            {
+                return (T)form.Controls.Find(name, true).Single();
+            }
+
+            public bool ProgressShown()
+            {
+                return Get(() => Application.OpenForms.Cast<Form>().Any(f => f.Visible && f.GetType().Name == "ProgressDisplayView"));
+            }
+
+            public void WaitFor(Func<bool> condition)
+            {
+                var watch = System.Diagnostics.Stopwatch.StartNew();
+                while (!Get(condition))
+                {
+                    AssertNoErrors();
+                    Assert.True(watch.ElapsedMilliseconds < Wait, "timed out waiting");
+                    Thread.Sleep(100);
+                }
+            }
+
+            public Form WaitForDialog(string caption)
+            {
+                return WaitForForm(f => f.Text == caption);
+            }
+
+            public Form WaitForDialogWith(string buttonText)
+            {
+                return WaitForForm(f => Buttons(f).Any(b => b.Text == buttonText));
+            }
+
+            public void Click(Form dialog, string buttonText)
+            {
+                Do(() => Buttons(dialog).Single(b => b.Text == buttonText).PerformClick());
+            }
+
+            public void AssertNoErrors()
+            {
+                lock (errors) Assert.True(errors.Count == 0, string.Join("\n", errors));
+            }
+
+            private Form WaitForForm(Func<Form, bool> match)
+            {
+                Form found = null;
+                WaitFor(() => (found = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form && f.Visible && match(f))) != null);
+                return found;
+            }
+
+            private static IEnumerable<Button> Buttons(Control parent)
+            {
+                foreach (Control child in parent.Controls)
+                {
+                    if (child is Button button) yield return button;
+                    foreach (Button inner in Buttons(child)) yield return inner;
+                }
+            }
+
+            public void Dispose()
+            {
+                try
+                {
+                    if (form.IsHandleCreated) form.BeginInvoke(new Action(() => form.Close()));
+                }
+                catch (InvalidOperationException) { }
+                thread.Join(Wait);
+            }
+        }
+    }
+}
