@@ -44,6 +44,28 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn.App
         }
 
         /// <summary>
+        /// Shows the printer connection wizard (024) in a dialog. True when the user finished it
+        /// with Done, so that the connection holds the printer chosen; false when the user
+        /// cancelled or closed it. Help is not offered, as the help file is not shipped.
+        /// </summary>
+        public static bool ShowConnectionWizard(IPrinterConnection printerConnection)
+        {
+            MivaDex.Helpers.WizardControl.IWizard wizard =
+                MivaDex.PrinterUtility.PrinterConnectionWizard.Factory.I.New_PrinterConnectionWizard(false, true, printerConnection);
+            using (var dialog = new Form())
+            {
+                dialog.Text = "Printer Connection";
+                dialog.ClientSize = new Size(600, 480);
+                dialog.StartPosition = FormStartPosition.CenterScreen;
+                wizard.View.Dock = DockStyle.Fill;
+                dialog.Controls.Add(wizard.View);
+                wizard.SubscribeWizardDoneEvent(() => dialog.DialogResult = DialogResult.OK);
+                wizard.SubscribeWizardCanceledEvent(() => dialog.DialogResult = DialogResult.Cancel);
+                return dialog.ShowDialog() == DialogResult.OK;
+            }
+        }
+
+        /// <summary>
         /// Creates every public class in the DLLs of the folder that implements IPrinterUtilityFn,
         /// initializes it with the connection, leaves out those that do not support the printer,
         /// and returns the rest in DisplayOrderRank order.

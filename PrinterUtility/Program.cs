@@ -13,7 +13,10 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn.App
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new MainWindow(new PrinterConnection()));
+            // The connection wizard comes first; cancelling it ends the program.
+            var printerConnection = new PrinterConnection();
+            if (!MainWindow.ShowConnectionWizard(printerConnection)) return;
+            Application.Run(new MainWindow(printerConnection));
         }
     }
 }

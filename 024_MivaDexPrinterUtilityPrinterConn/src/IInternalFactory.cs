@@ -77,6 +77,10 @@ namespace MivaDex.PrinterUtility.PrinterConnectionWizard
 
         void New_USBPortPresenter(IUSBPortView view, IPrinterConnection printerConnection);
 
+        IUSBCDCPortView New_USBCDCPortView();
+
+        void New_USBCDCPortPresenter(IUSBCDCPortView view, IPrinterConnection printerConnection);
+
         /// <summary>
         /// The media setup panes below, from paper type to completion, all share one printer
         /// connection, so a choice made on one pane is seen by the next.

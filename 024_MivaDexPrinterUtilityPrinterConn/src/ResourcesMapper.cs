@@ -360,6 +360,14 @@ namespace MivaDex.PrinterUtility.PrinterConnectionWizard
                 case MivaDex.PrinterUtility.PrinterUtilityFn.InterfaceType.iOS:
                     return Resources.Image_USB;
 
+                // WiFi and USB-CDC have no icon of their own either: WiFi shows the network
+                // picture and USB-CDC the USB picture.
+                case MivaDex.PrinterUtility.PrinterUtilityFn.InterfaceType.WiFi:
+                    return Resources.Image_Ethernet;
+
+                case MivaDex.PrinterUtility.PrinterUtilityFn.InterfaceType.USB_CDC:
+                    return Resources.Image_USB;
+
                 default:
                     // Thrown for any interface type without a case, including values cast from
                     // integers that match no defined member. The string must match the parameter

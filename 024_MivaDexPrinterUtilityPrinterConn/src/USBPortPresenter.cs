@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using MivaDex.PrinterUtility.PrinterUtilityFn;
-using MivaDex.PrinterUtility.PrinterUtilityFn.App;
 using MivaDex.PrinterUtility.USBVendorClassEnumeration;
 using MivaDex.Helpers.Printing;
 

@@ -207,6 +207,13 @@ namespace MivaDex.PrinterUtility.PrinterConnectionWizard.Properties {
             }
         }
         
+        internal static System.Drawing.Bitmap Image_MCD10 {
+            get {
+                object obj = ResourceManager.GetObject("Image_MCD10", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
         internal static System.Drawing.Bitmap Image_MCP20 {
             get {
                 object obj = ResourceManager.GetObject("Image_MCP20", resourceCulture);
@@ -639,6 +646,12 @@ namespace MivaDex.PrinterUtility.PrinterConnectionWizard.Properties {
             }
         }
         
+        internal static string String_DeviceNotFounded_Format {
+            get {
+                return ResourceManager.GetString("String_DeviceNotFounded_Format", resourceCulture);
+            }
+        }
+        
         internal static string String_CompleteMediaSetting_FailureTitle {
             get {
                 return ResourceManager.GetString("String_CompleteMediaSetting_FailureTitle", resourceCulture);
@@ -714,6 +727,12 @@ namespace MivaDex.PrinterUtility.PrinterConnectionWizard.Properties {
         internal static string String_MCL32_Description {
             get {
                 return ResourceManager.GetString("String_MCL32_Description", resourceCulture);
+            }
+        }
+        
+        internal static string String_MCD10_Description {
+            get {
+                return ResourceManager.GetString("String_MCD10_Description", resourceCulture);
             }
         }
         

@@ -1,0 +1,16 @@
+using System;
+using MivaDex.PrinterUtility.PrinterUtilityFn;
+
+namespace MivaDex.PrinterUtility.PrinterConnectionWizard
+{
+    /// <summary>
+    /// The presenter of the adjust paper guide step; not written yet ([F6]).
+    /// </summary>
+    internal class AdjustPaperGuidePresenter
+    {
+        public AdjustPaperGuidePresenter(IAdjustPaperGuideView view, IPrinterConnection printerConnection)
+        {
+            throw new NotImplementedException("The media-setting wizard ([F6]) is not written yet.");
+        }
+    }
+}

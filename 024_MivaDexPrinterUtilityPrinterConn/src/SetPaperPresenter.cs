@@ -1,0 +1,16 @@
+using System;
+using MivaDex.PrinterUtility.PrinterUtilityFn;
+
+namespace MivaDex.PrinterUtility.PrinterConnectionWizard
+{
+    /// <summary>
+    /// The presenter of the set paper step; not written yet ([F6]).
+    /// </summary>
+    internal class SetPaperPresenter
+    {
+        public SetPaperPresenter(ISetPaperView view, IPrinterConnection printerConnection)
+        {
+            throw new NotImplementedException("The media-setting wizard ([F6]) is not written yet.");
+        }
+    }
+}
