@@ -43,7 +43,7 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn.App
                     {
                         Write(port, setsOfData[i], dataWriteTimeout);
                         if (i < pausesAfterData.Length && pausesAfterData[i] > 0) System.Threading.Thread.Sleep(pausesAfterData[i]);
-                        display.Increment(1);
+                        if (progressBarStyle != ProgressBarStyle.Marquee) display.Increment(1);
                     }
                 }));
             if (error == null) return true;

@@ -326,7 +326,7 @@ namespace MivaDex.PrinterUtility.TextSearchFn {
                 }
                 // マクロのデータサイズが大きすぎる場合はデータ送信しない
                 if (totalMacroCommandLength > MAX_MACRO_DATA_SIZE) {
-                    string message = string.Format(Resources.Msg_MacroOverSize_Message, MAX_MACRO_DATA_SIZE);
+                    string message = string.Format(Resources.Msg_MacroOverSize_Message, totalMacroCommandLength, MAX_MACRO_DATA_SIZE, MAX_MACRO_DATA_SIZE);
                     view.ShowMessageBox(message, Resources.Msg_MacroOverSize_Title, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
                 }
@@ -352,7 +352,7 @@ namespace MivaDex.PrinterUtility.TextSearchFn {
             UpdateModel();
             // マクロコマンドの容量が最大データ容量を超える場合は、エラーを出して書き込まない
             if (settings.MacroCommandLength > MAX_MACRO_DATA_SIZE) {
-                string message = string.Format(Resources.Msg_MacroOverSize_Message, MAX_MACRO_DATA_SIZE);
+                string message = string.Format(Resources.Msg_MacroOverSize_Message, settings.MacroCommandLength, MAX_MACRO_DATA_SIZE, MAX_MACRO_DATA_SIZE);
                 view.ShowMessageBox(message, Resources.Msg_MacroOverSize_Title, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }

@@ -178,7 +178,7 @@ namespace MivaDex.PrinterUtility.TextSearchFn
             }
             set
             {
-                this.comboBox_RepeatCount.SelectedIndex = value ? 1 : 0;
+                this.comboBox_RepeatCount.SelectedIndex = value ? 0 : 1;
             }
         }
         TextSearchPrintSetting IFunctionView.SearchTextPrint
@@ -210,12 +210,12 @@ namespace MivaDex.PrinterUtility.TextSearchFn
                 // the button the user pressed when it is returned.
                 this.Invoke(new MethodInvoker(() =>
                 {
-                    invokeResult = Factory.I.New_MsgBoxProvider()
+                    invokeResult = MivaDex.Helpers.MsgBox.Factory.I.New_MsgBoxProvider()
                         .Show(text, caption, buttons, icon);
                 }));
                 return invokeResult;
             }
-            return Factory.I.New_MsgBoxProvider()
+            return MivaDex.Helpers.MsgBox.Factory.I.New_MsgBoxProvider()
                 .Show(text, caption, buttons, icon);
         }
 
@@ -466,7 +466,7 @@ namespace MivaDex.PrinterUtility.TextSearchFn
             dataGridView_TriggerTextList.EndEdit();
             if (this.existBlankCells() == true)
             {
-                if (Factory.I.New_MsgBoxProvider().Show(Resources.Msg_Export_Allow_EmptyCells_Message, Resources.Msg_Export_Allow_EmptyCells_Title, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Exclamation) != System.Windows.Forms.DialogResult.Yes)
+                if (MivaDex.Helpers.MsgBox.Factory.I.New_MsgBoxProvider().Show(Resources.Msg_Export_Allow_EmptyCells_Message, Resources.Msg_Export_Allow_EmptyCells_Title, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Exclamation) != System.Windows.Forms.DialogResult.Yes)
                 {
                     return;
                 }
@@ -584,13 +584,14 @@ namespace MivaDex.PrinterUtility.TextSearchFn
                                 string message = String.Format(Resources.Msg_TooBigFileSize_Message, MAX_FILE_SIZE);
                                 string caption = Resources.Msg_TooBigFileSize_Title;
 
-                                Factory.I.New_MsgBoxProvider().Show(message, caption, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                                MivaDex.Helpers.MsgBox.Factory.I.New_MsgBoxProvider().Show(message, caption, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                                 return;
                             }
 
                             // The chosen path is written straight into the cell and the edit is
                             // ended, so the typed text of the editing control never replaces it.
                             kind["ActionParameter", kind.CurrentCellAddress.Y].Value = filePath;
+                            e.Control.Text = filePath;
                             kind.EndEdit();
                         }
                     }
@@ -633,7 +634,7 @@ namespace MivaDex.PrinterUtility.TextSearchFn
         private void dataGridView_TriggerTextList_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
             DataGridView view = (DataGridView)sender;
-            if (e.RowIndex == view.NewRowIndex || !view.IsCurrentCellDirty)
+            if (e.RowIndex == view.NewRowIndex || !view.IsCurrentCellInEditMode)
             {
                 return;
             }
@@ -1436,7 +1437,7 @@ namespace MivaDex.PrinterUtility.TextSearchFn
 
             if (this.existBlankCells() == true)
             {
-                Factory.I.New_MsgBoxProvider().Show(Resources.Msg_BlankCellFound_Message, Resources.Msg_BlankCellFound_Title, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                MivaDex.Helpers.MsgBox.Factory.I.New_MsgBoxProvider().Show(Resources.Msg_BlankCellFound_Message, Resources.Msg_BlankCellFound_Title, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 return;
             }
 
@@ -1445,7 +1446,7 @@ namespace MivaDex.PrinterUtility.TextSearchFn
             // value.
             if (!codepage.canSearch() && existInvalidCells())
             {
-                Factory.I.New_MsgBoxProvider().Show(Resources.Msg_InvalidText, Resources.Msg_BlankCellFound_Title, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                MivaDex.Helpers.MsgBox.Factory.I.New_MsgBoxProvider().Show(Resources.Msg_InvalidText, Resources.Msg_BlankCellFound_Title, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 return;
             }
 
@@ -1455,7 +1456,7 @@ namespace MivaDex.PrinterUtility.TextSearchFn
                 string errorMessage;
                 if (existInvalidKeyCodeCells(out errorMessage))
                 {
-                    Factory.I.New_MsgBoxProvider().Show(
+                    MivaDex.Helpers.MsgBox.Factory.I.New_MsgBoxProvider().Show(
                         errorMessage,
                         Resources.Msg_BlankCellFound_Title,
                         System.Windows.Forms.MessageBoxButtons.OK,
@@ -1474,7 +1475,7 @@ namespace MivaDex.PrinterUtility.TextSearchFn
 
             if (selectedRow.Count == 0)
             {
-                Factory.I.New_MsgBoxProvider().Show(Resources.Msg_UnselectedLines_Message, Resources.Msg_UnselectedLines_Title, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                MivaDex.Helpers.MsgBox.Factory.I.New_MsgBoxProvider().Show(Resources.Msg_UnselectedLines_Message, Resources.Msg_UnselectedLines_Title, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 return;
             }
 
@@ -1488,12 +1489,12 @@ namespace MivaDex.PrinterUtility.TextSearchFn
                 // not looked at.
                 if (this.existBlankActionCellsInRow(row))
                 {
-                    Factory.I.New_MsgBoxProvider().Show(Resources.Msg_BlankCellFound_Message, Resources.Msg_BlankCellFound_Title, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                    MivaDex.Helpers.MsgBox.Factory.I.New_MsgBoxProvider().Show(Resources.Msg_BlankCellFound_Message, Resources.Msg_BlankCellFound_Title, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                     return;
                 }
                 if (!flagCanSearch && this.existInvalidActionParameterCellsInRow(row))
                 {
-                    Factory.I.New_MsgBoxProvider().Show(Resources.Msg_InvalidText, Resources.Msg_BlankCellFound_Title, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                    MivaDex.Helpers.MsgBox.Factory.I.New_MsgBoxProvider().Show(Resources.Msg_InvalidText, Resources.Msg_BlankCellFound_Title, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                     return;
                 }
                 actionRowList.Add(row);
@@ -1506,7 +1507,7 @@ namespace MivaDex.PrinterUtility.TextSearchFn
                 string errorMessage;
                 if (existInvalidKeyCodeCells(out errorMessage))
                 {
-                    Factory.I.New_MsgBoxProvider().Show(
+                    MivaDex.Helpers.MsgBox.Factory.I.New_MsgBoxProvider().Show(
                         errorMessage,
                         Resources.Msg_BlankCellFound_Title,
                         System.Windows.Forms.MessageBoxButtons.OK,

@@ -207,7 +207,7 @@ namespace MivaDex.PrinterUtility.TextSearchFn.ActionClass
 
             CommandClass.Command_Cut cut = CommandFactory.I.New_Command_Cut();
             cut.Emulation = emulation;
-            list.Add(((CommandClass.ICommandSimple)cut).Command);
+            list.Add(((ICommandSimple)cut).Command);
 
             return StarCommandBuilder.Projection(list);
         }
@@ -433,7 +433,7 @@ namespace MivaDex.PrinterUtility.TextSearchFn.ActionClass
 
             CommandClass.Command_Cut cut = CommandFactory.I.New_Command_Cut();
             cut.Emulation = emulation;
-            list.Add(((CommandClass.ICommandSimple)cut).Command);
+            list.Add(((ICommandSimple)cut).Command);
 
             return StarCommandBuilder.Projection(list);
         }
@@ -708,7 +708,7 @@ namespace MivaDex.PrinterUtility.TextSearchFn.ActionClass
 
             CommandClass.Command_Cut cut = CommandFactory.I.New_Command_Cut();
             cut.Emulation = emulation;
-            list.Add(((CommandClass.ICommandSimple)cut).Command);
+            list.Add(((ICommandSimple)cut).Command);
 
             return StarCommandBuilder.Projection(list);
         }

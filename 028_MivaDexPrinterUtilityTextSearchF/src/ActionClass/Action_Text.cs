@@ -237,7 +237,7 @@ namespace MivaDex.PrinterUtility.TextSearchFn.ActionClass
             // through ICommand.Emulation.
             CommandClass.Command_Cut cut = CommandFactory.I.New_Command_Cut();
             cut.Emulation = emulation;
-            message_byte.Add(((CommandClass.ICommandSimple)cut).Command);
+            message_byte.Add(((ICommandSimple)cut).Command);
 
             return StarCommandBuilder.Projection(message_byte);
         }

@@ -11,6 +11,11 @@ namespace MivaDex.PrinterUtility.TextSearchFn.CommandClass
          Print,
 
          /// <summary>
+         /// Another name of Print (sent as 0x00).
+         /// </summary>
+         Recording = Print,
+
+         /// <summary>
          /// 印字なし
          /// </summary>
          NoPrint,
