@@ -66,6 +66,56 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn.App
         }
 
         /// <summary>
+        /// The media setting results that 024's media-setting wizard starts at: its factory maps each
+        /// to a first pane.
+        /// </summary>
+        public static readonly MediaSettingResult[] MediaSettingStartResults =
+        {
+            MediaSettingResult.SensorType_ExtensionMode,
+            MediaSettingResult.probablyM220,
+            MediaSettingResult.probablyM200,
+            MediaSettingResult.PaperType_ExtensionMode,
+            MediaSettingResult.AdjustSensorPosition,
+        };
+
+        /// <summary>
+        /// A label printer (mC-Label2, mC-Label3) whose media setting is not registered yet (media
+        /// init state) is set up from the paper type: the connection's MediaSettingResult becomes
+        /// SensorType_ExtensionMode. Nothing in the tree sets a start result; this rule is this
+        /// build's choice. A printer that cannot be asked is left as it is.
+        /// </summary>
+        public static void CheckMediaSetting(IPrinterConnection printerConnection)
+        {
+            if (printerConnection.PrinterModel != PrinterModel.MCL21 && printerConnection.PrinterModel != PrinterModel.MCL32) return;
+            printerConnection.GetMediaInitState(null, out bool isRegistered, out DialogResult dialogResult);
+            if (dialogResult == DialogResult.OK && !isRegistered)
+                printerConnection.MediaSettingResult = MediaSettingResult.SensorType_ExtensionMode;
+        }
+
+        /// <summary>
+        /// Shows 024's media-setting wizard in a dialog when the connection's MediaSettingResult is
+        /// one of its start results; otherwise does nothing. True when it was shown and finished
+        /// with Done.
+        /// </summary>
+        public static bool ShowMediaSettingWizard(IPrinterConnection printerConnection)
+        {
+            if (!MediaSettingStartResults.Contains(printerConnection.MediaSettingResult)) return false;
+            MivaDex.Helpers.WizardControl.IWizard wizard =
+                MivaDex.PrinterUtility.PrinterConnectionWizard.Factory.I.New_PrinterConnectionWizard(false, true, printerConnection, printerConnection.MediaSettingResult);
+            using (var dialog = new Form())
+            {
+                dialog.Text = "Media Setting";
+                dialog.ClientSize = new Size(600, 480);
+                dialog.StartPosition = FormStartPosition.CenterScreen;
+                wizard.View.Dock = DockStyle.Fill;
+                dialog.Controls.Add(wizard.View);
+                wizard.SubscribeWizardDoneEvent(() => dialog.DialogResult = DialogResult.OK);
+                wizard.SubscribeWizardCanceledEvent(() => dialog.DialogResult = DialogResult.Cancel);
+                return dialog.ShowDialog() == DialogResult.OK;
+            }
+        }
+
+        /// <summary>
         /// Creates every public class in the DLLs of the folder that implements IPrinterUtilityFn,
         /// initializes it with the connection, leaves out those that do not support the printer,
         /// and returns the rest in DisplayOrderRank order.

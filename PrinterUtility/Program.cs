@@ -16,6 +16,10 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn.App
             // The connection wizard comes first; cancelling it ends the program.
             var printerConnection = new PrinterConnection();
             if (!MainWindow.ShowConnectionWizard(printerConnection)) return;
+            // Then the media setting where the connection asks for it; Done or Cancel there leads
+            // on to the plug-in list.
+            MainWindow.CheckMediaSetting(printerConnection);
+            MainWindow.ShowMediaSettingWizard(printerConnection);
             Application.Run(new MainWindow(printerConnection));
         }
     }

@@ -1,16 +1,17 @@
-using System;
 using MivaDex.PrinterUtility.PrinterUtilityFn;
 
 namespace MivaDex.PrinterUtility.PrinterConnectionWizard
 {
     /// <summary>
-    /// The presenter of the adjust paper guide step; not written yet ([F6]).
+    /// Shows the paper guide picture of the printer model and the page count of the sensor type.
     /// </summary>
     internal class AdjustPaperGuidePresenter
     {
         public AdjustPaperGuidePresenter(IAdjustPaperGuideView view, IPrinterConnection printerConnection)
         {
-            throw new NotImplementedException("The media-setting wizard ([F6]) is not written yet.");
+            printerConnection.MediaSettingResult = MediaSettingResult.None;
+            view.DisplayImage(printerConnection);
+            view.DisplayPageCount(printerConnection.SensorType, MediaSettingPages.PaperGuide, MediaSettingPages.Total(printerConnection.SensorType));
         }
     }
 }

@@ -1,23 +1,28 @@
-using System;
 using System.Windows.Forms;
 using MivaDex.PrinterUtility.PrinterUtilityFn;
 
 namespace MivaDex.PrinterUtility.PrinterConnectionWizard
 {
     /// <summary>
-    /// The view of the adjust paper guide step; not written yet ([F6]).
+    /// The paper guide step: a picture of the printer's paper guide and what to do with it.
     /// </summary>
-    internal class AdjustPaperGuideView : UserControl, IAdjustPaperGuideView
+    internal class AdjustPaperGuideView : MediaSettingStepView, IAdjustPaperGuideView
     {
-        public AdjustPaperGuideView()
+        public AdjustPaperGuideView() : base("AdjustPaperGuideView", "Adjust the paper guide")
         {
-            throw new NotImplementedException("The media-setting wizard ([F6]) is not written yet.");
+            ShowDescription("Open the printer cover and move the paper guide to the width of the paper.");
         }
 
-        Control IAdjustPaperGuideView.View { get { throw new NotImplementedException("The media-setting wizard ([F6]) is not written yet."); } }
+        Control IAdjustPaperGuideView.View { get { return this; } }
 
-        void IAdjustPaperGuideView.DisplayPageCount(SensorType sensorType, int currentPageCount, int totalPageCount) { throw new NotImplementedException("The media-setting wizard ([F6]) is not written yet."); }
+        void IAdjustPaperGuideView.DisplayPageCount(SensorType sensorType, int currentPageCount, int totalPageCount)
+        {
+            ShowPageCount(currentPageCount, totalPageCount);
+        }
 
-        void IAdjustPaperGuideView.DisplayImage(IPrinterConnection printerConnection) { throw new NotImplementedException("The media-setting wizard ([F6]) is not written yet."); }
+        void IAdjustPaperGuideView.DisplayImage(IPrinterConnection printerConnection)
+        {
+            ShowPicture(MediaSettingPages.IsMCL21(printerConnection) ? Properties.Resources.Gif_Paper_guide_mcl21 : Properties.Resources.Gif_PaperGuide);
+        }
     }
 }

@@ -1,16 +1,17 @@
-using System;
 using MivaDex.PrinterUtility.PrinterUtilityFn;
 
 namespace MivaDex.PrinterUtility.PrinterConnectionWizard
 {
     /// <summary>
-    /// The presenter of the adjust sensor position step; not written yet ([F6]).
+    /// Shows the sensor position for the connection's sensor type and printer model.
     /// </summary>
     internal class AdjustSensorPositionPresenter
     {
         public AdjustSensorPositionPresenter(IAdjustSensorPositionView view, IPrinterConnection printerConnection)
         {
-            throw new NotImplementedException("The media-setting wizard ([F6]) is not written yet.");
+            printerConnection.MediaSettingResult = MediaSettingResult.None;
+            view.DisplaySupportedSensor(printerConnection.SensorType, printerConnection);
+            view.DisplayPageCount(printerConnection.SensorType, MediaSettingPages.AdjustSensorPosition, MediaSettingPages.Total(printerConnection.SensorType));
         }
     }
 }

@@ -5,21 +5,35 @@ using MivaDex.PrinterUtility.PrinterUtilityFn;
 namespace MivaDex.PrinterUtility.PrinterConnectionWizard
 {
     /// <summary>
-    /// The view of the close cover step; not written yet ([F6]).
+    /// The close cover step: a picture of closing the printer cover.
     /// </summary>
-    internal class CloseCoverView : UserControl, ICloseCoverView
+    internal class CloseCoverView : MediaSettingStepView, ICloseCoverView
     {
-        public CloseCoverView()
+        private event CloseCoverLoadEventHandler closeCoverLoadEvent;
+
+        public CloseCoverView() : base("CloseCoverView", "Close the cover")
         {
-            throw new NotImplementedException("The media-setting wizard ([F6]) is not written yet.");
+            ShowDescription("Close the printer cover. Next is enabled once the printer reports the cover closed.");
         }
 
-        Control ICloseCoverView.View { get { throw new NotImplementedException("The media-setting wizard ([F6]) is not written yet."); } }
+        Control ICloseCoverView.View { get { return this; } }
 
-        void ICloseCoverView.SubscribeCloseCoverLoadEventHandler(CloseCoverLoadEventHandler handler) { throw new NotImplementedException("The media-setting wizard ([F6]) is not written yet."); }
+        void ICloseCoverView.SubscribeCloseCoverLoadEventHandler(CloseCoverLoadEventHandler handler) { this.closeCoverLoadEvent += handler; }
 
-        void ICloseCoverView.DisplayPageCount(IPrinterConnection printerConnection, SensorType sensorType, int currentPageCount, int totalPageCount) { throw new NotImplementedException("The media-setting wizard ([F6]) is not written yet."); }
+        void ICloseCoverView.DisplayPageCount(IPrinterConnection printerConnection, SensorType sensorType, int currentPageCount, int totalPageCount)
+        {
+            ShowPageCount(currentPageCount, totalPageCount);
+        }
 
-        void ICloseCoverView.DisplayImage(IPrinterConnection printerConnection) { throw new NotImplementedException("The media-setting wizard ([F6]) is not written yet."); }
+        void ICloseCoverView.DisplayImage(IPrinterConnection printerConnection)
+        {
+            ShowPicture(MediaSettingPages.IsMCL21(printerConnection) ? Properties.Resources.Gif_Close_cover_mcl21 : Properties.Resources.Gif_Close_cover);
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            if (this.closeCoverLoadEvent != null) this.closeCoverLoadEvent();
+        }
     }
 }

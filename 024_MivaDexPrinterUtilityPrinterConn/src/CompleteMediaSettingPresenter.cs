@@ -1,16 +1,39 @@
-using System;
+using System.Windows.Forms;
 using MivaDex.PrinterUtility.PrinterUtilityFn;
 
 namespace MivaDex.PrinterUtility.PrinterConnectionWizard
 {
     /// <summary>
-    /// The presenter of the complete media setting step; not written yet ([F6]).
+    /// Shows the result of the media setting. A successful one is registered in the printer
+    /// (media init state) once the pane is on screen, so that it is not asked for again; if the
+    /// user cancels that, the result becomes Failure.
     /// </summary>
     internal class CompleteMediaSettingPresenter
     {
-        public CompleteMediaSettingPresenter(ICompleteMediaSettingView view, IPrinterConnection printerConnection)
+        private readonly ICompleteMediaSettingView view;
+        private readonly IPrinterConnection printerConnection;
+
+        public CompleteMediaSettingPresenter(ICompleteMediaSettingView _view, IPrinterConnection _printerConnection)
         {
-            throw new NotImplementedException("The media-setting wizard ([F6]) is not written yet.");
+            view = _view;
+            printerConnection = _printerConnection;
+
+            view.DisplayDescription(printerConnection.MediaSettingResult);
+            if (printerConnection.MediaSettingResult == MediaSettingResult.Success)
+            {
+                MediaSettingPages.OnFirstPaint(view.View, RegisterMediaSetting);
+            }
+        }
+
+        private void RegisterMediaSetting()
+        {
+            DialogResult dialogResult;
+            printerConnection.SetMediaInitState(view.View, true, out dialogResult);
+            if (dialogResult == DialogResult.Cancel)
+            {
+                printerConnection.MediaSettingResult = MediaSettingResult.Failure;
+                view.DisplayDescription(printerConnection.MediaSettingResult);
+            }
         }
     }
 }

@@ -1,21 +1,32 @@
-using System;
 using System.Windows.Forms;
 using MivaDex.PrinterUtility.PrinterUtilityFn;
 
 namespace MivaDex.PrinterUtility.PrinterConnectionWizard
 {
     /// <summary>
-    /// The view of the complete media setting step; not written yet ([F6]).
+    /// The completion: whether the media setting succeeded, and what to do when it did not.
     /// </summary>
-    internal class CompleteMediaSettingView : UserControl, ICompleteMediaSettingView
+    internal class CompleteMediaSettingView : MediaSettingStepView, ICompleteMediaSettingView
     {
-        public CompleteMediaSettingView()
+        public CompleteMediaSettingView() : base("CompleteMediaSettingView", "")
         {
-            throw new NotImplementedException("The media-setting wizard ([F6]) is not written yet.");
+            HidePicture();
         }
 
-        Control ICompleteMediaSettingView.View { get { throw new NotImplementedException("The media-setting wizard ([F6]) is not written yet."); } }
+        Control ICompleteMediaSettingView.View { get { return this; } }
 
-        void ICompleteMediaSettingView.DisplayDescription(MediaSettingResult mediaSettingResult) { throw new NotImplementedException("The media-setting wizard ([F6]) is not written yet."); }
+        void ICompleteMediaSettingView.DisplayDescription(MediaSettingResult mediaSettingResult)
+        {
+            if (mediaSettingResult == MediaSettingResult.Success)
+            {
+                ShowTitle(Properties.Resources.String_CompleteMediaSetting_SuccessTitle);
+                ShowDescription(Properties.Resources.String_CompleteMediaSetting_SuccessDescription);
+            }
+            else
+            {
+                ShowTitle(Properties.Resources.String_CompleteMediaSetting_FailureTitle);
+                ShowDescription(Properties.Resources.String_CompleteMediaSetting_IncompleteDescription);
+            }
+        }
     }
 }

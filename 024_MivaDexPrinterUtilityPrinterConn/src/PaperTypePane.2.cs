@@ -47,6 +47,9 @@ namespace MivaDex.PrinterUtility.PrinterConnectionWizard
                 // Dropping the handler when moving on stops this pane from driving the buttons of
                 // the following pane, since the connection still raises change events here.
                 wizardNavigationCapabilityChangeEvent = null;
+                // Skip (the presenter's Succeeded) keeps the printer's media setting: Next, shown
+                // as Done, ends the wizard.
+                if (this.printerConnection.MediaSettingResult == MediaSettingResult.Succeeded) return null;
                 return InternalFactory.I.New_SensorTypePane(presentHelp,
                                                             allowCancellation,
                                                             this,
@@ -93,6 +96,7 @@ namespace MivaDex.PrinterUtility.PrinterConnectionWizard
 
         bool IWizardPane.ProcessCancelRequest()
         {
+            this.printerConnection.MediaSettingResult = MediaSettingResult.UserCanceled;
             return true;
         }
 
@@ -118,9 +122,13 @@ namespace MivaDex.PrinterUtility.PrinterConnectionWizard
             if (this.wizardNavigationCapabilityChangeEvent == null) return;
 
             WizardNextNavigationButtonState nextEnableState;
-            // An Unknown type means nothing was chosen or loaded yet; FAILED means reading or
-            // writing the setting was cancelled.
-            if ((this.printerConnection.PaperType == PaperType.Unknown) || (this.printerConnection.MediaSettingResult == MediaSettingResult.FAILED))
+            // Succeeded is the skip: Next ends the wizard. An Unknown type means nothing was chosen
+            // or loaded yet; FAILED means reading or writing the setting was cancelled.
+            if (this.printerConnection.MediaSettingResult == MediaSettingResult.Succeeded)
+            {
+                nextEnableState = WizardNextNavigationButtonState.EnabledAsDone;
+            }
+            else if ((this.printerConnection.PaperType == PaperType.Unknown) || (this.printerConnection.MediaSettingResult == MediaSettingResult.FAILED))
             {
                 nextEnableState = WizardNextNavigationButtonState.Disabled;
             }
