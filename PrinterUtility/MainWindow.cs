@@ -52,17 +52,7 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn.App
         {
             MivaDex.Helpers.WizardControl.IWizard wizard =
                 MivaDex.PrinterUtility.PrinterConnectionWizard.Factory.I.New_PrinterConnectionWizard(false, true, printerConnection);
-            using (var dialog = new Form())
-            {
-                dialog.Text = "Printer Connection";
-                dialog.ClientSize = new Size(600, 480);
-                dialog.StartPosition = FormStartPosition.CenterScreen;
-                wizard.View.Dock = DockStyle.Fill;
-                dialog.Controls.Add(wizard.View);
-                wizard.SubscribeWizardDoneEvent(() => dialog.DialogResult = DialogResult.OK);
-                wizard.SubscribeWizardCanceledEvent(() => dialog.DialogResult = DialogResult.Cancel);
-                return dialog.ShowDialog() == DialogResult.OK;
-            }
+            return ShowWizard(wizard, "Printer Connection");
         }
 
         /// <summary>
@@ -102,9 +92,17 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn.App
             if (!MediaSettingStartResults.Contains(printerConnection.MediaSettingResult)) return false;
             MivaDex.Helpers.WizardControl.IWizard wizard =
                 MivaDex.PrinterUtility.PrinterConnectionWizard.Factory.I.New_PrinterConnectionWizard(false, true, printerConnection, printerConnection.MediaSettingResult);
+            return ShowWizard(wizard, "Media Setting");
+        }
+
+        /// <summary>
+        /// Hosts a wizard in a dialog; true when it finished with Done.
+        /// </summary>
+        private static bool ShowWizard(MivaDex.Helpers.WizardControl.IWizard wizard, string title)
+        {
             using (var dialog = new Form())
             {
-                dialog.Text = "Media Setting";
+                dialog.Text = title;
                 dialog.ClientSize = new Size(600, 480);
                 dialog.StartPosition = FormStartPosition.CenterScreen;
                 wizard.View.Dock = DockStyle.Fill;

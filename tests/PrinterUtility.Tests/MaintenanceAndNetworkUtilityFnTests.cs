@@ -42,13 +42,13 @@ namespace PrinterUtility.Tests
         [InlineData(PrinterModel.MCLabel2, 0x02, 0, "https://www.vendor.example/mclabel2-cle.html?p=a6", "String_Completed_parts_cleaning")]
         public void Maintenance_OpensThePageTheNotificationFlagsSelect(PrinterModel model, byte flags, int tab, string url, string checkBoxText)
         {
-            using (var printer = new LoopbackPrinter(flags))
+            using (var printer = Printer(flags))
             using (var ui = new UiHost(MaintenancePage(model, printer.Port)))
             {
                 ui.WaitFor(() => ui.Find<TabControl>("tabControl1").SelectedIndex == tab && ui.Find<CheckBox>("checkBox_Complete").Text == Maintenance.GetString(checkBoxText) && !ui.ProgressShown());
                 Assert.Equal(url, ui.Get(() => ui.Find<LinkLabel>("linkLabel_detail_url").Links[0].LinkData));
                 Assert.False(ui.Get(() => ui.Find<Button>("btn_Apply").Enabled));
-                Assert.True(printer.Received.Contains(new byte[] { 0x1B, 0x06, 0x01 }));
+                Assert.True(printer.ReceivedContains(new byte[] { 0x1B, 0x06, 0x01 }));
                 ui.AssertNoErrors();
             }
         }
@@ -56,7 +56,7 @@ namespace PrinterUtility.Tests
         [Fact]
         public void Maintenance_TickCompletedAndApply_SendsTheLedOffCommand()
         {
-            using (var printer = new LoopbackPrinter(0x04))
+            using (var printer = Printer(0x04))
             using (var ui = new UiHost(MaintenancePage(PrinterModel.JK205A, printer.Port)))
             {
                 ui.WaitFor(() => ui.Find<TabControl>("tabControl1").SelectedIndex == 1 && !ui.ProgressShown());
@@ -65,7 +65,7 @@ namespace PrinterUtility.Tests
 
                 ui.Later(() => ui.Find<Button>("btn_Apply").PerformClick());
                 Form success = ui.WaitForDialog(Maintenance.GetString("String_MessageBoxCaption_Success"));
-                Assert.True(printer.Received.Contains(LedOffReplacement));
+                Assert.True(printer.ReceivedContains(LedOffReplacement));
                 ui.Click(success, "OK");
                 ui.WaitFor(() => !ui.ProgressShown());
                 ui.AssertNoErrors();
@@ -75,7 +75,7 @@ namespace PrinterUtility.Tests
         [Fact]
         public void Maintenance_PrinterNotAnswering_OffersRetryOrCancel()
         {
-            using (var printer = new LoopbackPrinter(0x04))
+            using (var printer = Printer(0x04))
             using (var ui = new UiHost(MaintenancePage(PrinterModel.JK205A, DeadPort())))
             {
                 // Reading the status: the host's Retry/Cancel box; Cancel leaves the cleaning page.
@@ -90,7 +90,7 @@ namespace PrinterUtility.Tests
                 ui.Click(failure, "Retry");
                 ui.Click(ui.WaitForDialog(Maintenance.GetString("String_MessageBoxCaption_Success")), "OK");
                 ui.WaitFor(() => !ui.ProgressShown());
-                Assert.True(printer.Received.Contains(new byte[] { 0x1B, 0x1D, 0x29, 0x4D, 0x02, 0x00, 0x30, 0x00 }));
+                Assert.True(printer.ReceivedContains(new byte[] { 0x1B, 0x1D, 0x29, 0x4D, 0x02, 0x00, 0x30, 0x00 }));
 
                 // Apply again without a printer: Cancel ends it and nothing more is sent.
                 int sent = printer.Received.Length;
@@ -106,7 +106,7 @@ namespace PrinterUtility.Tests
         [Fact(Skip = "Mono 6.8 never hands a URL to xdg-open (mono/mono#19836): Process.Start(url) throws Win32Exception")]
         public void Maintenance_LinkOpensItsUrl()
         {
-            using (var printer = new LoopbackPrinter(0x04))
+            using (var printer = Printer(0x04))
             using (var ui = new UiHost(MaintenancePage(PrinterModel.JK205A, printer.Port)))
             {
                 ui.WaitFor(() => ui.Find<TabControl>("tabControl1").SelectedIndex == 1 && !ui.ProgressShown());
@@ -161,6 +161,12 @@ namespace PrinterUtility.Tests
             }
         }
 
+        /// <summary>The printer answers ESC ACK SOH with a 10-byte ASB whose tenth byte holds the maintenance flags.</summary>
+        private static LoopbackPrinter Printer(byte flags)
+        {
+            return new LoopbackPrinter().Answer(new byte[] { 0x1B, 0x06, 0x01 }, new byte[] { 0x25, 0, 0, 0, 0, 0, 0, 0, 0, flags });
+        }
+
         private static Func<Control> MaintenancePage(PrinterModel model, int printerPort)
         {
             Environment.SetEnvironmentVariable("STARIO_TCP_PORT", printerPort.ToString());
@@ -197,86 +203,6 @@ namespace PrinterUtility.Tests
         private static string[] OpenedUrls()
         {
             return File.Exists(UrlLog) ? File.ReadAllLines(UrlLog) : new string[0];
-        }
-
-        /// <summary>The printer: records every byte, answers ESC ACK SOH with a 10-byte ASB whose tenth byte holds the maintenance flags.</summary>
-        private sealed class LoopbackPrinter : IDisposable
-        {
-            private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            private readonly List<byte> received = new List<byte>();
-            private readonly byte[] asb;
-
-            public LoopbackPrinter(byte flags)
-            {
-                asb = new byte[] { 0x25, 0, 0, 0, 0, 0, 0, 0, 0, flags };
-                listener.Start();
-                new Thread(Serve) { IsBackground = true }.Start();
-            }
-
-            public int Port { get { return ((IPEndPoint)listener.LocalEndpoint).Port; } }
-
-            public Bytes Received { get { lock (received) return new Bytes(received.ToArray()); } }
-
-            private void Serve()
-            {
-                try
-                {
-                    while (true)
-                    {
-                        TcpClient client = listener.AcceptTcpClient();
-                        new Thread(() => Talk(client)) { IsBackground = true }.Start();
-                    }
-                }
-                catch (SocketException) { }
-                catch (ObjectDisposedException) { }
-            }
-
-            private void Talk(TcpClient client)
-            {
-                using (client)
-                {
-                    NetworkStream stream = client.GetStream();
-                    var mine = new List<byte>();
-                    var buffer = new byte[256];
-                    int count, answered = 0;
-                    try
-                    {
-                        while ((count = stream.Read(buffer, 0, buffer.Length)) > 0)
-                        {
-                            lock (received) received.AddRange(buffer.Take(count));
-                            mine.AddRange(buffer.Take(count));
-                            for (int at = new Bytes(mine.ToArray()).IndexOf(new byte[] { 0x1B, 0x06, 0x01 }, answered); at >= 0; at = new Bytes(mine.ToArray()).IndexOf(new byte[] { 0x1B, 0x06, 0x01 }, answered))
-                            {
-                                stream.Write(asb, 0, asb.Length);
-                                answered = at + 3;
-                            }
-                        }
-                    }
-                    catch (IOException) { }
-                }
-            }
-
-            public void Dispose()
-            {
-                listener.Stop();
-                Environment.SetEnvironmentVariable("STARIO_TCP_PORT", null);
-            }
-        }
-
-        private sealed class Bytes
-        {
-            private readonly byte[] data;
-            public Bytes(byte[] data) { this.data = data; }
-            public int Length { get { return data.Length; } }
-            public bool Contains(byte[] part) { return IndexOf(part, 0) >= 0; }
-            public int IndexOf(byte[] part, int from)
-            {
-                for (int i = from; i + part.Length <= data.Length; i++)
-                {
-                    if (data.Skip(i).Take(part.Length).SequenceEqual(part)) return i;
-                }
-                return -1;
-            }
         }
 
         /// <summary>A window on its own UI thread showing the plug-in's Display, as the host's main window does.</summary>
