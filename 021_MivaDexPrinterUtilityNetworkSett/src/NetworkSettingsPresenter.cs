@@ -2,6 +2,7 @@ using MivaDex.Helpers.ProgressDisplay;
 using MivaDex.Helpers.Threading;
 using MivaDex.PrinterUtility.NetworkSettingsFn.InputBox;
 using MivaDex.PrinterUtility.PrinterUtilityFn;
+using MivaDex.PrinterUtility.CloudPRNTSettingsFn;
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -83,7 +84,9 @@ namespace MivaDex.PrinterUtility.NetworkSettingsFn
 
     /// <summary>
     /// The model decides which rows are shown. No case covers other models because the model
-    /// constructor already rejects them. The form then always loads current values.
+    /// constructor already rejects them. The form then always loads current values. A LAN or
+    /// wireless LAN row shows its DHCP and address cells together; the detail rows and TCP#80
+    /// show for both models, and the warnings start hidden (view resources).
     /// </summary>
     private void WhenLoadFormRequested()
     {
@@ -91,30 +94,30 @@ namespace MivaDex.PrinterUtility.NetworkSettingsFn
       {
         case PrinterModel.UC5:
           view.SetRowVisibilities(
-            dhcpLanVisible:     true,
-            dhcpWLanVisible:    false,
-            lanIpVisible:       true,
-            wLanIpVisible:      false,
-            controlEnabled:     true,
-            wLanControlVisible: false,
-            dnsVisible:         false,
-            lanProtocolVisible: false,
-            uniqueNicDeviceNameVisible: false,
-            lanProtocolWarningVisible:  false);
+            lan:                 true,
+            wlan:                false,
+            dhcpTimeout:         true,
+            tcp9100Multi:        true,
+            tcp9100Timeout:      true,
+            lanProtocol:         false,
+            dns:                 false,
+            wlanControl:         false,
+            uniqueNicDeviceName: false,
+            tcp80:               true);
           break;
 
         case PrinterModel.DC5:
           view.SetRowVisibilities(
-            dhcpLanVisible:     true,
-            dhcpWLanVisible:    true,
-            lanIpVisible:       false,
-            wLanIpVisible:      false,
-            controlEnabled:     true,
-            wLanControlVisible: true,
-            dnsVisible:         false,
-            lanProtocolVisible: true,
-            uniqueNicDeviceNameVisible: true,
-            lanProtocolWarningVisible:  false);
+            lan:                 true,
+            wlan:                true,
+            dhcpTimeout:         true,
+            tcp9100Multi:        true,
+            tcp9100Timeout:      true,
+            lanProtocol:         true,
+            dns:                 false,
+            wlanControl:         true,
+            uniqueNicDeviceName: true,
+            tcp80:               true);
           break;
       }
 

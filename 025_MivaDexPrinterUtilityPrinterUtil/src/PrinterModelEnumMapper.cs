@@ -127,6 +127,8 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         public const String Line80WithKanji = "Line 80 with Kanji";
         public const String Line80WithGroundUns = "Line 80 with Ground (UnS)";
         public const String Page = "Page";
+        public const String UC5 = "UC5";
+        public const String DC5 = "DC5";
 
         /// <summary>
         /// The constructor is private because the class only has static members and is never
@@ -209,7 +211,9 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
                     Line42WithKanjiUns,
                     Line80WithKanji,
                     Line80WithGroundUns,
-                    Page
+                    Page,
+                    UC5,
+                    DC5
                 };
             }
         }
@@ -452,6 +456,12 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
 
                 case PrinterModel.Page:
                     return Page;
+
+                case PrinterModel.UC5:
+                    return UC5;
+
+                case PrinterModel.DC5:
+                    return DC5;
 
                 default:
                     throw new ArgumentOutOfRangeException(nameof(value));
@@ -799,6 +809,12 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
 
                 case Page:
                     return PrinterModel.Page;
+
+                case UC5:
+                    return PrinterModel.UC5;
+
+                case DC5:
+                    return PrinterModel.DC5;
 
                 default:
                     throw new ArgumentOutOfRangeException(nameof(value));
