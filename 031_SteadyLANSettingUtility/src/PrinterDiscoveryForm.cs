@@ -86,3 +86,70 @@ namespace SteadyLANSettingUtility
         void ClearListViewItems();
     }
 }
+
+namespace SteadyLANSettingUtility
+{
+    /// <summary>
+    /// The program's main window: the printers found by the search, with the buttons that reload
+    /// the list and open the SteadyLAN setting of the focused printer.
+    /// </summary>
+    internal partial class PrinterDiscoveryForm : Form, IPrinterDiscoveryForm
+    {
+        public PrinterDiscoveryForm()
+        {
+            InitializeComponent();
+        }
+
+        public void SubscribePrinterDiscoveryFormShownEvent(PrinterDiscoveryFormShownEventHandler handler)
+        {
+            Shown += (sender, e) => handler();
+        }
+
+        public void SubscribeSteadyLANSettingButtonClickedEvent(SteadyLANSettingButtonClickedEventHandler handler)
+        {
+            button_SteadyLANSetting.Click += (sender, e) => handler();
+        }
+
+        public void SubscribeReloadButtonClickedEvent(ReloadButtonClickedEventHandler handler)
+        {
+            button_Reload.Click += (sender, e) => handler();
+        }
+
+        public void SubscribeSelectedIndexChangedEvent(SelectedIndexChangedEventHandler handler)
+        {
+            listView_Printers.SelectedIndexChanged += (sender, e) => handler();
+        }
+
+        public void AddDiscoverdPrinter(PortInfo printer, string modelName)
+        {
+            listView_Printers.Items.Add(new ListViewItem(new[] { modelName, printer.PortName }));
+        }
+
+        public ListViewItem ListView_FocusedItem
+        {
+            get { return listView_Printers.FocusedItem; }
+            set { listView_Printers.FocusedItem = value; }
+        }
+
+        public int ListView_FocusedItem_Index
+        {
+            get { return listView_Printers.FocusedItem == null ? -1 : listView_Printers.FocusedItem.Index; }
+        }
+
+        public bool SteadyLANSettingButton_Enabled
+        {
+            get { return button_SteadyLANSetting.Enabled; }
+            set { button_SteadyLANSetting.Enabled = value; }
+        }
+
+        public string Label_SelectedPrinterModel
+        {
+            set { label_SelectedPrinterModel.Text = value; }
+        }
+
+        public void ClearListViewItems()
+        {
+            listView_Printers.Items.Clear();
+        }
+    }
+}

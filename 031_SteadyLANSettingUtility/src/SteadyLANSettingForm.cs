@@ -142,3 +142,128 @@ namespace SteadyLANSettingUtility
         void Invoke(Delegate method);
     }
 }
+
+namespace SteadyLANSettingUtility
+{
+    /// <summary>
+    /// The SteadyLAN setting of one printer: OFF, ON (all OS) or one OS, with the buttons that
+    /// read the setting again and store the chosen one.
+    /// </summary>
+    internal partial class SteadyLANSettingForm : Form, ISteadyLANSettingForm
+    {
+        private readonly PortInfo portInfo;
+        private readonly string modelName;
+
+        public SteadyLANSettingForm(PortInfo portInfo, string modelName)
+        {
+            InitializeComponent();
+            this.portInfo = portInfo;
+            this.modelName = modelName;
+            label_CurrentModelName.Text = modelName;
+        }
+
+        public void SubscribeStoreSettingButtonClickedEvent(StoreSettingButtonClickedEventHandler handler)
+        {
+            button_Store.Click += (sender, e) => handler();
+        }
+
+        public void SubscribeReloadSettingButtonClickedEvent(ReloadSettingButtonClickedEventHandler handler)
+        {
+            button_Reload.Click += (sender, e) => handler();
+        }
+
+        public void SubscribeSteadyLANSettingFormLoadedEvent(SteadyLANSettingFormLoadedEventHandler handler)
+        {
+            Load += (sender, e) => handler();
+        }
+
+        public void SubscribeManualLinkClickedEvent(ManualLinkClickedEventHandler handler)
+        {
+            linkLabel_Manual.LinkClicked += (sender, e) => handler();
+        }
+
+        public bool iOSSteadyLANChecked
+        {
+            get { return radioButton_iOS.Checked; }
+            set { radioButton_iOS.Checked = value; }
+        }
+
+        public bool AndroidSteadyLANChecked
+        {
+            get { return radioButton_Android.Checked; }
+            set { radioButton_Android.Checked = value; }
+        }
+
+        public bool WindowsSteadyLANChecked
+        {
+            get { return radioButton_Windows.Checked; }
+            set { radioButton_Windows.Checked = value; }
+        }
+
+        public bool iOSSteadyLANEnabled
+        {
+            get { return radioButton_iOS.Enabled; }
+            set { radioButton_iOS.Enabled = value; }
+        }
+
+        public bool AndroidSteadyLANEnabled
+        {
+            get { return radioButton_Android.Enabled; }
+            set { radioButton_Android.Enabled = value; }
+        }
+
+        public bool WindowsSteadyLANEnabled
+        {
+            get { return radioButton_Windows.Enabled; }
+            set { radioButton_Windows.Enabled = value; }
+        }
+
+        public bool AllOsSteadyLANEnabled
+        {
+            get { return radioButton_AllEnable.Enabled; }
+            set { radioButton_AllEnable.Enabled = value; }
+        }
+
+        public bool SteadyLANDisableChecked
+        {
+            get { return radioButton_Disable.Checked; }
+            set { radioButton_Disable.Checked = value; }
+        }
+
+        public bool SteadyLANALLEnableChecked
+        {
+            get { return radioButton_AllEnable.Checked; }
+            set { radioButton_AllEnable.Checked = value; }
+        }
+
+        public bool ManualLinkVisited
+        {
+            set { linkLabel_Manual.LinkVisited = value; }
+        }
+
+        public bool InvokeRequired_iOSEnableRadioButton
+        {
+            get { return radioButton_iOS.InvokeRequired; }
+        }
+
+        public string CurrentConnectionName
+        {
+            set { label_CurrentConnectionName.Text = value; }
+        }
+
+        public PortInfo CurrentPortInfo
+        {
+            get { return portInfo; }
+        }
+
+        public string CurrentModelName
+        {
+            get { return modelName; }
+        }
+
+        void ISteadyLANSettingForm.Invoke(Delegate method)
+        {
+            Invoke(method);
+        }
+    }
+}

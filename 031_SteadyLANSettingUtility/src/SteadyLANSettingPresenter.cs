@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
+using System.Globalization;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -728,7 +729,7 @@ namespace SteadyLANSettingUtility
                     }
 
                     // Trim the header and footer
-                    receivedDataList = receivedDataList.GetRange (headerPatternPos + 2 + headerPattern.Count, fotterPatternPos - headerPatternPos - headerPattern.Count);
+                    receivedDataList = receivedDataList.GetRange (headerPatternPos + 2 + headerPattern.Count, fotterPatternPos - headerPatternPos - 2 - headerPattern.Count);
 
                     // Convert the byte data to a string
                     List<string> atvList = new List<string> (System.Text.Encoding.ASCII.GetString (receivedDataList.ToArray ()).Split (',')); ;
@@ -846,9 +847,8 @@ namespace SteadyLANSettingUtility
 
                 if (this.modelName == ModelName.MCL32)
                 {
-                    // Culture may be null when no resource culture is set. The resulting exception
-                    // is caught below like a failure to start the browser.
-                    if (Properties.Resources.Culture.EnglishName == "Japanese")
+                    // With no resource culture set, the resources follow the UI culture.
+                    if ((Properties.Resources.Culture ?? CultureInfo.CurrentUICulture).EnglishName == "Japanese")
                     {
                         Process.Start ("https://manuals.example/products/s_print/oml/mclabel3/manual/ja/convenientFunctions/SteadyLAN.htm");
                     }
@@ -859,7 +859,7 @@ namespace SteadyLANSettingUtility
                 }
                 else
                 {
-                    if (Properties.Resources.Culture.EnglishName == "Japanese")
+                    if ((Properties.Resources.Culture ?? CultureInfo.CurrentUICulture).EnglishName == "Japanese")
                     {
                         Process.Start ("https://www.manuals.example/products/s_print/mcprint3/manual/ja/settings/SteadyLAN.htm");
                     }

@@ -35,7 +35,9 @@ namespace MivaDex.StarIO
 
         /// <summary>
         /// Asks only the hosts listed in STARIO_SEARCH_HOSTS (comma-separated); no broadcast. A host
-        /// that accepts a connection is listed with the model name its firmware information gives.
+        /// that accepts a connection is listed with the model name its firmware information gives,
+        /// or, for an entry "host=name", with that name: a network search reports the name of the
+        /// printer's network interface (such as "MCP31 (STR-001)"), which the firmware does not give.
         /// </summary>
         public List<PortInfo> SearchPrinter()
         {
@@ -44,7 +46,8 @@ namespace MivaDex.StarIO
 
             foreach (string entry in hosts.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
             {
-                string host = entry.Trim();
+                string[] hostAndName = entry.Split(new[] { '=' }, 2);
+                string host = hostAndName[0].Trim();
                 TcpPort port;
                 try
                 {
@@ -55,10 +58,13 @@ namespace MivaDex.StarIO
                     continue;
                 }
 
-                string modelName = string.Empty;
+                string modelName = hostAndName.Length == 2 ? hostAndName[1].Trim() : string.Empty;
                 try
                 {
-                    port.GetFirmwareInformation().TryGetValue("ModelName", out modelName);
+                    if (hostAndName.Length == 1)
+                    {
+                        port.GetFirmwareInformation().TryGetValue("ModelName", out modelName);
+                    }
                 }
                 catch (PortException)
                 {
