@@ -12,8 +12,6 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Navigation;
-using Windows.UI.Notifications;
-using ManagedWifi;
 using System.Security.Policy;
 
 namespace WirelessLANUnitUtility

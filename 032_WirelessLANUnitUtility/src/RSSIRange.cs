@@ -1,5 +1,3 @@
-using ManagedWifi;
-
 namespace WirelessLANUnitUtility
 {
     /// <summary>

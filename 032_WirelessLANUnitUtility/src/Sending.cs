@@ -3,16 +3,6 @@ using System.Threading.Tasks;
 
 namespace WirelessLANUnitUtility
 {
-  /// <summary>
-  /// Members take the implicit values 0, 1 and 2 in declaration order.
-  /// </summary>
-  public enum AddressType
-  {
-    IPv6Address,
-    IPv4Address,
-    MacAddress
-  };
-
   public partial class Communication
   {
     /// <summary>

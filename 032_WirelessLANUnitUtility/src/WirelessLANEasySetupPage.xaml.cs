@@ -9,7 +9,6 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Navigation;
-using Windows.Devices.Bluetooth;
 using WirelessLANUnitUtility.Common;
 using static WirelessLANUnitUtility.Common.Status;
 

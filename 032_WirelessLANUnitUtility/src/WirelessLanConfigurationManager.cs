@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using MivaDex.VelvoRia;
-using MivaDex.VelvoRiaExtension;
 using System;
 using System.Collections.Generic;
 using System.Threading;

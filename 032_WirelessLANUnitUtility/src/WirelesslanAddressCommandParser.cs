@@ -1,4 +1,3 @@
-using MivaDex.VelvoRiaExtension;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -442,5 +442,23 @@ namespace WirelessLANUnitUtility.Properties {
                 return ResourceManager.GetString("WlanSetupComplete_IPAddressNotObtained", resourceCulture);
             }
         }
+        
+        internal static string NotSupportedCharacterOnlyNumberMessage {
+            get {
+                return ResourceManager.GetString("NotSupportedCharacterOnlyNumberMessage", resourceCulture);
+            }
+        }
+        
+        internal static string String_Apply_Message {
+            get {
+                return ResourceManager.GetString("String_Apply_Message", resourceCulture);
+            }
+        }
+        
+        internal static string String_Confirm_Title {
+            get {
+                return ResourceManager.GetString("String_Confirm_Title", resourceCulture);
+            }
+        }
     }
 }
