@@ -80,6 +80,7 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         TUP452,
         SM_T300iWW,
         mPOP3,
-        mPOP_EX
+        mPOP_EX,
+        TSP600II
     }
 }

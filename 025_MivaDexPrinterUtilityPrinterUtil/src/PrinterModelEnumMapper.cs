@@ -127,6 +127,7 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         public const String Line80WithKanji = "Line 80 with Kanji";
         public const String Line80WithGroundUns = "Line 80 with Ground (UnS)";
         public const String Page = "Page";
+        public const String TSP600II = "TSP600II";
 
         /// <summary>
         /// The constructor is private because the class only has static members and is never
@@ -209,7 +210,8 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
                     Line42WithKanjiUns,
                     Line80WithKanji,
                     Line80WithGroundUns,
-                    Page
+                    Page,
+                    TSP600II
                 };
             }
         }
@@ -452,6 +454,9 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
 
                 case PrinterModel.Page:
                     return Page;
+
+                case PrinterModel.TSP600II:
+                    return TSP600II;
 
                 default:
                     throw new ArgumentOutOfRangeException(nameof(value));
@@ -799,6 +804,9 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
 
                 case Page:
                     return PrinterModel.Page;
+
+                case TSP600II:
+                    return PrinterModel.TSP600II;
 
                 default:
                     throw new ArgumentOutOfRangeException(nameof(value));
