@@ -12,9 +12,11 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         Serial,
         Parallel,
         USB,
+        USBPrinterClass = USB,
         Ethernet,
         Network = Ethernet,
         WiFi,
+        WirelessLAN = WiFi,
         Bluetooth,
         USB_CDC,
         UsbCdc = USB_CDC,
@@ -23,6 +25,7 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         /// </summary>
         NotSet = 999,
         Undefined = NotSet,
-        iOS
+        iOS,
+        BluetoothLE
     }
 }

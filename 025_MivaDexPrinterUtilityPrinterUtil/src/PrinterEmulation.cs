@@ -13,9 +13,12 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         Default = StarLineMode,
         StarLine = StarLineMode,
         StarPRNT = StarLineMode,
+        Standard = StarLineMode,
         StarPageMode,
         StarPage = StarPageMode,
+        PageMode = StarPageMode,
         ESCPOS,
+        EscPos = ESCPOS,
         STAR_PRESTIGE,
         Star_Dot_Impact
     }

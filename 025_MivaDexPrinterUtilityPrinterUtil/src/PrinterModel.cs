@@ -17,6 +17,7 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         TSP650_TearBar,
         TSP650II_Cutter,
         TSP650II_Standard = TSP650II_Cutter,
+        TSP654II = TSP650II_Cutter,
         TSP700II,
         TUP942,
         TUP992,
@@ -51,6 +52,7 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         mCP31 = MCP31,
         MCP31_old,
         SK1_200,
+        SK1_211 = SK1_200,
         SK1_200_Presenter,
         SK1_300,
         SK1_300_Presenter,
@@ -80,6 +82,17 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         TUP452,
         SM_T300iWW,
         mPOP3,
-        mPOP_EX
+        mPOP_EX,
+        TSP654IIC,
+        TSP654II_NETBOOT,
+        TSP654IIC_NETBOOT,
+        LC_POP,
+        TSP143IV_MICRO,
+        mPOP_ExOP,
+        mC_50,
+        mC_50Pro,
+        TSP100III_FuturePrintPlus,
+        SK1_201,
+        StarDotMatrix
     }
 }

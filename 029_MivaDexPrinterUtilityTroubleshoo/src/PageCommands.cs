@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 
+using MivaDex.Helpers;
 using MivaDex.PrinterUtility.TroubleshootingFn;
 
 /* ******************************************************************************************

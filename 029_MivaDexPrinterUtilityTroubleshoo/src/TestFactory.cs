@@ -10,7 +10,7 @@ namespace MivaDex.PrinterUtility.TroubleshootingFn
     /// reached through an ITestFactory reference such as I. Each getter builds a new Test on every
     /// read, so callers never share one Test instance between two reads.
     /// </summary>
-    internal class TestFactory : ITestFactory // singleton
+    internal partial class TestFactory : ITestFactory // singleton
     {
         private TestFactory() {}
 
