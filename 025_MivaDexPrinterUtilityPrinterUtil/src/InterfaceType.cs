@@ -12,11 +12,13 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         Serial,
         Parallel,
         USB,
+        USBPrinterClass = USB,
         Ethernet,
         Network = Ethernet,
         LAN = Ethernet,
         IP = Ethernet,
         WiFi,
+        WirelessLAN = WiFi,
         Bluetooth,
         USB_CDC,
         UsbCdc = USB_CDC,
@@ -25,6 +27,7 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         /// </summary>
         NotSet = 999,
         Undefined = NotSet,
-        iOS
+        iOS,
+        BluetoothLE
     }
 }
