@@ -1380,6 +1380,15 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
                     {
                         @"USBPRINT\StarMCL21_(STR-001)F827"
                     };
+                case PrinterModel.Line42WithKanjiUns:
+                case PrinterModel.Line80WithKanji:
+                case PrinterModel.Line80WithGroundUns:
+                case PrinterModel.Page:
+                case PrinterModel.UC5:
+                case PrinterModel.DC5:
+                case PrinterModel.TSP600II:
+                    // The tree names no id for these models.
+                    return new String[] { };
                 default:
                     throw new ArgumentOutOfRangeException(nameof(printerModel));
             }
@@ -1665,6 +1674,15 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
                     {
                         @"MCD10 (STR-001)"
                     };
+                case PrinterModel.Line42WithKanjiUns:
+                case PrinterModel.Line80WithKanji:
+                case PrinterModel.Line80WithGroundUns:
+                case PrinterModel.Page:
+                case PrinterModel.UC5:
+                case PrinterModel.DC5:
+                case PrinterModel.TSP600II:
+                    // The tree names no id for these models.
+                    return new String[] { };
                 default:
                     throw new ArgumentOutOfRangeException(nameof(printerModel));
             }
@@ -1874,6 +1892,15 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
                     {
                         @"USB\VID_0519&PID_0002"
                     };
+                case PrinterModel.Line42WithKanjiUns:
+                case PrinterModel.Line80WithKanji:
+                case PrinterModel.Line80WithGroundUns:
+                case PrinterModel.Page:
+                case PrinterModel.UC5:
+                case PrinterModel.DC5:
+                case PrinterModel.TSP600II:
+                    // The tree names no id for these models.
+                    return new String[] { };
                 default:
                     throw new ArgumentOutOfRangeException(nameof(printerModel));
             }

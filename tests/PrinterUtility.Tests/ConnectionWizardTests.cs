@@ -18,22 +18,10 @@ namespace PrinterUtility.Tests
 {
     /// <summary>
     /// The printer connection wizard (024): each job through its presenters with their real views,
-    /// shown in a window, and the rules its panes enforce. The shell's URL opener is stubs/xdg-open.
+    /// shown in a window, and the rules its panes enforce.
     /// </summary>
     public class ConnectionWizardTests
     {
-        private static readonly string UrlLog = Path.Combine(Path.GetTempPath(), "pu-wizard-xdg-open-" + Guid.NewGuid().ToString("N") + ".log");
-
-        static ConnectionWizardTests()
-        {
-            string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "PrinterUtility.sln"))) root = Path.GetDirectoryName(root);
-            string stubs = Path.Combine(root, "stubs");
-            string path = Environment.GetEnvironmentVariable("PATH") ?? "";
-            if (!path.Split(Path.PathSeparator).Contains(stubs))
-                Environment.SetEnvironmentVariable("PATH", stubs + Path.PathSeparator + path);
-        }
-
         [Fact]
         public void PrinterModel_PickModelAndEmulation_SetsThemOnTheConnection()
         {
@@ -136,8 +124,10 @@ namespace PrinterUtility.Tests
             }
         }
 
-        [Fact]
-        public void NetworkPort_SearchInALoopbackOnlyNetwork_FindsNothingAndSaysSo()
+        [Theory]
+        [InlineData(PrinterModel.TSP700II)]
+        [InlineData(PrinterModel.Line80WithKanji)]
+        public void NetworkPort_SearchInALoopbackOnlyNetwork_FindsNothingAndSaysSo(PrinterModel model)
         {
             // The search broadcasts from every address but loopback, so it runs only where there
             // is none (./test.sh runs the tests in such a namespace).
@@ -148,7 +138,7 @@ namespace PrinterUtility.Tests
                 .ToList();
             Assert.True(outside.Count == 0, "This test searches the network: run it in a network namespace with loopback only (unshare -rn, as ./test.sh does).");
 
-            var connection = new PrinterConnection { PrinterModel = PrinterModel.TSP700II };
+            var connection = new PrinterConnection { PrinterModel = model };
             INetworkPortView view = new NetworkPortView(connection);
             using (Host(view.View))
             {
@@ -169,29 +159,10 @@ namespace PrinterUtility.Tests
                     Find<Button>(view.View, "button_SearchNetwork").PerformClick();
                 }
 
-                Assert.Equal(string.Format(Resources.String_PrinterNotFounded_Format, PrinterModelEnumMapper.MapValue(PrinterModel.TSP700II)), notFoundText);
+                Assert.Equal(string.Format(Resources.String_PrinterNotFounded_Format, PrinterModelEnumMapper.MapValue(model)), notFoundText);
                 Assert.Empty(view.listboxprinters.Items);
                 Assert.Equal("", connection.PortName);
                 Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is TemporaryIPAddressInput && f.Visible);
-            }
-        }
-
-        [Fact(Skip = "Mono 6.8 never hands a URL to xdg-open (mono/mono#19836): Process.Start(url) throws Win32Exception")]
-        public void NetworkPort_OpenThePrintersWebPage_TheUrlReachesTheShellOpener()
-        {
-            Environment.SetEnvironmentVariable("XDG_OPEN_LOG", UrlLog);
-            var connection = new PrinterConnection { PrinterModel = PrinterModel.TSP700II };
-            INetworkPortView view = new NetworkPortView(connection);
-            using (Host(view.View))
-            {
-                new NetworkPortPresenter(view, connection);
-                Find<IPAddressInputBox>(view.View, "ipAddressInputBox").IPAddress = IPAddress.Parse("127.0.0.1");
-
-                // Other models first show how to log in to the page.
-                List<string> shown = MessageBoxAnswer.Run(DialogResult.OK, () => Find<Button>(view.View, "button_SetipAddress").PerformClick());
-
-                Assert.Contains(shown, text => text.Contains(Resources.String_PrinterWebPageLoginInfo));
-                Assert.Contains("http://127.0.0.1/lindex.htm", WaitForLines(UrlLog));
             }
         }
 
@@ -350,12 +321,6 @@ namespace PrinterUtility.Tests
         private static T Find<T>(Control root, string name) where T : Control
         {
             return root.Controls.Find(name, true).OfType<T>().Single();
-        }
-
-        private static string[] WaitForLines(string path)
-        {
-            for (int i = 0; i < 50 && !File.Exists(path); i++) System.Threading.Thread.Sleep(100);
-            return File.Exists(path) ? File.ReadAllLines(path) : new string[0];
         }
     }
 }

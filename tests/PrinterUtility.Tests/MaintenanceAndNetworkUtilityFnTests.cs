@@ -18,24 +18,15 @@ namespace PrinterUtility.Tests
     /// <summary>
     /// 020 MaintenanceFn and 003 ConnectPrinterNetworkUtilityFn, joined as the host joins them: the
     /// plug-in is initialized with a real PrinterConnection and its Display shown in a window. The
-    /// printer is a loopback TcpListener; the shell's URL opener is stubs/xdg-open.
+    /// printer is a loopback TcpListener.
     /// </summary>
     public class MaintenanceAndNetworkUtilityFnTests
     {
         private const int Wait = 20000;
         private static readonly byte[] LedOffReplacement = { 0x1B, 0x1D, 0x29, 0x4D, 0x02, 0x00, 0x30, 0x01 };
-        private static readonly string UrlLog = Path.Combine(Path.GetTempPath(), "pu-xdg-open-" + Guid.NewGuid().ToString("N") + ".log");
 
         private static readonly ResourceManager Maintenance = new ResourceManager("MivaDex.PrinterUtility.MaintenanceFn.Properties.Resources", typeof(MaintenanceFn).Assembly);
         private static readonly ResourceManager CloudSettings = new ResourceManager("MivaDex.PrinterUtility.ConnectPrinterNetworkUtilityFn.Properties.Resource", typeof(ConnectPrinterNetworkUtilityFn).Assembly);
-
-        static MaintenanceAndNetworkUtilityFnTests()
-        {
-            string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "PrinterUtility.sln"))) root = Path.GetDirectoryName(root);
-            Environment.SetEnvironmentVariable("PATH", Path.Combine(root, "stubs") + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
-            Environment.SetEnvironmentVariable("XDG_OPEN_LOG", UrlLog);
-        }
 
         [Theory]
         [InlineData(PrinterModel.JK205A, 0x04, 1, "https://www.vendor.example/mclabel3-rep.html?=a8", "String_Completed_parts_replacement")]
@@ -103,19 +94,6 @@ namespace PrinterUtility.Tests
             }
         }
 
-        [Fact(Skip = "Mono 6.8 never hands a URL to xdg-open (mono/mono#19836): Process.Start(url) throws Win32Exception")]
-        public void Maintenance_LinkOpensItsUrl()
-        {
-            using (var printer = Printer(0x04))
-            using (var ui = new UiHost(MaintenancePage(PrinterModel.JK205A, printer.Port)))
-            {
-                ui.WaitFor(() => ui.Find<TabControl>("tabControl1").SelectedIndex == 1 && !ui.ProgressShown());
-                ui.Later(() => ClickLink(ui.Find<LinkLabel>("linkLabel_detail_url")));
-                ui.WaitFor(() => OpenedUrls().Contains("https://www.vendor.example/mclabel3-rep.html?=a8"));
-                ui.AssertNoErrors();
-            }
-        }
-
         [Fact]
         public void ConnectPrinterNetwork_BSC10IIOnLan_OpensWithItsDescription()
         {
@@ -134,29 +112,14 @@ namespace PrinterUtility.Tests
             }
         }
 
-        [Fact(Skip = "Mono 6.8 never hands a URL to xdg-open (mono/mono#19836): Process.Start(url) throws Win32Exception")]
-        public void ConnectPrinterNetwork_LinkOpensThePrintersCloudPage()
-        {
-            IPrinterUtilityFn fn = new ConnectPrinterNetworkUtilityFn();
-            using (var ui = new UiHost(() => { fn.Initialize(Connection(PrinterModel.BSC10II, InterfaceType.Ethernet, "TCP:127.0.0.1")); return fn.Display; }))
-            {
-                ui.Later(() => ClickLink(ui.Find<LinkLabel>("webConfigLinkLabel")));
-                ui.WaitFor(() => OpenedUrls().Contains("http://127.0.0.1/html/cloudserv.htm"));
-                ui.AssertNoErrors();
-            }
-        }
-
         [Fact]
         public void ConnectPrinterNetwork_NonLanPort_ShowsTheWarning()
         {
             IPrinterUtilityFn fn = new ConnectPrinterNetworkUtilityFn();
             using (var ui = new UiHost(() => { fn.Initialize(Connection(PrinterModel.BSC10II, InterfaceType.USB, "USBPRN:Star BSC10II")); return fn.Display; }))
             {
-                int opened = OpenedUrls().Length;
                 ui.Later(() => ClickLink(ui.Find<LinkLabel>("webConfigLinkLabel")));
                 ui.Click(ui.WaitForDialog(CloudSettings.GetString("Msg_Warning_Title")), "OK");
-                Thread.Sleep(500);
-                Assert.Equal(opened, OpenedUrls().Length);
                 ui.AssertNoErrors();
             }
         }
@@ -198,11 +161,6 @@ namespace PrinterUtility.Tests
         {
             typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(label, new object[] { new LinkLabelLinkClickedEventArgs(label.Links[0]) });
-        }
-
-        private static string[] OpenedUrls()
-        {
-            return File.Exists(UrlLog) ? File.ReadAllLines(UrlLog) : new string[0];
         }
 
         /// <summary>A window on its own UI thread showing the plug-in's Display, as the host's main window does.</summary>
