@@ -269,11 +269,11 @@ namespace MivaDex.PrinterUtility.BarcodeReaderSettings
                 {
                     // Passing this as owner keeps the box modal to the window that hosts the
                     // control.
-                    dialogResult = Factory.I.New_MsgBoxProvider().Show(this, text, caption, buttons, icon);
+                    dialogResult = MivaDex.Helpers.MsgBox.Factory.I.New_MsgBoxProvider().Show(this, text, caption, buttons, icon);
                 }));
                 return dialogResult;
             }
-            return Factory.I.New_MsgBoxProvider().Show(this, text, caption, buttons, icon);
+            return MivaDex.Helpers.MsgBox.Factory.I.New_MsgBoxProvider().Show(this, text, caption, buttons, icon);
         }
 
         #endregion Interface properties

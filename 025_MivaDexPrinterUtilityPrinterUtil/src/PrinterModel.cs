@@ -28,6 +28,7 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         SP700_Cutter_18w,
         SP700_TearBar_18w,
         SP500_Cutter,
+        SP500 = SP500_Cutter,
         SP500_TearBar,
         BSC10,
         BSC10BR,
@@ -80,6 +81,11 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         TUP452,
         SM_T300iWW,
         mPOP3,
-        mPOP_EX
+        mPOP_EX,
+        SP100_LIMITED,
+        SP100_FULL,
+        DP150,
+        Speedy,
+        Nano
     }
 }
