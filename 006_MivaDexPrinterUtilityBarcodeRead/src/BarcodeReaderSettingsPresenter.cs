@@ -608,6 +608,11 @@ namespace MivaDex.PrinterUtility.BarcodeReaderSettings
         else
           control.Width = this.view.FlowLayoutPanelCommandView.ClientSize.Width;
       }
+      // After the pass that gives every row a width of 0, Mono lays the panel out again neither
+      // for the resized rows nor for its scroll bar coming and going, so the pass with the real
+      // widths is asked for here.
+      if (this.funcChangeLayout)
+        this.view.View.BeginInvoke((Delegate) new MethodInvoker(() => this.view.FlowLayoutPanelCommandView.PerformLayout()));
       this.funcChangeLayout = false;
       this.view.FlowLayoutPanelCommandView.ResumeLayout();
     }
