@@ -29,6 +29,7 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         SP700_Cutter_18w,
         SP700_TearBar_18w,
         SP500_Cutter,
+        SP500 = SP500_Cutter,
         SP500_TearBar,
         BSC10,
         BSC10BR,
@@ -96,6 +97,11 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         mC_50Pro,
         TSP100III_FuturePrintPlus,
         SK1_201,
-        StarDotMatrix
+        StarDotMatrix,
+        SP100_LIMITED,
+        SP100_FULL,
+        DP150,
+        Speedy,
+        Nano
     }
 }
