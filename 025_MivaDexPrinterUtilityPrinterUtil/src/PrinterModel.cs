@@ -17,6 +17,7 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         TSP650_TearBar,
         TSP650II_Cutter,
         TSP650II_Standard = TSP650II_Cutter,
+        TSP654_II = TSP650II_Cutter,
         TSP700II,
         TUP942,
         TUP992,
@@ -45,11 +46,13 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         MCP20,
         mCP20 = MCP20,
         MCP20_old,
+        mC_Print2 = MCP20_old,
         MCP30,
         mCP30 = MCP30,
         MCP31,
         mCP31 = MCP31,
         MCP31_old,
+        mC_Print3 = MCP31_old,
         SK1_200,
         SK1_200_Presenter,
         SK1_300,
@@ -83,6 +86,7 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         mPOP_EX,
         UC5,
         DC5,
-        TSP600II
+        TSP600II,
+        CloudPrinter1
     }
 }

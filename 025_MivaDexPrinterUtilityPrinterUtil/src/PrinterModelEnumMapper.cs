@@ -130,6 +130,7 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         public const String UC5 = "UC5";
         public const String DC5 = "DC5";
         public const String TSP600II = "TSP600II";
+        public const String CloudPrinter1 = "CloudPrinter1";
 
         /// <summary>
         /// The constructor is private because the class only has static members and is never
@@ -215,7 +216,8 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
                     Page,
                     UC5,
                     DC5,
-                    TSP600II
+                    TSP600II,
+                    CloudPrinter1
                 };
             }
         }
@@ -466,6 +468,8 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
                     return DC5;
                 case PrinterModel.TSP600II:
                     return TSP600II;
+                case PrinterModel.CloudPrinter1:
+                    return CloudPrinter1;
 
                 default:
                     throw new ArgumentOutOfRangeException(nameof(value));
@@ -821,6 +825,8 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
                     return PrinterModel.DC5;
                 case TSP600II:
                     return PrinterModel.TSP600II;
+                case CloudPrinter1:
+                    return PrinterModel.CloudPrinter1;
 
                 default:
                     throw new ArgumentOutOfRangeException(nameof(value));

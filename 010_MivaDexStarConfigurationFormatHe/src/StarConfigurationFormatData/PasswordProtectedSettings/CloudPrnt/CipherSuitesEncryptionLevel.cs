@@ -11,6 +11,7 @@ namespace MivaDex.StarConfigurationFormatHelpers.StarConfigurationFormatData.Pas
         /// </summary>
         [EnumMember(Value = "high+medium")]
         HighMedium = 1,
+        HighAndMedium = HighMedium,
         [EnumMember(Value = "medium")]
         Medium = 2,
     }

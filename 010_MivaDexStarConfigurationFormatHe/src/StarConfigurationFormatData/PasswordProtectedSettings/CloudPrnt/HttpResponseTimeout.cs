@@ -22,5 +22,7 @@ namespace MivaDex.StarConfigurationFormatHelpers.StarConfigurationFormatData.Pas
         Sec50 = 5,
         [EnumMember(Value = "60")]
         Sec60 = 6,
+        [EnumMember(Value = "5")]
+        Second_5 = 7,
     }
 }

@@ -182,7 +182,7 @@ namespace MivaDex.PrinterUtility.CloudPRNTSettingsFn
 			var fwParser = new StarFirmwareInformationParser();
 			try
 			{
-				this.RetrieveInformationAsync(fwParser, timeout);
+				this.RetrieveInformationAsync(fwParser, timeout).Wait();
 				// A reply that arrives later than the timeout counts as no response.
 				if (timeout < stopWatch.ElapsedMilliseconds)
 				{

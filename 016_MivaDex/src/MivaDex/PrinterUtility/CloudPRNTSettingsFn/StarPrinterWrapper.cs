@@ -25,7 +25,7 @@ namespace MivaDex.PrinterUtility.CloudPRNTSettingsFn
         {
             // Replaces Port without releasing a port already held, so call Close first when
             // reopening.
-            Port = Factory.I.GetPort(starIOPortName, starIOPortSettings, timeout);
+            Port = MivaDex.StarIO.Factory.I.GetPort(starIOPortName, starIOPortSettings, timeout);
         }
 
         public StarPrinterStatus GetPrinterStatus()
@@ -133,7 +133,7 @@ namespace MivaDex.PrinterUtility.CloudPRNTSettingsFn
         {
             if (Port != null)
             {
-                Factory.I.ReleasePort(Port);
+                MivaDex.StarIO.Factory.I.ReleasePort(Port);
                 // Cleared so later calls throw PortException rather than use a released port.
                 Port = null;
             }

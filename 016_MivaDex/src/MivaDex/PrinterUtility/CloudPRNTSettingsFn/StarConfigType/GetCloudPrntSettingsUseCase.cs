@@ -27,7 +27,7 @@ namespace MivaDex.PrinterUtility.CloudPRNTSettingsFn.StarConfigType
             try
             {
                 //プリンタから StarConfiguration形式(JSON) のデータを取得する
-                string str = await Factory.I.New_StarPrinterWrapper(printerConnection.PortName)
+                string str = await VelvoRiaHelpers.StarPrinterWrapper.Factory.I.New_StarPrinterWrapper(printerConnection.PortName)
                     .GetStarConfigurationAsync(password, 60 * 1000);
 
                 //  JSON を StarConfigurationFormatクラスに変換する

@@ -1,6 +1,7 @@
 using MivaDex.PrinterUtility.PrinterUtilityFn;
 using MivaDex.StarConfigurationFormatHelpers;
 using MivaDex.StarConfigurationFormatHelpers.StarConfigurationFormatData;
+using MivaDex.StarConfigurationFormatHelpers.StarConfigurationFormatData.PasswordProtectedSettings.CloudPrnt;
 using MivaDex.VelvoRiaHelpers.StarPrinterWrapper;
 using System;
 using System.Collections.Generic;
@@ -34,7 +35,7 @@ namespace MivaDex.PrinterUtility.CloudPRNTSettingsFn.StarConfigType
             try
             {
                 //カスタム証明書設定時のみ CA証明書 ファイルのアップロードを実施
-                if (cloudPrntParameter.HttpsTrustLevel == CloudPrntParameter.HttpsTrustLevel_types.カスタム)
+                if (cloudPrntParameter.HttpsTrustLevel == HttpsTrustLevel.Custom)
                 {
                     // The certificate must already be stored before the settings that point to it
                     // are applied, so this upload comes first. It runs synchronously over a
@@ -100,11 +101,11 @@ namespace MivaDex.PrinterUtility.CloudPRNTSettingsFn.StarConfigType
                 cloudprnt.CloudprntHttpsTrustLevel = cloudPrntParameter.HttpsTrustLevel;
 
                 //カスタム認証時の値設定 (MFiのみ)
-                if (cloudPrntParameter.HttpsTrustLevel == CloudPrntParameter.HttpsTrustLevel_types.カスタム)
+                if (cloudPrntParameter.HttpsTrustLevel == HttpsTrustLevel.Custom)
                 {
                     //CloudPRNT-カスタムルート証明書アドレスのパスの指定方法 : ファイル指定
                     //CloudPRNT-カスタムルート証明書アドレスのパス         : ファイル名
-                    cloudprnt.CloudprntHttpsTrustLevelPathType = Cloudprnt.CloudprntHttpsTrustLevelPathType_types.ファイル指定;
+                    cloudprnt.CloudprntHttpsTrustLevelPathType = HttpsTrustLevelPathType.InternalFile;
                     // The trust path names the file uploaded by SendCustomCACertificationFile.
                     cloudprnt.CloudprntHttpsTrustLevelPath = caFileName;
                 }
@@ -120,7 +121,7 @@ namespace MivaDex.PrinterUtility.CloudPRNTSettingsFn.StarConfigType
                 cloudprnt.CloudprntNtpServer = cloudPrntParameter.NTPServer;
 
                 //カスタムNTPサーバーアドレス設定時のみ URL指定
-                if (cloudPrntParameter.NTPServer == CloudPrntParameter.NTPServer_types.カスタムサーバー使用)
+                if (cloudPrntParameter.NTPServer == NtpServer.Custom)
                 {
                     // The custom NTP address is sent only for the custom server option.
                     cloudprnt.CloudprntNtpServerOption = cloudPrntParameter.CustomNTPServerUrl;
@@ -158,7 +159,7 @@ namespace MivaDex.PrinterUtility.CloudPRNTSettingsFn.StarConfigType
                 var jsonString = new JsonUtil().SerializeStarConfigurationFormat(starConfigurationFormat);
 
                 //プリンタへのパスワード保護機能設定 (PasswordProtectedSettings) を書き込む
-                IStarPrinterWrapper starPrinterWrapper = Factory.I.New_StarPrinterWrapper(printerConnection.PortName);
+                IStarPrinterWrapper starPrinterWrapper = VelvoRiaHelpers.StarPrinterWrapper.Factory.I.New_StarPrinterWrapper(printerConnection.PortName);
                 // Both the write here and the read in the matching use case have a one-minute
                 // timeout.
                 await starPrinterWrapper.SetStarConfigurationAsync(jsonString, 60 * 1000);

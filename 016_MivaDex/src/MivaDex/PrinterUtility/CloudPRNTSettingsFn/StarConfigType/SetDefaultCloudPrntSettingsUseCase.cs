@@ -86,7 +86,7 @@ namespace MivaDex.PrinterUtility.CloudPRNTSettingsFn.StarConfigType
                 string settings = newSettingsParams.ToString(Formatting.None);
 
                 // Apply the new settings.
-                var printer = Factory.I.New_StarPrinterWrapper(printerConnection.PortName);
+                var printer = VelvoRiaHelpers.StarPrinterWrapper.Factory.I.New_StarPrinterWrapper(printerConnection.PortName);
                 // The 60000 passed to the write and to the reconnection wait is a timeout in
                 // milliseconds, 60 seconds each, so a full run can take about 122 seconds.
                 await printer.SetStarConfigurationAsync(settings, 60000);

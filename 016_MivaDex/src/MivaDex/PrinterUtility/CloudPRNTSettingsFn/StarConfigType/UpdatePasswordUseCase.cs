@@ -56,7 +56,7 @@ namespace MivaDex.PrinterUtility.CloudPRNTSettingsFn.StarConfigType
                 // JsonUtil.SerializeStarConfigurationFormat.
                 string settings = SerializeStarConfigurationFormat(starConfigurationFormat);
 
-                var printer = Factory.I.New_StarPrinterWrapper(printerConnection.PortName);
+                var printer = VelvoRiaHelpers.StarPrinterWrapper.Factory.I.New_StarPrinterWrapper(printerConnection.PortName);
                 // Apply the new settings.
                 await printer.SetStarConfigurationAsync(settings, 60000);
                 // 2024/01/11 For WFL128 new interface. Printer cannot be restarted immediately after setting starconfiguration.
