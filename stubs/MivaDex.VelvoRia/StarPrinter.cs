@@ -165,13 +165,35 @@ namespace MivaDex.VelvoRia
             return new StarPrinterStatus(asb.Take(length).ToArray());
         }
 
-        /// <summary>The password is not checked: the whole stored configuration is returned.</summary>
+        /// <summary>
+        /// The whole stored configuration, its "information" telling how the web configuration
+        /// password compares: "success", or "password_unchanged" while it is still the printer's
+        /// first one ("public"). A wrong password gives only "wrong_password" and the device name.
+        /// Without a password the stored configuration is returned as it is.
+        /// </summary>
         public Task<string> GetStarConfigurationAsync(string password)
         {
             OpenSocket();
             lock (configurationLock)
             {
-                return Task.FromResult(ReadConfiguration());
+                if (password == null)
+                {
+                    return Task.FromResult(ReadConfiguration());
+                }
+                JObject stored = JObject.Parse(ReadConfiguration());
+                JObject configuration = (JObject)stored["configurations"][0];
+                string information = password != ReadPassword() ? "wrong_password" : ReadPassword() == DefaultPassword ? "password_unchanged" : "success";
+                if (information == "wrong_password")
+                {
+                    configuration = new JObject { ["device_name"] = configuration["device_name"] };
+                    stored["configurations"] = new JArray(configuration);
+                }
+                if (configuration["password_protected_settings"] == null)
+                {
+                    configuration["password_protected_settings"] = new JObject();
+                }
+                configuration["password_protected_settings"]["information"] = information;
+                return Task.FromResult(stored.ToString(Formatting.Indented));
             }
         }
 
@@ -192,6 +214,21 @@ namespace MivaDex.VelvoRia
             given.Remove("firmwares");
             lock (configurationLock)
             {
+                // The password-protected settings take the current password; a new one replaces it.
+                foreach (JToken settings in given.SelectTokens("configurations[*].password_protected_settings").ToList())
+                {
+                    var passwords = (JObject)settings;
+                    if (passwords["current_password"] != null && (string)passwords["current_password"] != ReadPassword())
+                    {
+                        return Task.FromResult(StarConfigurationSetResult.Failure);
+                    }
+                    if (passwords["new_password"] != null)
+                    {
+                        File.WriteAllText(ConfigurationPath() + ".password", (string)passwords["new_password"]);
+                    }
+                    passwords.Remove("current_password");
+                    passwords.Remove("new_password");
+                }
                 JObject stored = JObject.Parse(ReadConfiguration());
                 stored.Merge(given, new JsonMergeSettings
                 {
@@ -234,6 +271,15 @@ namespace MivaDex.VelvoRia
                 File.WriteAllText(path, defaultConfiguration.Value);
             }
             return File.ReadAllText(path);
+        }
+
+        private const string DefaultPassword = "public";
+
+        /// <summary>The web configuration password, kept beside the configuration file.</summary>
+        private string ReadPassword()
+        {
+            string path = ConfigurationPath() + ".password";
+            return File.Exists(path) ? File.ReadAllText(path) : DefaultPassword;
         }
 
         private string ConfigurationPath()

@@ -12,7 +12,6 @@ namespace MivaDex.StarConfigurationFormatHelpers.StarConfigurationFormatData
         Default = 0,
         [EnumMember(Value = "disabled")]
         Disabled = 1,
-        Disable = Disabled,
         [EnumMember(Value = "enabled")]
         Enabled = 2,
     }

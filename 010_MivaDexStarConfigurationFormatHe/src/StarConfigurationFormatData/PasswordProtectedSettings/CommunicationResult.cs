@@ -6,12 +6,10 @@ namespace MivaDex.StarConfigurationFormatHelpers.StarConfigurationFormatData.Pas
     {
         [EnumMember(Value = "password_unchanged")]
         PasswordUnchanged = 0,
-        PasswordChangeRequired = PasswordUnchanged,
         [EnumMember(Value = "success")]
         Success = 1,
         [EnumMember(Value = "wrong_password")]
         WrongPassword = 2,
-        AuthenticationError = WrongPassword,
         /// <summary>
         /// Maps to an empty string, so a blank saved result reads back as Empty rather than
         /// failing.

@@ -11,7 +11,6 @@ namespace MivaDex.StarConfigurationFormatHelpers.StarConfigurationFormatData.Pas
         /// </summary>
         [EnumMember(Value = "high+medium")]
         HighMedium = 1,
-        HighAndMedium = HighMedium,
         [EnumMember(Value = "medium")]
         Medium = 2,
     }

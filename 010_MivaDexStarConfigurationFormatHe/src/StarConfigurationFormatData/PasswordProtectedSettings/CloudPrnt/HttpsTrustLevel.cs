@@ -11,13 +11,9 @@ namespace MivaDex.StarConfigurationFormatHelpers.StarConfigurationFormatData.Pas
         Default = 0,
         [EnumMember(Value = "list")]
         List = 1,
-        BuiltInRootCA = List,
-        Trusted_CACertificate_only = List,
         [EnumMember(Value = "custom")]
         Custom = 2,
-        CustomCA = Custom,
         [EnumMember(Value = "all")]
         All = 3,
-        AcceptAll = All,
     }
 }

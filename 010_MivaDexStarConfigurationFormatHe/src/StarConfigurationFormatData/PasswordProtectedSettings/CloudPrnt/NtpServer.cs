@@ -11,10 +11,7 @@ namespace MivaDex.StarConfigurationFormatHelpers.StarConfigurationFormatData.Pas
         Default = 0,
         [EnumMember(Value = "star")]
         Star = 1,
-        StarNtpService = Star,
-        StarNTPservice = Star,
         [EnumMember(Value = "custom")]
         Custom = 2,
-        CustomNTPServer = Custom,
     }
 }

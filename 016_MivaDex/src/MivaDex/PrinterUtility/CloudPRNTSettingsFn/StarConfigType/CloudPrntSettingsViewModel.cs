@@ -241,13 +241,13 @@ namespace MivaDex.PrinterUtility.CloudPRNTSettingsFn.StarConfigType
                 // errors ask for the current password again. Other results show no dialog.
                 switch (CloudPrntParameter.Value.CommunicationResult)
                 {
-                    case CommunicationResult.PasswordChangeRequired:
+                    case CommunicationResult.PasswordUnchanged:
                         uiContext.Post(_ =>
                         {
                             ShowInputNewPasswordDialog.Value = true;
                         }, null);
                         break;
-                    case CommunicationResult.AuthenticationError:
+                    case CommunicationResult.WrongPassword:
                     case CommunicationResult.ConnectionError:
                         uiContext.Post(_ =>
                         {
@@ -330,7 +330,7 @@ namespace MivaDex.PrinterUtility.CloudPRNTSettingsFn.StarConfigType
             }
 
             // CA file path check
-            if (parameter.HttpsTrustLevel == HttpsTrustLevel.CustomCA)
+            if (parameter.HttpsTrustLevel == HttpsTrustLevel.Custom)
             {
                 IsCaFileError.Value = string.IsNullOrEmpty(parameter.CustomCACertificationFilePath);
             }

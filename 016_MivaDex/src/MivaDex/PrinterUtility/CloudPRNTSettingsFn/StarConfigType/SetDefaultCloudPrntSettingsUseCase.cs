@@ -46,16 +46,16 @@ namespace MivaDex.PrinterUtility.CloudPRNTSettingsFn.StarConfigType
                 // removal below; the service is turned off and the polling time is -1.
                 Cloudprnt cloudprnt = new Cloudprnt
                 {
-                    CloudprntService                 = SimpleSelection.Disable,                      // Service
+                    CloudprntService                 = SimpleSelection.Disabled,                      // Service
                     CloudprntServerUrl               = initialValue,                                 // Server URL
                     CloudprntPollingTime             = -1,                                           // Polling time
                     CloudprntUserName                = initialValue,                                 // User name
                     CloudprntPassword                = initialValue,                                 // Password
-                    CloudprntHttpsTrustLevel         = HttpsTrustLevel.Trusted_CACertificate_only,   // Trust level
-                    CloudprntNtpServer               = NtpServer.StarNTPservice,                     // NTP server
+                    CloudprntHttpsTrustLevel         = HttpsTrustLevel.List,   // Trust level
+                    CloudprntNtpServer               = NtpServer.Star,                     // NTP server
                     CloudprntNtpServerOption         = initialValue,                                 // Custom NTP Server
                     CloudprntCipherSuitesEncryptionLevel = CipherSuitesEncryptionLevel.Medium,       // Cipher suites
-                    CloudprntUseTls13                = SimpleSelection.Disable,                      // TLS1.3
+                    CloudprntUseTls13                = SimpleSelection.Disabled,                      // TLS1.3
                     CloudprntHttpResponseTimeout     = HttpResponseTimeout.Second_5
                 };
 

@@ -80,13 +80,13 @@ namespace MivaDex.PrinterUtility.CloudPRNTSettingsFn.StarConfigType
             CultureInfo.DefaultThreadCurrentUICulture = CultureInfo.CreateSpecificCulture(culture.Name);
 
             InitializeComponent();
-            // This has to run after InitializeComponent has created the combo boxes and before the
-            // view model pushes a parameter, because SetCloudPrntParameterToView selects items by
-            // their Key through SelectedValue.
-            BindControls();
-
             // ViewModelインスタンスの作成
             viewModel = new CloudPrntSettingsViewModel(printerConnection);
+            // This has to run after InitializeComponent has created the combo boxes and before the
+            // view model pushes a parameter, because SetCloudPrntParameterToView selects items by
+            // their Key through SelectedValue. Binding selects each list's first item, and the
+            // selection handlers hand its Key to the view model, so that is made first.
+            BindControls();
 
             // [ CloudPRNT設定に関わるパラメータ ] の変更を通知するイベントの処理を登録
             viewModel.CloudPrntParameter
@@ -353,14 +353,14 @@ namespace MivaDex.PrinterUtility.CloudPRNTSettingsFn.StarConfigType
                 cafilePathtextBox.Text = cloudPrntParameter.CustomCACertificationFilePath;
                 // The path stays visible for every trust level. Only CustomCA lets the user pick a
                 // new file.
-                selectCertificateButton.Enabled = cloudPrntParameter.HttpsTrustLevel == HttpsTrustLevel.CustomCA;
+                selectCertificateButton.Enabled = cloudPrntParameter.HttpsTrustLevel == HttpsTrustLevel.Custom;
                 ntpServerComboBox.SelectedValue = cloudPrntParameter.NTPServer;
 
                 // HTTPSクライアントの設定[NTPサーバー]により、各項目がEnable/Disableを制御
                 ntpUrlTextBox.Text = cloudPrntParameter.CustomNTPServerUrl;
                 // The custom URL stays visible but can be edited only when CustomNTPServer is
                 // selected.
-                ntpUrlTextBox.Enabled = cloudPrntParameter.NTPServer == NtpServer.CustomNTPServer;
+                ntpUrlTextBox.Enabled = cloudPrntParameter.NTPServer == NtpServer.Custom;
 
                 tls12CipherSuitesEncriotionLevelComboBox.SelectedValue = cloudPrntParameter.TLS12CipherSuiteLevel;
 
@@ -398,43 +398,43 @@ namespace MivaDex.PrinterUtility.CloudPRNTSettingsFn.StarConfigType
                     new KeyValuePair<HttpResponseTimeout, string>(HttpResponseTimeout.Sec50, "50"),
                     new KeyValuePair<HttpResponseTimeout, string>(HttpResponseTimeout.Sec60, "60")
                 };
-            httpResponseTimeoutComboBox.DataSource = listHttpResponseTimeout;
             httpResponseTimeoutComboBox.DisplayMember = "Value";
             httpResponseTimeoutComboBox.ValueMember = "Key";
+            httpResponseTimeoutComboBox.DataSource = listHttpResponseTimeout;
 
             //  信頼するCA証明書のレベル
             List<KeyValuePair<HttpsTrustLevel, string>> listHttpsTrustLevel =
                 new List<KeyValuePair<HttpsTrustLevel, string>>
                 {
-                    new KeyValuePair<HttpsTrustLevel, string>(HttpsTrustLevel.BuiltInRootCA, Properties.Resource.String_httpsTrustLevelComboBox_trusted_CACertificate),
-                    new KeyValuePair<HttpsTrustLevel, string>(HttpsTrustLevel.CustomCA, Properties.Resource.String_httpsTrustLevelComboBox_custom_CACertificate),
-                    new KeyValuePair<HttpsTrustLevel, string>(HttpsTrustLevel.AcceptAll,Properties.Resource.String_httpsTrustLevelComboBox_acceptAll)
+                    new KeyValuePair<HttpsTrustLevel, string>(HttpsTrustLevel.List, Properties.Resource.String_httpsTrustLevelComboBox_trusted_CACertificate),
+                    new KeyValuePair<HttpsTrustLevel, string>(HttpsTrustLevel.Custom, Properties.Resource.String_httpsTrustLevelComboBox_custom_CACertificate),
+                    new KeyValuePair<HttpsTrustLevel, string>(HttpsTrustLevel.All,Properties.Resource.String_httpsTrustLevelComboBox_acceptAll)
                 };
-            httpsTrustLevelComboBox.DataSource = listHttpsTrustLevel;
             httpsTrustLevelComboBox.DisplayMember = "Value";
             httpsTrustLevelComboBox.ValueMember = "Key";
+            httpsTrustLevelComboBox.DataSource = listHttpsTrustLevel;
 
             //  NTPサーバー
             List<KeyValuePair<NtpServer, string>> listNTPServer =
                 new List<KeyValuePair<NtpServer, string>>
                 {
-                    new KeyValuePair<NtpServer, string>(NtpServer.StarNtpService, Properties.Resource.String_ntpServerComboBox_StarNTPservice),
-                    new KeyValuePair<NtpServer, string>(NtpServer.CustomNTPServer, Properties.Resource.String_ntpServerComboBox_CustomNTPserver),
+                    new KeyValuePair<NtpServer, string>(NtpServer.Star, Properties.Resource.String_ntpServerComboBox_StarNTPservice),
+                    new KeyValuePair<NtpServer, string>(NtpServer.Custom, Properties.Resource.String_ntpServerComboBox_CustomNTPserver),
                 };
-            ntpServerComboBox.DataSource = listNTPServer;
             ntpServerComboBox.DisplayMember = "Value";
             ntpServerComboBox.ValueMember = "Key";
+            ntpServerComboBox.DataSource = listNTPServer;
 
             //  Cipher Suites Encryption Level
             List<KeyValuePair<CipherSuitesEncryptionLevel, string>> listCipherSuitesEncryptionLevel =
                 new List<KeyValuePair<CipherSuitesEncryptionLevel, string>>
                 {
-                    new KeyValuePair<CipherSuitesEncryptionLevel, string>(CipherSuitesEncryptionLevel.HighAndMedium, "HIGH + MEDIUM"),
+                    new KeyValuePair<CipherSuitesEncryptionLevel, string>(CipherSuitesEncryptionLevel.HighMedium, "HIGH + MEDIUM"),
                     new KeyValuePair<CipherSuitesEncryptionLevel, string>(CipherSuitesEncryptionLevel.Medium, "MEDIUM"),
                 };
-            tls12CipherSuitesEncriotionLevelComboBox.DataSource = listCipherSuitesEncryptionLevel;
             tls12CipherSuitesEncriotionLevelComboBox.DisplayMember = "Value";
             tls12CipherSuitesEncriotionLevelComboBox.ValueMember = "Key";
+            tls12CipherSuitesEncriotionLevelComboBox.DataSource = listCipherSuitesEncryptionLevel;
 
             // true comes first, so Enable is listed above Disable.
             List<KeyValuePair<bool, string>> listEnableTLS13 =
@@ -443,9 +443,9 @@ namespace MivaDex.PrinterUtility.CloudPRNTSettingsFn.StarConfigType
                     new KeyValuePair<bool, string>(true, Properties.Resource.String_tls13ComboBox_Enable),
                     new KeyValuePair<bool, string>(false, Properties.Resource.String_tls13ComboBox_Disable),
                 };
-            tls13ComboBox.DataSource = listEnableTLS13;
             tls13ComboBox.DisplayMember = "Value";
             tls13ComboBox.ValueMember = "Key";
+            tls13ComboBox.DataSource = listEnableTLS13;
         }
 
         /// <summary>
