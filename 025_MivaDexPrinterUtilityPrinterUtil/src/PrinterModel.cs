@@ -18,6 +18,7 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         TSP650II_Cutter,
         TSP650II_Standard = TSP650II_Cutter,
         TSP654II = TSP650II_Cutter,
+        TSP654_II = TSP650II_Cutter,
         TSP700II,
         TUP942,
         TUP992,
@@ -47,11 +48,13 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         MCP20,
         mCP20 = MCP20,
         MCP20_old,
+        mC_Print2 = MCP20_old,
         MCP30,
         mCP30 = MCP30,
         MCP31,
         mCP31 = MCP31,
         MCP31_old,
+        mC_Print3 = MCP31_old,
         SK1_200,
         SK1_211 = SK1_200,
         SK1_200_Presenter,
@@ -102,6 +105,7 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         SP100_FULL,
         DP150,
         Speedy,
-        Nano
+        Nano,
+        CloudPrinter1
     }
 }

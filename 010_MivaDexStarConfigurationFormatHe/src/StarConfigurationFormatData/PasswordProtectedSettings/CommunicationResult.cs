@@ -16,5 +16,7 @@ namespace MivaDex.StarConfigurationFormatHelpers.StarConfigurationFormatData.Pas
         /// </summary>
         [EnumMember(Value = "")]
         Empty = 3,
+        ConnectionError = 4,
+        Timeout = 5,
     }
 }

@@ -46,16 +46,16 @@ namespace MivaDex.PrinterUtility.CloudPRNTSettingsFn.StarConfigType
                 // removal below; the service is turned off and the polling time is -1.
                 Cloudprnt cloudprnt = new Cloudprnt
                 {
-                    CloudprntService                 = SimpleSelection.Disable,                      // Service
+                    CloudprntService                 = SimpleSelection.Disabled,                      // Service
                     CloudprntServerUrl               = initialValue,                                 // Server URL
                     CloudprntPollingTime             = -1,                                           // Polling time
                     CloudprntUserName                = initialValue,                                 // User name
                     CloudprntPassword                = initialValue,                                 // Password
-                    CloudprntHttpsTrustLevel         = HttpsTrustLevel.Trusted_CACertificate_only,   // Trust level
-                    CloudprntNtpServer               = NtpServer.StarNTPservice,                     // NTP server
+                    CloudprntHttpsTrustLevel         = HttpsTrustLevel.List,   // Trust level
+                    CloudprntNtpServer               = NtpServer.Star,                     // NTP server
                     CloudprntNtpServerOption         = initialValue,                                 // Custom NTP Server
                     CloudprntCipherSuitesEncryptionLevel = CipherSuitesEncryptionLevel.Medium,       // Cipher suites
-                    CloudprntUseTls13                = SimpleSelection.Disable,                      // TLS1.3
+                    CloudprntUseTls13                = SimpleSelection.Disabled,                      // TLS1.3
                     CloudprntHttpResponseTimeout     = HttpResponseTimeout.Second_5
                 };
 
@@ -86,7 +86,7 @@ namespace MivaDex.PrinterUtility.CloudPRNTSettingsFn.StarConfigType
                 string settings = newSettingsParams.ToString(Formatting.None);
 
                 // Apply the new settings.
-                var printer = Factory.I.New_StarPrinterWrapper(printerConnection.PortName);
+                var printer = VelvoRiaHelpers.StarPrinterWrapper.Factory.I.New_StarPrinterWrapper(printerConnection.PortName);
                 // The 60000 passed to the write and to the reconnection wait is a timeout in
                 // milliseconds, 60 seconds each, so a full run can take about 122 seconds.
                 await printer.SetStarConfigurationAsync(settings, 60000);
