@@ -39,6 +39,7 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         SM_S210i,
         SM_S220i,
         SM_S230i,
+        SM_S230I = SM_S230i,
         SAC10,
         POP10,
         mPOP = POP10,

@@ -25,7 +25,7 @@ namespace MivaDex.PrinterUtility.SoundUploadFn {
         }
         void IFactory.New_SoundUploadPresenter(ISoundUploadFnView view
             ,IPrinterConnection printerConnection, ISoundList model) {
-            new SoundUploadFnPresenter(view, printerConnection);
+            new SoundUploadFnPresenter(view, printerConnection, model);
         }
 
         #endregion
