@@ -24,7 +24,7 @@ namespace MivaDex.PrinterUtility.LogoStoreFn2
         {
             // The image is printed straight from the bitmap, so nothing has to be stored in
             // printer memory first.
-            byte[] printLogoCommand = CommandBuilders.ESCPOSCommandBuilder.BuildThermalImagePrintCommand(bitmap.Bitmap);
+            byte[] printLogoCommand = MivaDex.Helpers.CommandBuilders.ESCPOSCommandBuilder.BuildThermalImagePrintCommand(bitmap.Bitmap);
             byte[] cutCommand = { 0x1d, 0x56, 0x42, 0x00 };
 
             // The image and the cut are sent as two separate buffers in a single call. The 5000
@@ -179,7 +179,7 @@ namespace MivaDex.PrinterUtility.LogoStoreFn2
 
             // The stored image is the scaled and dithered bitmap of the logo, not the original
             // one, and it is always stored as black.
-            byte[] storeLogoCommand = CommandBuilders.ESCPOSCommandBuilder.BuildLogoStoreCommand2(logo.ScaledAndDitheredBitmap.Bitmap, keyCode.ToCharArray(), CommandBuilders.ESCPOSCommandBuilder.ColorType.K_BLACK);
+            byte[] storeLogoCommand = MivaDex.Helpers.CommandBuilders.ESCPOSCommandBuilder.BuildLogoStoreCommand2(logo.ScaledAndDitheredBitmap.Bitmap, keyCode.ToCharArray(), MivaDex.Helpers.CommandBuilders.ESCPOSCommandBuilder.ColorType.K_BLACK);
 
             return printerConnection.SendDataToPrinter((IWin32Window)view.View, new byte[][] { storeLogoCommand }, new int[2], timeout, responseTimeout, ProgressBarStyle.Continuous, title, true);
         }

@@ -1404,6 +1404,18 @@ namespace MivaDex.PrinterUtility.LogoStoreFn2
                     maxPrintableWidth = 672;
                     defPrintableWidth = 576;
                     break;
+                case PrinterModel.mPOP:
+                    maxPrintableWidth = 384;
+                    defPrintableWidth = 384;
+                    break;
+                case PrinterModel.TUP500:
+                    maxPrintableWidth = 576;
+                    defPrintableWidth = 576;
+                    break;
+                case PrinterModel.TUP900:
+                    maxPrintableWidth = 832;
+                    defPrintableWidth = 832;
+                    break;
                 case PrinterModel.I300:
                     maxPrintableWidth = 576;
                     defPrintableWidth = 576;

@@ -13,9 +13,13 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         Default = StarLineMode,
         StarLine = StarLineMode,
         StarPRNT = StarLineMode,
+        Star = StarLineMode,
         StarPageMode,
         StarPage = StarPageMode,
         ESCPOS,
+        Escpos = ESCPOS,
+        ESC_POS = ESCPOS,
+        EpsonRasterEscPos = ESCPOS,
         STAR_PRESTIGE,
         Star_Dot_Impact
     }
