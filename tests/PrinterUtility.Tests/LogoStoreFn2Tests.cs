@@ -177,7 +177,8 @@ namespace PrinterUtility.Tests
                         if (dialog != null)
                         {
                             if (files.Count == 0) { form.DialogResult = DialogResult.Cancel; continue; }
-                            ((ComboBox)Field(dialog, "fileTypeComboBox")).SelectedIndex = filterIndex - 1;
+                            // Changing the type rereads the dialog's folder, which may be gone (it starts in the last folder used).
+                            if (filterIndex != 1) try { ((ComboBox)Field(dialog, "fileTypeComboBox")).SelectedIndex = filterIndex - 1; } catch (IOException) { }
                             ((ComboBox)Field(dialog, "fileNameComboBox")).Text = files.Dequeue();
                             ((Button)Field(dialog, "openSaveButton")).PerformClick();
                         }
