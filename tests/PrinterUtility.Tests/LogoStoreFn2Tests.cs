@@ -166,6 +166,7 @@ namespace PrinterUtility.Tests
         {
             var files = new Queue<string>(paths);
             var handled = new HashSet<Form>();
+            var shown = new Dictionary<object, DateTime>();
             using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
             {
                 timer.Tick += (s, e) =>
@@ -176,6 +177,9 @@ namespace PrinterUtility.Tests
                         object dialog = Fields(form.GetType()).Select(f => f.GetValue(form)).OfType<FileDialog>().FirstOrDefault();
                         if (dialog != null)
                         {
+                            // Mono's file dialog deadlocks when closed while it still makes the thumbnails of its folder's images.
+                            if (!shown.ContainsKey(dialog)) shown[dialog] = DateTime.Now;
+                            if (DateTime.Now - shown[dialog] < TimeSpan.FromSeconds(1.5)) continue;
                             if (files.Count == 0) { form.DialogResult = DialogResult.Cancel; continue; }
                             // Changing the type rereads the dialog's folder, which may be gone (it starts in the last folder used).
                             if (filterIndex != 1) try { ((ComboBox)Field(dialog, "fileTypeComboBox")).SelectedIndex = filterIndex - 1; } catch (IOException) { }
