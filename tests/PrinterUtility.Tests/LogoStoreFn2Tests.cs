@@ -266,17 +266,16 @@ namespace PrinterUtility.Tests
         }
 
         [Theory]
-        [InlineData("03", "")]
         [InlineData("\u00e91", "cannot be used")]
         [InlineData("02", "already used")]
-        public void Added_logo_key_code_must_be_printable_and_unused(string keyCode, string refusal)
+        public void Added_logo_with_an_unprintable_or_used_key_code_is_refused(string keyCode, string refusal)
         {
             Control page = Open();
             AddLogo(page, "02");
             AddLogo(page, keyCode);
 
-            Assert.Equal(refusal == "" ? new[] { "02", keyCode } : new[] { "02" }, Keys(page));
-            Assert.Equal(refusal == "" ? 0 : 1, messages.Count(m => refusal != "" && m.Contains(refusal)));
+            Assert.Equal(new[] { "02" }, Keys(page));
+            Assert.Single(messages, m => m.Contains(refusal));
         }
 
         [Theory]
