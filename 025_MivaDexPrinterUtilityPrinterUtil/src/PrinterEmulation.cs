@@ -14,11 +14,15 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         StarLine = StarLineMode,
         StarPRNT = StarLineMode,
         Standard = StarLineMode,
+        Star = StarLineMode,
         StarPageMode,
         StarPage = StarPageMode,
         PageMode = StarPageMode,
         ESCPOS,
         EscPos = ESCPOS,
+        Escpos = ESCPOS,
+        ESC_POS = ESCPOS,
+        EpsonRasterEscPos = ESCPOS,
         STAR_PRESTIGE,
         Star_Dot_Impact
     }
