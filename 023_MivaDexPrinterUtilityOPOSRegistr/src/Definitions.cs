@@ -85,6 +85,7 @@ namespace MivaDex.PrinterUtility.OPOSRegistryFn
    internal enum BaseTextMagnification
    {
       Standard = 0,
+      Magnification_x1_0 = Standard,
 
       Magnification_x1_5 = 1
    }

@@ -85,7 +85,8 @@ namespace MivaDex.PrinterUtility.OPOSRegistryFn
 	internal enum POSPrinterCharacterRegion
 	{
 		Normal,
-		Japan
+		Japan,
+		Export = Normal
 	}
 
 	internal delegate void POSPrinterCharacterRegionChangeRequestHandler(
@@ -110,7 +111,9 @@ namespace MivaDex.PrinterUtility.OPOSRegistryFn
 	internal enum InkRibbon
 	{
 		Black,
-		BlackAndRed
+		BlackAndRed,
+		OneColor = Black,
+		TwoColor = BlackAndRed
 	}
 
 	internal delegate void POSPrinterBaseTextMagnificationSettingChangeRequestHandler(

@@ -43,9 +43,6 @@ namespace MivaDex.PrinterUtility.OPOSRegistryFn
 		void DisplayTimeoutSetting(uint milliseconds);
 	}
 
-	internal delegate void ToneIndicatorTimeoutChangeRequestHandler(
-		uint milliseconds);
-
 	internal delegate void SaveToneIndicatorRegistrationRequestHandler();
 
 	internal delegate void RestoreToneIndicatorDefaultsRequestHandler();

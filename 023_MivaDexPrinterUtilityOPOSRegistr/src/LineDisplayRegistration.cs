@@ -221,8 +221,7 @@ namespace MivaDex.PrinterUtility.OPOSRegistryFn
             values[""] = "DALTEREL.OPOSLineDisplay.Service.2017";
             values["Service"] = "LineDisplaySO.dll";
             values["Version"] = "1.13";
-            // This is the only entry stored as an integer instead of a string.
-            values["DeviceClass"] = 1;
+            values["DeviceClass"] = "1";
             values["Model"] = OPOSValues.MapModel(printerModel, printerInterface, TargetDevice.LineDisplay);
             values["Description"] = "DALTEREL " + OPOSValues.MapModel(printerModel, printerInterface, TargetDevice.LineDisplay) + " OPOS LineDisplay";
             // Any emulation other than StarPRNT or StarLine leaves Emulation unset.

@@ -351,7 +351,7 @@ namespace MivaDex.PrinterUtility.OPOSRegistryFn
 		{
 			// The registry is read through the helper returned by the factory, always under
 			// HKEY_LOCAL_MACHINE.
-			MivaDex.Helpers.Registry.IRegistryPlumber plumber = Factory.I.New_RegistryPlumber();
+			MivaDex.Helpers.Registry.IRegistryPlumber plumber = MivaDex.Helpers.Registry.Factory.I.New_RegistryPlumber();
 
 			// プリンター登録情報読み込み
 			this.isPOSPrinterCORegistered = false;

@@ -288,7 +288,7 @@ namespace MivaDex.PrinterUtility.OPOSRegistryFn
         {
             // LoadRegistration sets each flag to false first and then assigns its final value, so
             // every flag has a defined value once the constructor finishes.
-            Factory.I.New_RegistryPlumber();
+            MivaDex.Helpers.Registry.Factory.I.New_RegistryPlumber();
 
             // POSPrinter SO
             this.isPOSPrinterSORegistered = false;

@@ -196,9 +196,7 @@ namespace MivaDex.PrinterUtility.OPOSRegistryFn
 			values["Service"] = "ScannerSO.dll";
 			values["Version"] = "1.13";
 
-			// DeviceClass is stored as an integer, while every other entry is a string. The table
-			// is written with RegistryValueKind.String.
-			values["DeviceClass"] = 1; 
+			values["DeviceClass"] = "1";
 			values["Model"] = OPOSValues.MapModel(m, i, TargetDevice.Scanner);
 			values["Description"] = "DALTEREL " + OPOSValues.MapModel(m, i, TargetDevice.Scanner) + " OPOS Scanner";
 

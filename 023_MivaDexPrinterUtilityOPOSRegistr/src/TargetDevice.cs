@@ -11,5 +11,6 @@ namespace MivaDex.PrinterUtility.OPOSRegistryFn
 		Scanner,
 		LineDisplay,
 		ToneIndicator,
+		EPOS,
 	}
 }

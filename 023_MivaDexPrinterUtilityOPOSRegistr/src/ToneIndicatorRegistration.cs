@@ -218,7 +218,7 @@ namespace MivaDex.PrinterUtility.OPOSRegistryFn
 			values[""] = "DALTEREL.OPOSToneIndicator.Service.2018";
 			values["Service"] = "ToneIndicatorSO.dll";
 			values["Version"] = "1.13";
-			values["DeviceClass"] = 1;
+			values["DeviceClass"] = "1";
 			values["Model"] = OPOSValues.MapModel(printerModel, interfaceType, TargetDevice.ToneIndicator);
 			values["Description"] = "DALTEREL " + OPOSValues.MapModel(printerModel, interfaceType, TargetDevice.ToneIndicator) + " OPOS ToneIndicator";
 

@@ -23,6 +23,13 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         /// </summary>
         NotSet = 999,
         Undefined = NotSet,
-        iOS
+        iOS,
+        Usb = USB,
+        UsbSerialPrinterClass = USB,
+        LAN = Ethernet,
+        Lan = Ethernet,
+        Lpt = Parallel,
+        BluetoothRFCOMM = Bluetooth,
+        Unset = NotSet
     }
 }

@@ -17,6 +17,12 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         StarPage = StarPageMode,
         ESCPOS,
         STAR_PRESTIGE,
-        Star_Dot_Impact
+        Star_Dot_Impact,
+        StarNativeMode = StarLineMode,
+        Line = StarLineMode,
+        StarPRNTL,
+        StarGraphic,
+        WindowsMode,
+        CPLine2_RTL
     }
 }

@@ -129,6 +129,7 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         public const String Page = "Page";
         public const String UC5 = "UC5";
         public const String DC5 = "DC5";
+        public const String SCD221 = "SCD221";
 
         /// <summary>
         /// The constructor is private because the class only has static members and is never
@@ -213,7 +214,8 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
                     Line80WithGroundUns,
                     Page,
                     UC5,
-                    DC5
+                    DC5,
+                    SCD221
                 };
             }
         }
@@ -462,6 +464,9 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
 
                 case PrinterModel.DC5:
                     return DC5;
+
+                case PrinterModel.SCD221:
+                    return SCD221;
 
                 default:
                     throw new ArgumentOutOfRangeException(nameof(value));
@@ -815,6 +820,9 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
 
                 case DC5:
                     return PrinterModel.DC5;
+
+                case SCD221:
+                    return PrinterModel.SCD221;
 
                 default:
                     throw new ArgumentOutOfRangeException(nameof(value));
