@@ -32,6 +32,11 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         NotSet = 999,
         Undefined = NotSet,
         iOS,
-        BluetoothLE
+        BluetoothLE,
+        UsbSerialPrinterClass = USB,
+        Lan = Ethernet,
+        Lpt = Parallel,
+        BluetoothRFCOMM = Bluetooth,
+        Unset = NotSet
     }
 }

@@ -24,6 +24,12 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         ESC_POS = ESCPOS,
         EpsonRasterEscPos = ESCPOS,
         STAR_PRESTIGE,
-        Star_Dot_Impact
+        Star_Dot_Impact,
+        StarNativeMode = StarLineMode,
+        Line = StarLineMode,
+        StarPRNTL,
+        StarGraphic,
+        WindowsMode,
+        CPLine2_RTL
     }
 }

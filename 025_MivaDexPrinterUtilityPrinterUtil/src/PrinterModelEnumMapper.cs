@@ -131,6 +131,7 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         public const String DC5 = "DC5";
         public const String TSP600II = "TSP600II";
         public const String CloudPrinter1 = "CloudPrinter1";
+        public const String SCD221 = "SCD221";
 
         /// <summary>
         /// The constructor is private because the class only has static members and is never
@@ -217,7 +218,8 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
                     UC5,
                     DC5,
                     TSP600II,
-                    CloudPrinter1
+                    CloudPrinter1,
+                    SCD221
                 };
             }
         }
@@ -470,6 +472,9 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
                     return TSP600II;
                 case PrinterModel.CloudPrinter1:
                     return CloudPrinter1;
+
+                case PrinterModel.SCD221:
+                    return SCD221;
 
                 default:
                     throw new ArgumentOutOfRangeException(nameof(value));
@@ -827,6 +832,9 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
                     return PrinterModel.TSP600II;
                 case CloudPrinter1:
                     return PrinterModel.CloudPrinter1;
+
+                case SCD221:
+                    return PrinterModel.SCD221;
 
                 default:
                     throw new ArgumentOutOfRangeException(nameof(value));
