@@ -82,10 +82,8 @@ namespace MivaDex.PrinterUtility.LogoStoreFn
         {
             get
             {
-                // Takes the text after the last backslash as the file name. A path with no
-                // backslash returns the whole string.
-                string[] pathSplit = path.Split(new Char[] { '\\' });
-                return pathSplit[pathSplit.Length - 1];
+                // The file name without its folder.
+                return System.IO.Path.GetFileName(path);
             }
         }
 

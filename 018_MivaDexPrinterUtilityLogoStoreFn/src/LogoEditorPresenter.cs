@@ -297,7 +297,6 @@ namespace MivaDex.PrinterUtility.LogoStoreFn
                     case PrinterModel.DR_3:
                     case PrinterModel.DR_4:
                     case PrinterModel.DR_5:
-                    case PrinterModel.DR_6:
                         maxPrintWidth = 2304;
                         break;
                     default:

@@ -233,7 +233,7 @@ namespace MivaDex.PrinterUtility.LogoStoreFn
 
                 // Force the code onto the main thread.
                 this.Invoke(new MethodInvoker(() => {
-                    result = MsgBox.Factory.I.New_MsgBoxProvider().Show(text, caption, buttons, icon);
+                    result = MivaDex.Helpers.MsgBox.Factory.I.New_MsgBoxProvider().Show(text, caption, buttons, icon);
                 }));
 
                 // Return the result.
@@ -241,7 +241,7 @@ namespace MivaDex.PrinterUtility.LogoStoreFn
             }
 
             // We are on the main thread.
-            return MsgBox.Factory.I.New_MsgBoxProvider().Show(text, caption, buttons, icon);
+            return MivaDex.Helpers.MsgBox.Factory.I.New_MsgBoxProvider().Show(text, caption, buttons, icon);
         }
 
         /// <summary>

@@ -102,7 +102,6 @@ namespace MivaDex.PrinterUtility.LogoStoreFn
 						this.view.SetAsStarPageModeView(starPageMode_printLogoHeightPixel_TUP900);
 						break;
 					case PrinterModel.TUP542:
-					case PrinterModel.TUP500:
 						this.view.SetAsStarPageModeView(starPageMode_printLogoHeightPixel_TUP500);
 						break;
 					default:
@@ -212,13 +211,6 @@ namespace MivaDex.PrinterUtility.LogoStoreFn
 			thread.Start(progressDisplay);
 			// The dialog is shown modeless here. The worker's finally block closes it.
 			progressDisplay.Show(this.view.View);
-
-			// Each UpdateView call rebuilds the whole list. Once the loop ends, the last logo is
-			// the one selected.
-			foreach (ILogo l in this.logoSequence.Logos)
-			{
-				this.UpdateView(l);
-			}
 		}
 
 		// background worker for load from xml
@@ -230,9 +222,8 @@ namespace MivaDex.PrinterUtility.LogoStoreFn
 			IProgressDisplay progressDisplay = (IProgressDisplay)parameter;
 			try
 			{
-				// SETTING_FILE_NAME starts with a backslash, so plain concatenation puts the file
-				// in the executable's folder.
-				String configFilePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName) + SETTING_FILE_NAME;
+				// The settings file lies in the executable's folder.
+				String configFilePath = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName), SETTING_FILE_NAME);
 				if (File.Exists(configFilePath))
 				{
 					// false means errors are not shown. A bad or missing file just leaves the list
@@ -247,13 +238,22 @@ namespace MivaDex.PrinterUtility.LogoStoreFn
 			}
 			finally
 			{
-				((Control)this.view).BeginInvoke((MethodInvoker)(() => progressDisplay.Close()));
+				((Control)this.view).BeginInvoke((MethodInvoker)(() =>
+				{
+					progressDisplay.Close();
+					// Each UpdateView call rebuilds the whole list. Once the loop ends, the last
+					// logo is the one selected.
+					foreach (ILogo l in this.logoSequence.Logos)
+					{
+						this.UpdateView(l);
+					}
+				}));
 			}
 		}
 
 		private void WhenLeaveFormRequested()
 		{
-			FileInfo saveLocation = new FileInfo(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName) + SETTING_FILE_NAME);
+			FileInfo saveLocation = new FileInfo(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName), SETTING_FILE_NAME));
 			// Saves the current list next to the executable so the next WhenLoadFormRequested can
 			// restore it.
 			this.ExportLogosToXml2(saveLocation);
@@ -1216,7 +1216,6 @@ namespace MivaDex.PrinterUtility.LogoStoreFn
 					case PrinterModel.TUP592:
 					case PrinterModel.TUP900:
 					case PrinterModel.TUP542:
-					case PrinterModel.TUP500:
 						heightInPixel = ThermalPrinterMaxPrintableHeightInDots;
 						break;
 					default:
@@ -1457,7 +1456,6 @@ namespace MivaDex.PrinterUtility.LogoStoreFn
 					}
 					break;
 				case PrinterModel.TUP542:
-				case PrinterModel.TUP500:
 					if ((this.printerConnection.PrinterEmulation == PrinterEmulation.Star)
 						|| (this.printerConnection.PrinterEmulation == PrinterEmulation.ESCPOS))
 					{
@@ -1519,7 +1517,6 @@ namespace MivaDex.PrinterUtility.LogoStoreFn
 						heightInPixelArray = starPageMode_printLogoHeightPixel_TUP900;
 						break;
 					case PrinterModel.TUP542:
-					case PrinterModel.TUP500:
 						heightInPixelArray = starPageMode_printLogoHeightPixel_TUP500;
 						break;
 					default:
@@ -1600,7 +1597,6 @@ namespace MivaDex.PrinterUtility.LogoStoreFn
 						defPrintableWidth = 832;
 						break;
 					case PrinterModel.TUP542:
-					case PrinterModel.TUP500:
 						maxPrintableWidth = 640;
 						defPrintableWidth = 576;
 						break;
@@ -1651,7 +1647,6 @@ namespace MivaDex.PrinterUtility.LogoStoreFn
 						defPrintableWidth = 832;
 						break;
 					case PrinterModel.TUP542:
-					case PrinterModel.TUP500:
 						maxPrintableWidth = 640;
 						defPrintableWidth = 576;
 						break;
@@ -1695,7 +1690,6 @@ namespace MivaDex.PrinterUtility.LogoStoreFn
 					case PrinterModel.TUP592:
 					case PrinterModel.TUP900:
 					case PrinterModel.TUP542:
-					case PrinterModel.TUP500:
 						pageModeMaxLines = ThermalPrinterMaxPrintableHeightInDots;
 						break;
 					default:
@@ -1783,9 +1777,9 @@ namespace MivaDex.PrinterUtility.LogoStoreFn
 		}
 
 		/// <summary>
-		/// The leading backslash lets this be appended directly to a directory path.
+		/// File name of the autosaved list, in the executable's folder.
 		/// </summary>
-		private static String SETTING_FILE_NAME = "\\LogoStoreFn_LastTimeEditData.xml";
+		private static String SETTING_FILE_NAME = "LogoStoreFn_LastTimeEditData.xml";
 
 		/// <summary>
 		/// Captured on the thread that creates the presenter, and applied to the load worker

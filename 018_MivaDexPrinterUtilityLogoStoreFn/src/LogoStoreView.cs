@@ -296,13 +296,13 @@ namespace MivaDex.PrinterUtility.LogoStoreFn
                 var result = DialogResult.Ignore;
                 Invoke(new MethodInvoker(() =>
                     result =
-                        Factory.I.New_MsgBoxProvider().Show(text,
+                        MivaDex.Helpers.MsgBox.Factory.I.New_MsgBoxProvider().Show(text,
                                                             caption,
                                                             buttons,
                                                             icon)));
                 return result;
             }
-            return Factory.I.New_MsgBoxProvider().Show(text,
+            return MivaDex.Helpers.MsgBox.Factory.I.New_MsgBoxProvider().Show(text,
                                                        caption,
                                                        buttons,
                                                        icon);

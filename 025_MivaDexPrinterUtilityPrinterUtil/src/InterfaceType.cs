@@ -14,6 +14,8 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         USB,
         Ethernet,
         Network = Ethernet,
+        LAN = Ethernet,
+        Lan = Ethernet,
         WiFi,
         Bluetooth,
         USB_CDC,

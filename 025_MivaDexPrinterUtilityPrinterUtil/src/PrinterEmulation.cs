@@ -13,10 +13,12 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         Default = StarLineMode,
         StarLine = StarLineMode,
         StarPRNT = StarLineMode,
+        Star = StarLineMode,
         StarPageMode,
         StarPage = StarPageMode,
         ESCPOS,
         STAR_PRESTIGE,
-        Star_Dot_Impact
+        Star_Dot_Impact,
+        StarGraphic
     }
 }
