@@ -145,6 +145,11 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn.App
                     {
                         continue;
                     }
+                    catch (NotSupportedException)
+                    {
+                        // 018's presenter refuses Star Page mode on a model it has no page heights for.
+                        continue;
+                    }
                     functions.Add(function);
                 }
             }
