@@ -103,6 +103,7 @@ namespace PrinterUtility.Tests
         private void Answering(DialogResult answer, Action action, params string[] paths)
         {
             var files = new Queue<string>(paths);
+            int dialogTicks = 0;
             using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
             {
                 timer.Tick += (s, e) =>
@@ -110,7 +111,8 @@ namespace PrinterUtility.Tests
                     foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                     {
                         if (!form.Visible) continue;
-                        if (form.GetType().Name == "DialogForm")
+                        // A file dialog is answered once it has had time to fill its list.
+                        if (form.GetType().Name == "DialogForm" && ++dialogTicks % 5 == 0)
                         {
                             object dialog = Fields(form.GetType()).Select(f => f.GetValue(form)).OfType<FileDialog>().First();
                             if (files.Count == 0)
@@ -137,6 +139,7 @@ namespace PrinterUtility.Tests
         private void Editing(Page page, Action<Editor> work)
         {
             bool done = false;
+            Exception failure = null;
             using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
             {
                 timer.Tick += (s, e) =>
@@ -145,12 +148,21 @@ namespace PrinterUtility.Tests
                     if (editor == null || done) return;
                     done = true;
                     timer.Stop();
-                    work(new Editor(editor, this));
+                    try
+                    {
+                        work(new Editor(editor, this));
+                    }
+                    catch (Exception ex)
+                    {
+                        failure = ex;
+                        editor.Close();
+                    }
                 };
                 timer.Start();
                 // Clicked without answering dialogs, so that the editor's own dialogs are left to the work.
                 page.Get<Button>("button_EditLogo").PerformClick();
             }
+            if (failure != null) throw failure;
             Assert.True(done);
         }
 
@@ -194,9 +206,12 @@ namespace PrinterUtility.Tests
                 Application.DoEvents();
             }
 
+            /// <summary>Adds a logo as the Add button does once its file dialog is answered.</summary>
             public void Add(string file, DialogResult answer = DialogResult.OK)
             {
-                Click("button_AddLogo", answer, file);
+                var add = (AddLogoRequestedEventHandler)Field(view, "addLogoRequestedEvent");
+                test.Answering(answer, () => add(file));
+                Application.DoEvents();
             }
 
             public string[] Items { get { return Get<ListBox>("listBox_Logos").Items.Cast<string>().ToArray(); } }
@@ -266,7 +281,7 @@ namespace PrinterUtility.Tests
         {
             Page page = Open();
 
-            page.Add(Image("a.png", width, height), answer);
+            page.Click("button_AddLogo", answer, Image("a.png", width, height));
 
             Assert.Equal(addedWidth > 0 ? new[] { "#1 a.png" } : new string[0], page.Items);
             if (addedWidth > 0) Assert.Equal(new Size(addedWidth, addedHeight), page.Preview.Size);
