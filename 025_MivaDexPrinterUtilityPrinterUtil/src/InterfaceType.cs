@@ -21,6 +21,7 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         TCP = Ethernet,
         TCPIP = Ethernet,
         Net = Ethernet,
+        Lan = Ethernet,
         WiFi,
         WirelessLAN = WiFi,
         Bluetooth,
@@ -34,7 +35,6 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         iOS,
         BluetoothLE,
         UsbSerialPrinterClass = USB,
-        Lan = Ethernet,
         Lpt = Parallel,
         BluetoothRFCOMM = Bluetooth,
         Unset = NotSet

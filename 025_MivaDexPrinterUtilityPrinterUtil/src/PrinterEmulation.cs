@@ -25,11 +25,11 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         EpsonRasterEscPos = ESCPOS,
         STAR_PRESTIGE,
         Star_Dot_Impact,
-        StarNativeMode = StarLineMode,
-        Line = StarLineMode,
         StarPRNTL,
         StarGraphic,
         WindowsMode,
-        CPLine2_RTL
+        CPLine2_RTL,
+        StarNativeMode = StarLineMode,
+        Line = StarLineMode
     }
 }

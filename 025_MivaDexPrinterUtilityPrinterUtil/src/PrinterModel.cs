@@ -11,6 +11,7 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         /// mapping and map to TSP700II.
         /// </summary>
         TSP800,
+        TSP847M = TSP800,
         TSP800II,
         FVP10,
         TSP650_Cutter,
@@ -19,6 +20,8 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         TSP650II_Standard = TSP650II_Cutter,
         TSP654II = TSP650II_Cutter,
         TSP654_II = TSP650II_Cutter,
+        TSP650 = TSP650_Cutter,
+        TSP650II = TSP650II_Cutter,
         TSP700II,
         TUP942,
         TUP900 = TUP942,
@@ -34,6 +37,7 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         SP500_Cutter,
         SP500 = SP500_Cutter,
         SP500_TearBar,
+        SP512MD = SP500_TearBar,
         BSC10,
         BSC10Old = BSC10,
         BSC10BR,
@@ -203,7 +207,6 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         TSP143IVBI,
         TSP300II_FuP,
         TSP400II_FuP,
-        TSP650II,
         TSP651,
         TSP654,
         TSP700,
@@ -232,6 +235,10 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         mPOP_Cutter_Res,
         mPOP_Cutter_Win,
         mPOP_Cutter_iOS,
+        SP2000,
+        SP298,
+        TSP600,
+        // 018's logo editor names the models of its store presenter's switches.
         SMT300i = SM_T300i,
         SMT400i = SM_T400i,
         SML200 = SM_L200,
@@ -239,6 +246,17 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         SMS220i = SM_S220i,
         SMS230i = SM_S230i,
         SM_S210I = SM_S210i,
-        SM_T300I = SM_T300i
+        SM_T300I = SM_T300i,
+        TSP743M = TSP700,
+        TSP743U = TSP700,
+        DR_1 = TSP800II,
+        DR_2On = SP2000,
+        DR_3n = SP700,
+        DR_4n = SP298,
+        DR_5n = SP500,
+        DR_3 = TUP592,
+        DR_4 = TUP900,
+        DR_5 = TUP542,
+        DR_6 = TUP500
     }
 }
