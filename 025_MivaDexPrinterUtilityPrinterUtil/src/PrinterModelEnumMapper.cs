@@ -1401,6 +1401,8 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
                 case PrinterModel.UC5:
                 case PrinterModel.DC5:
                 case PrinterModel.TSP600II:
+                case PrinterModel.CloudPrinter1:
+                case PrinterModel.SCD221:
                     // The tree names no id for these models.
                     return new String[] { };
                 default:
@@ -1695,6 +1697,8 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
                 case PrinterModel.UC5:
                 case PrinterModel.DC5:
                 case PrinterModel.TSP600II:
+                case PrinterModel.CloudPrinter1:
+                case PrinterModel.SCD221:
                     // The tree names no id for these models.
                     return new String[] { };
                 default:
@@ -1913,6 +1917,8 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
                 case PrinterModel.UC5:
                 case PrinterModel.DC5:
                 case PrinterModel.TSP600II:
+                case PrinterModel.CloudPrinter1:
+                case PrinterModel.SCD221:
                     // The tree names no id for these models.
                     return new String[] { };
                 default:
