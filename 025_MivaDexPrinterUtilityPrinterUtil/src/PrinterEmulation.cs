@@ -13,6 +13,7 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         Default = StarLineMode,
         StarLine = StarLineMode,
         StarPRNT = StarLineMode,
+        Native = StarLineMode,
         Standard = StarLineMode,
         StarPageMode,
         StarPage = StarPageMode,

@@ -64,6 +64,7 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         mCL32 = MCL32,
         mC_Label3 = MCL32,
         JK205A = MCL32,
+        MC_LABEL3 = MCL32,
         SK1_41,
         SK1_41_Presenter,
         SK5_31_Presenter,
@@ -72,8 +73,10 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         mCL21 = MCL21,
         MCLabel2 = MCL21,
         mC_Label2 = MCL21,
+        MC_LABEL2 = MCL21,
         MCD10,
         mCD10 = MCD10,
+        MC_CONNECT_DRAWER = MCD10,
         Line42WithKanjiUns,
         Line80WithKanji,
         Line80WithGroundUns,
@@ -102,6 +105,8 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         SP100_FULL,
         DP150,
         Speedy,
-        Nano
+        Nano,
+        TSP654IIBI,
+        SM_L200_350
     }
 }

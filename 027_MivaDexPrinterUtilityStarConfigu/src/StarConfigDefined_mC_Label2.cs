@@ -1,9 +1,6 @@
 using MivaDex.PrinterUtility.PrinterUtilityFn;
 using MivaDex.PrinterUtility.StarConfigurationSettingsFn.Properties;
 using MivaDex.StarConfigurationFormatHelpers;
-using MivaDex.VelvoRiaHelpers.Command;
-using MivaDex.VelvoRiaHelpers.Helper;
-using MivaDex.VelvoRiaHelpers.Interface;
 using System;
 using System.Collections.Generic;
 using System.Linq;

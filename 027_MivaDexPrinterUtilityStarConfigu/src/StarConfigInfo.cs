@@ -20,7 +20,7 @@ namespace MivaDex.PrinterUtility.StarConfigurationSettingsFn
         public string UnitString { get; private set; } = null;
         public string ToolTipText { get; private set; } = null;
     
-        public StarConfigInfo(CATEGORY _categoryTag, JSON_KEY _json_path, ControlItemInfo _controlItemInfo, string _key, string[] _value, int _defaultIndex, string _unitString, string _toolTipText = "")
+        public StarConfigInfo(CATEGORY _categoryTag, JSON_KEY _json_path, ControlItemInfo _controlItemInfo, string _key, string[] _value, int _defaultIndex, string _unitString = "", string _toolTipText = "")
         {
             KeyName = _key;
             Paramerters = _value;

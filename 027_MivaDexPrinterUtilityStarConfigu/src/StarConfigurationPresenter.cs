@@ -28,6 +28,7 @@ using CommandParser = MivaDex.StarCommandManager.CommandParser.CommandParser;
 using System.Globalization;
 
 using MivaDex.PrinterUtility.StarConfigurationSettingsFn.InputBox;
+using MivaDex.PrinterUtility.CloudPRNTSettingsFn;
 using System.Threading;
 
 namespace MivaDex.PrinterUtility.StarConfigurationSettingsFn

@@ -27,9 +27,9 @@ namespace MivaDex.PrinterUtility.StarConfigurationSettingsFn
             {
                 // Only these three models get a page. Every other model throws and no view is
                 // created.
-                case PrinterModel.mPOP:
-                case PrinterModel.MCPrint4:
-                case PrinterModel.TSP100MLL:
+                case PrinterModel.MC_LABEL3:
+                case PrinterModel.MC_LABEL2:
+                case PrinterModel.MC_CONNECT_DRAWER:
                     IStarConfigurationView view = Factory.I.New_StarConfigurationView();
                     Factory.I.New_StarConfigurationPresenter(view, printerConnection);
                     // Assigned last, so if either factory call throws, Display is still null.

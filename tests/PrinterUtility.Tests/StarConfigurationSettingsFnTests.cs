@@ -1,0 +1,101 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using MivaDex.PrinterUtility.PrinterUtilityFn;
+using MivaDex.PrinterUtility.PrinterUtilityFn.App;
+using MivaDex.PrinterUtility.StarConfigurationSettingsFn;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace PrinterUtility.Tests
+{
+    /// <summary>
+    /// The Star configuration settings page (027) on the host's printer connection: the loopback
+    /// printer answers the information and firmware requests, the printer SDK stand-in keeps the
+    /// printer's configuration JSON in a folder of the test's own.
+    /// </summary>
+    public class StarConfigurationSettingsFnTests : IDisposable
+    {
+        private static readonly byte[] InformationRequest = { 0x1B, 0x1D, 0x29, 0x49, 0x01, 0x00, 0x31 };
+        private static readonly byte[] FirmwareRequest = { 0x1B, 0x23, 0x2A, 0x0A, 0x00 };
+
+        private readonly LoopbackPrinter printer = new LoopbackPrinter();
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "StarConfigurationSettingsFnTests" + Guid.NewGuid().ToString("N"));
+        private Form form;
+
+        public StarConfigurationSettingsFnTests()
+        {
+            Directory.CreateDirectory(folder);
+            Environment.SetEnvironmentVariable("VELVORIA_CONFIG_DIR", folder);
+            printer.Answer(InformationRequest, InformationRequest.Concat(System.Text.Encoding.ASCII.GetBytes("PrMdL=MCL32CI")).Concat(new byte[] { 0x0A, 0x00 }).ToArray());
+            printer.Answer(FirmwareRequest, System.Text.Encoding.ASCII.GetBytes("MCL32 Ver1.2\0"));
+        }
+
+        public void Dispose()
+        {
+            form?.Dispose();
+            printer.Dispose();
+            Environment.SetEnvironmentVariable("VELVORIA_CONFIG_DIR", null);
+            Directory.Delete(folder, true);
+        }
+
+        private string ConfigFile { get { return Path.Combine(folder, "127.0.0.1.json"); } }
+
+        private void Printer(string printerControl)
+        {
+            File.WriteAllText(ConfigFile, "{\"title\":\"star_configuration\",\"version\":\"1.4.0\",\"configurations\":[{\"device_name\":\"mC-Label3\"," +
+                "\"printer_control\":{" + printerControl + "},\"printer_button\":{\"power_button\":\"disabled\"}}]}");
+        }
+
+        /// <summary>The plug-in's page, initialized on the host's connection and shown; returns the message box texts of the load.</summary>
+        private List<string> Open(PrinterModel model = PrinterModel.MCL32)
+        {
+            IPrinterUtilityFn fn = new StarConfigurationSettingsFn();
+            fn.Initialize(new PrinterConnection { PrinterModel = model, PrinterEmulation = PrinterEmulation.StarLineMode, InterfaceType = InterfaceType.Ethernet, PortName = "TCP:127.0.0.1", PortSettings = "" });
+            form = new Form { Width = 680, Height = 600 };
+            fn.Display.Dock = DockStyle.Fill;
+            form.Controls.Add(fn.Display);
+            return MessageBoxAnswer.Run(DialogResult.OK, () => { form.Show(); WaitForProgress(); });
+        }
+
+        private static void WaitForProgress()
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            do
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+                Assert.True(watch.ElapsedMilliseconds < 30000, "timed out");
+            }
+            while (watch.ElapsedMilliseconds < 500 || Application.OpenForms.Cast<Form>().Any(f => f.Visible && f.GetType().Name == "ProgressDisplayView"));
+        }
+
+        private List<Control> Rows()
+        {
+            return form.Controls.Find("flowLayoutPanel", true).Single().Controls.Cast<Control>().ToList();
+        }
+
+        private string Row(string name)
+        {
+            return ((CustomComboBox)Rows().Single(r => r.Name == name)).SelectItemText;
+        }
+
+        [Fact]
+        public void TheLoadShowsThePrintersSettingsInRows()
+        {
+            Printer("\"media_type\":\"receipt\",\"print_width\":\"72mm\",\"cut_type\":\"partial_cut\"");
+
+            List<string> messages = Open();
+
+            Assert.Empty(messages);
+            Assert.Equal("72 mm", Row("PrintWidth"));
+            Assert.Equal("Partial Cut", Row("CutType"));
+            Assert.Equal("Disabled", Row("PowerButton"));
+            Assert.DoesNotContain(Rows(), r => r.Name == "PrintSpeed");
+            Assert.True(form.Controls.Find("buttonStore", true).Single().Enabled);
+        }
+    }
+}
