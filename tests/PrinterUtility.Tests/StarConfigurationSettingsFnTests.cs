@@ -47,7 +47,8 @@ namespace PrinterUtility.Tests
         private void Printer(string printerControl)
         {
             File.WriteAllText(ConfigFile, "{\"title\":\"star_configuration\",\"version\":\"1.4.0\",\"configurations\":[{\"device_name\":\"mC-Label3\"," +
-                "\"printer_control\":{" + printerControl + "},\"printer_button\":{\"power_button\":\"disabled\"}}]}");
+                "\"printer_control\":{" + printerControl + "},\"printer_button\":{\"power_button\":\"disabled\"}," +
+                "\"interface\":{\"usb\":{\"usb_c_function\":\"power_communication\"}}}]}");
         }
 
         /// <summary>The plug-in's page, initialized on the host's connection and shown; returns the message box texts of the load.</summary>
@@ -96,6 +97,71 @@ namespace PrinterUtility.Tests
             Assert.Equal("Disabled", Row("PowerButton"));
             Assert.DoesNotContain(Rows(), r => r.Name == "PrintSpeed");
             Assert.True(form.Controls.Find("buttonStore", true).Single().Enabled);
+        }
+
+        private List<string> Click(string button, DialogResult answer = DialogResult.OK)
+        {
+            return MessageBoxAnswer.Run(answer, () => { ((Button)form.Controls.Find(button, true).Single()).PerformClick(); WaitForProgress(); });
+        }
+
+        private JToken Stored()
+        {
+            return JObject.Parse(File.ReadAllText(ConfigFile))["configurations"][0];
+        }
+
+        [Fact]
+        public void StoreWritesTheChangedSettingIntoThePrintersConfiguration()
+        {
+            Printer("\"print_width\":\"72mm\",\"cut_type\":\"partial_cut\"");
+            Open();
+            JToken before = Stored().DeepClone();
+            ((CustomComboBox)Rows().Single(r => r.Name == "PrintWidth")).SelectedItemIndex = 2;
+
+            List<string> messages = Click("buttonStore");
+
+            Assert.Contains(messages, m => m.Contains("The settings were stored."));
+            before["printer_control"]["print_width"] = "70mm";
+            Assert.True(JToken.DeepEquals(before, Stored()), Stored().ToString());
+        }
+
+        [Fact]
+        public void ResetDefaultsStoresThePrintersDefaults()
+        {
+            Printer("\"print_width\":\"70mm\",\"cut_type\":\"partial_cut\"");
+            Open();
+
+            List<string> messages = Click("buttonResetDefaults", DialogResult.Yes);
+
+            Assert.Contains(messages, m => m.Contains("The settings were stored."));
+            Assert.Equal("72mm", (string)Stored()["printer_control"]["print_width"]);
+            Assert.Equal("follow_command", (string)Stored()["printer_control"]["cut_type"]);
+        }
+
+        [Fact]
+        public void PrintSettingsSendsTheSelfPrintCommand()
+        {
+            printer.Answer(new byte[] { 0x1B, 0x06, 0x01 }, new byte[] { 0x23, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 });
+            Printer("\"print_width\":\"72mm\"");
+            Open();
+
+            List<string> messages = Click("buttonPrintSettings");
+
+            Assert.Empty(messages);
+            Assert.True(printer.ReceivedContains(new byte[] { 0x1B, 0x3F, 0x0A, 0x00 }));
+        }
+
+        [Fact]
+        public void APrinterThatDoesNotAnswerIsReported()
+        {
+            int port;
+            using (var absent = new LoopbackPrinter()) port = absent.Port;
+            Environment.SetEnvironmentVariable("VELVORIA_TCP_PORT", port.ToString());
+            Environment.SetEnvironmentVariable("STARIO_TCP_PORT", port.ToString());
+
+            List<string> messages = Open();
+
+            Assert.Contains(messages, m => m.Contains("Communication with the printer failed."));
+            Assert.False(form.Controls.Find("buttonStore", true).Single().Enabled);
         }
     }
 }
