@@ -25,6 +25,7 @@ namespace PrinterUtility.Tests
         private readonly LoopbackPrinter printer = new LoopbackPrinter();
         private readonly string folder = Path.Combine(Path.GetTempPath(), "StarConfigurationSettingsFnTests" + Guid.NewGuid().ToString("N"));
         private Form form;
+        private IPrinterUtilityFn fn;
 
         public StarConfigurationSettingsFnTests()
         {
@@ -54,7 +55,7 @@ namespace PrinterUtility.Tests
         /// <summary>The plug-in's page, initialized on the host's connection and shown; returns the message box texts of the load.</summary>
         private List<string> Open(PrinterModel model = PrinterModel.MCL32)
         {
-            IPrinterUtilityFn fn = new StarConfigurationSettingsFn();
+            fn = new StarConfigurationSettingsFn();
             fn.Initialize(new PrinterConnection { PrinterModel = model, PrinterEmulation = PrinterEmulation.StarLineMode, InterfaceType = InterfaceType.Ethernet, PortName = "TCP:127.0.0.1", PortSettings = "" });
             form = new Form { Width = 680, Height = 600 };
             fn.Display.Dock = DockStyle.Fill;
@@ -162,6 +163,93 @@ namespace PrinterUtility.Tests
 
             Assert.Contains(messages, m => m.Contains("Communication with the printer failed."));
             Assert.False(form.Controls.Find("buttonStore", true).Single().Enabled);
+        }
+
+        /// <summary>
+        /// Runs the action while a timer answers the dialogs it opens: a message box with
+        /// messageAnswer, a file dialog in the test's folder with its Save/Open button, any other
+        /// dialog with the button that button names for it. Returns the message box texts and
+        /// the names of the other dialogs.
+        /// </summary>
+        private List<string> Answer(DialogResult messageAnswer, Func<Form, string> button, Action action)
+        {
+            var seen = new List<string>();
+            using (var timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form dialog in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        if (dialog == form || !dialog.Visible || dialog.GetType().Name == "ProgressDisplayView") continue;
+                        List<Control> controls = All(dialog).ToList();
+                        if (dialog.GetType().Name == "MsgBox")
+                        {
+                            seen.Add(string.Join("\n", controls.Select(c => c.Text)));
+                            dialog.DialogResult = messageAnswer;
+                            continue;
+                        }
+                        seen.Add(dialog.GetType().Name);
+                        Button fileButton = controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Save" || b.Text.Replace("&", "") == "Open");
+                        if (fileButton != null)
+                        {
+                            controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = Path.Combine(folder, "star-config.json");
+                            fileButton.PerformClick();
+                            continue;
+                        }
+                        controls.OfType<Button>().FirstOrDefault(b => b.Visible && b.Text == button(dialog))?.PerformClick();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return seen;
+        }
+
+        private static IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control child in All(c)) yield return child;
+            }
+        }
+
+        private List<string> Press(string button, DialogResult messageAnswer, Func<Form, string> dialogButton)
+        {
+            return Answer(messageAnswer, dialogButton, () => { ((Button)form.Controls.Find(button, true).Single()).PerformClick(); WaitForProgress(); });
+        }
+
+        [Fact]
+        public void ExportWritesThePrintersConfigurationAfterTheLoginPassword()
+        {
+            Printer("\"print_width\":\"70mm\"");
+            Open();
+
+            List<string> seen = Press("buttonExport", DialogResult.Yes, dialog => "OK");
+
+            Assert.Contains("InputBox", seen);
+            Assert.Contains(seen, m => m.Contains("The settings were exported."));
+            Assert.True(JToken.DeepEquals(JObject.Parse(File.ReadAllText(ConfigFile)), JObject.Parse(File.ReadAllText(Path.Combine(folder, "star-config.json")))));
+        }
+
+        [Fact]
+        public void ImportStoresTheFileWithoutItsWirelessLanSettings()
+        {
+            Printer("\"print_width\":\"72mm\"");
+            Open();
+            File.WriteAllText(Path.Combine(folder, "star-config.json"), "{\"title\":\"star_configuration\",\"version\":\"1.4.0\",\"configurations\":[{\"device_name\":\"mC-Label3\"," +
+                "\"password_protected_settings\":{\"interface\":{\"network\":[{\"target_device\":\"wlan0\",\"wlan\":{\"ssid\":\"shop\"}}]}}," +
+                "\"printer_control\":{\"print_width\":\"70mm\"}}]}");
+
+            List<string> seen = Press("buttonImport", DialogResult.OK, dialog => dialog.GetType().Name == "InputBox" ? "OK" : "Cancel");
+
+            Assert.Contains("InputBox", seen);
+            Assert.Contains("InputNewPasswordForm", seen);
+            Assert.Contains(seen, m => m.Contains("The settings were imported, except for the wireless LAN settings."));
+            Assert.Equal("Wireless LAN settings are not imported: set them with the Wireless LAN Utility.", form.Controls.Find("label_Import_Message", true).Single().Text);
+            Assert.Equal("70mm", (string)Stored()["printer_control"]["print_width"]);
+            Assert.Equal("public", (string)Stored()["password_protected_settings"]["current_password"]);
+            Assert.Null(Stored()["password_protected_settings"]["interface"]?["network"]?[0]?["wlan"]);
         }
     }
 }
