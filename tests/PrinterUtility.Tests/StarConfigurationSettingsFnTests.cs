@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using MivaDex.PrinterUtility.PrinterUtilityFn;
 using MivaDex.PrinterUtility.PrinterUtilityFn.App;
 using MivaDex.PrinterUtility.StarConfigurationSettingsFn;
+using MivaDex.StarConfigurationFormatHelpers;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -250,6 +251,38 @@ namespace PrinterUtility.Tests
             Assert.Equal("70mm", (string)Stored()["printer_control"]["print_width"]);
             Assert.Equal("public", (string)Stored()["password_protected_settings"]["current_password"]);
             Assert.Null(Stored()["password_protected_settings"]["interface"]?["network"]?[0]?["wlan"]);
+        }
+
+        /// <summary>
+        /// Every setting of each model's table has a JSON path, and each option text of a list
+        /// maps to a JSON value that the load maps back to that text (the mC-Connect Drawer's
+        /// channel assignment has no place in the configuration data, and so no row).
+        /// </summary>
+        [Theory]
+        [InlineData(PrinterModel.MCL32)]
+        [InlineData(PrinterModel.MCL21)]
+        [InlineData(PrinterModel.MCD10)]
+        public void EveryOptionMapsToAJsonValueAndBack(PrinterModel model)
+        {
+            IStarConfigurationDataFactory data = StarConfigurationDataFactory.CreateStarConfigurationData(new PrinterConnection { PrinterModel = model }, null, "1.0");
+            var jsonUtil = new JsonUtil();
+            var unmapped = new List<string>();
+            foreach (StarConfigInfo info in Enum.GetValues(typeof(CATEGORY)).Cast<CATEGORY>().SelectMany(data.GetStarConfigDataList))
+            {
+                if (string.IsNullOrEmpty(info.JsonPath))
+                {
+                    unmapped.Add(info.KeyName);
+                    continue;
+                }
+                if (info.ControlItemInfo.ControlType != CONTROL_TYPE.COMBOBOX) continue;
+                foreach (string option in info.Paramerters)
+                {
+                    string value = jsonUtil.GetJsonValueFromDictionary(option, info.JsonPath);
+                    if (string.IsNullOrEmpty(value) || !jsonUtil.GetLocalizedJsonValue(value).Contains(option)) unmapped.Add(info.JsonPath + " " + option);
+                }
+            }
+
+            Assert.Equal(model == PrinterModel.MCD10 ? new[] { "Ext Device Channel Assign" } : new string[0], unmapped);
         }
     }
 }
