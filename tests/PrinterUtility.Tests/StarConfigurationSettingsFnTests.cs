@@ -49,7 +49,7 @@ namespace PrinterUtility.Tests
         private void Printer(string printerControl)
         {
             File.WriteAllText(ConfigFile, "{\"title\":\"star_configuration\",\"version\":\"1.4.0\",\"configurations\":[{\"device_name\":\"mC-Label3\"," +
-                "\"printer_control\":{" + printerControl + "},\"printer_button\":{\"power_button\":\"disabled\"}," +
+                "\"printer_control\":{" + printerControl + "},\"printer_button\":{\"power_button\":\"disabled\"},\"printer_sensor\":{\"paper_taken\":{\"control\":\"disabled\"}}," +
                 "\"interface\":{\"usb\":{\"usb_c_function\":\"power_communication\"}}}]}");
         }
 
@@ -283,6 +283,22 @@ namespace PrinterUtility.Tests
             }
 
             Assert.Equal(model == PrinterModel.MCD10 ? new[] { "Ext Device Channel Assign" } : new string[0], unmapped);
+        }
+
+        [Theory]
+        [InlineData("linerless_label", "full_cut", "Linerless labels need partial cut. ")]
+        [InlineData("receipt", "partial_cut", "With partial cut, a 3 mm top margin and paper taken control disabled, the paper may jam. ")]
+        [InlineData("receipt", "full_cut", "")]
+        public void TheCategoryFilterShowsItsRowsAndTheWarnings(string mediaType, string cutType, string warning)
+        {
+            Printer("\"media_type\":\"" + mediaType + "\",\"cut_type\":\"" + cutType + "\",\"top_margin\":\"3mm\",\"print_width\":\"72mm\"");
+            Open();
+
+            ((ComboBox)form.Controls.Find("comboBoxSelectFunction", true).Single()).SelectedItem = "Printer Button";
+            Application.DoEvents();
+
+            Assert.Equal(new[] { "PowerButton" }, Rows().Where(r => r.Visible).Select(r => r.Name));
+            Assert.Equal(warning, form.Controls.Find("label_Setting_Warning_Message", true).Single().Text);
         }
     }
 }
