@@ -5,6 +5,7 @@ using MivaDex.Helpers.ProgressDisplay;
 using MivaDex.PrinterUtility.CloudPRNTSettingsFn;
 using MivaDex.PrinterUtility.StarConfigurationSettingsFn.Properties;
 using MivaDex.StarConfigurationFormatHelpers;
+using Newtonsoft.Json.Linq;
 
 namespace MivaDex.PrinterUtility.StarConfigurationSettingsFn
 {
@@ -12,8 +13,9 @@ namespace MivaDex.PrinterUtility.StarConfigurationSettingsFn
     {
         /// <summary>
         /// (スレッド用)ファイル設定メソッド: stores the file read by WhenImportButtonClick. The
-        /// login password (and, if given, a new one) goes into the password protected section;
-        /// wireless LAN settings are taken out of the file and left to the Wireless LAN Utility.
+        /// login password (and, if given, a new one) goes into the password protected section, if
+        /// the file has one; wireless LAN settings are taken out of the file and left to the
+        /// Wireless LAN Utility.
         /// </summary>
         private void ImportSettingsWorker(object parameter)
         {
@@ -22,14 +24,18 @@ namespace MivaDex.PrinterUtility.StarConfigurationSettingsFn
             try
             {
                 var (importJson, wlanRemoved) = RemoveWlanSettings(json);
-                if (ShowInputMessageBox(view.View, Resources.String_Input_login_password, Resources.String_Confirmation, MessageBoxButtons.OKCancel, out string loginPassword) != DialogResult.OK)
+                // A file exported without the password protected settings is stored as it is.
+                if (JObject.Parse(importJson).SelectToken("configurations[0].password_protected_settings") != null)
                 {
-                    return;
+                    if (ShowInputMessageBox(view.View, Resources.String_Input_login_password, Resources.String_Confirmation, MessageBoxButtons.OKCancel, out string loginPassword) != DialogResult.OK)
+                    {
+                        return;
+                    }
+                    var jsonUtil = new JsonUtil();
+                    importJson = ShowInputPasswordMessageBox(view.View, out string newPassword) == DialogResult.OK
+                        ? jsonUtil.SetJsonPasswordProtectedSection(importJson, loginPassword, newPassword)
+                        : jsonUtil.SetJsonPasswordProtectedSection(importJson, loginPassword);
                 }
-                var jsonUtil = new JsonUtil();
-                importJson = ShowInputPasswordMessageBox(view.View, out string newPassword) == DialogResult.OK
-                    ? jsonUtil.SetJsonPasswordProtectedSection(importJson, loginPassword, newPassword)
-                    : jsonUtil.SetJsonPasswordProtectedSection(importJson, loginPassword);
 
                 var starPrinterWrapper = MivaDex.VelvoRiaHelpers.StarPrinterWrapper.Factory.I.New_StarPrinterWrapper(printerConnection.PortName);
                 starPrinterWrapper.SetStarConfigurationAsync(importJson, 60000).Wait();

@@ -300,5 +300,21 @@ namespace PrinterUtility.Tests
             Assert.Equal(new[] { "PowerButton" }, Rows().Where(r => r.Visible).Select(r => r.Name));
             Assert.Equal(warning, form.Controls.Find("label_Setting_Warning_Message", true).Single().Text);
         }
+
+        [Fact]
+        public void AFileWithoutPasswordProtectedSettingsIsImportedWithoutPrompts()
+        {
+            Printer("\"print_width\":\"72mm\"");
+            Open();
+            File.WriteAllText(Path.Combine(folder, "star-config.json"), "{\"title\":\"star_configuration\",\"version\":\"1.4.0\",\"configurations\":[{\"device_name\":\"mC-Label3\"," +
+                "\"printer_control\":{\"print_width\":\"70mm\"}}]}");
+
+            List<string> seen = Press("buttonImport", DialogResult.OK, dialog => "Cancel");
+
+            Assert.DoesNotContain("InputBox", seen);
+            Assert.Contains(seen, m => m.Contains("The settings were imported."));
+            Assert.Equal("", form.Controls.Find("label_Import_Message", true).Single().Text);
+            Assert.Equal("70mm", (string)Stored()["printer_control"]["print_width"]);
+        }
     }
 }
