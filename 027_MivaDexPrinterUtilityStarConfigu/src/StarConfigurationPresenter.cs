@@ -28,6 +28,7 @@ using CommandParser = MivaDex.StarCommandManager.CommandParser.CommandParser;
 using System.Globalization;
 
 using MivaDex.PrinterUtility.StarConfigurationSettingsFn.InputBox;
+using MivaDex.PrinterUtility.CloudPRNTSettingsFn;
 using System.Threading;
 
 namespace MivaDex.PrinterUtility.StarConfigurationSettingsFn
@@ -1038,7 +1039,7 @@ namespace MivaDex.PrinterUtility.StarConfigurationSettingsFn
             string inputContent = string.Empty;
             MethodInvoker methodInvoker = new MethodInvoker(() =>
             {
-                IInputBoxProvider inputBoxProvider = InputBox.Factory.I.New_InputBoxProvider();
+                InputBox.IInputBoxProvider inputBoxProvider = InputBox.Factory.I.New_InputBoxProvider();
                 // The input box gets the fixed default text "public".
                 dialogResult = inputBoxProvider.ShowInputBox(owner, text, caption, "public", false, buttons, out inputContent);
             });
