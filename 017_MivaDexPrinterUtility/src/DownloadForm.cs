@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Windows.Forms;
-using MivaDex.ZaldaNo;
 using System.IO;
 using System.Net;
 using System.Text;
@@ -41,6 +40,13 @@ namespace MivaDex.PrinterUtility
             /// <value>The name of the file.</value>
             public string FileName { get; private set; } = null;
             public Firmware Firmware { get; private set; } = null;
+
+            /// <summary>
+            /// The firmware service: the setting FirmwareServiceUrl of the program's config, or
+            /// the service's own address.
+            /// </summary>
+            private static string FirmwareServiceUrl =>
+                System.Configuration.ConfigurationManager.AppSettings["FirmwareServiceUrl"] ?? "https://firmware-info.example/";
 
             #endregion // Member
 
@@ -156,7 +162,7 @@ namespace MivaDex.PrinterUtility
                     try
                     {
                         webClient.Headers[HttpRequestHeader.ContentType] = "application/json";
-                        string url = "https://firmware-info.example/FirmwareFileList?model=";
+                        string url = FirmwareServiceUrl + "FirmwareFileList?model=";
                         // modelName is appended unescaped. The names set in the constructor use
                         // only letters, digits, '-' and '_'.
                         url += this.modelName;
@@ -230,7 +236,7 @@ namespace MivaDex.PrinterUtility
                     try
                     {
                         webClient.Headers[HttpRequestHeader.ContentType] = "application/json";
-                        string url = "https://firmware-info.example/FirmwareContent?model=";
+                        string url = FirmwareServiceUrl + "FirmwareContent?model=";
                         url += this.modelName;
                         url += "&file=";
                         url += Uri.EscapeDataString(fileName);

@@ -96,6 +96,22 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         mC_50Pro,
         TSP100III_FuturePrintPlus,
         SK1_201,
-        StarDotMatrix
+        StarDotMatrix,
+        SM_T300II,
+        DK2_WT,
+        TSP100iii,
+        SM_S210I = SM_S210i,
+        MCPOP = POP10,
+        mCPrint2 = MCP20_old,
+        mCPrint3 = MCP31_old,
+        mCPrint3L = MCP31,
+        mCLabel2 = MCL21,
+        mCLabel3 = MCL32,
+        mCDrawer = MCD10,
+        FVP10_BK = FVP10,
+        FVP10_WT = FVP10,
+        mC31_BK = MCP31,
+        mC31_WT = MCP31,
+        mC31_Gold = MCP31
     }
 }

@@ -37,6 +37,13 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         /// </summary>
         bool StartUpdate_ButtonEnabled { get; set; }
 
+        /// <summary>
+        /// The firmware file shown in the file box
+        /// </summary>
+        void SetTextboxFileText(string filename);
+
+        string GetTextboxFileText();
+
 
 
         /// <summary>

@@ -13,6 +13,14 @@ namespace MivaDex.StarCommandManager.Command
         USB_C_I = 4,     // USB TYPE C - I
         Bluetooth = 5,     // Bluetooth
         Bluetooth_I = 6,     // Bluetooth - I
-        Ethernet = 7      // Ethernet
+        Ethernet = 7,      // Ethernet
+        LAN = Ethernet,
+        ETHERNET = Ethernet,
+        BLUETOOTH = Bluetooth,
+        USB = 8,     // USB of any type
+        BLUETOOTHLOWENERGY = 9,     // Bluetooth Low Energy
+        THE3G = 10,    // 3G mobile network
+        GPRS = 11,    // GPRS mobile network
+        WIRELESSLAN = 12     // Wireless LAN
     }
 }
