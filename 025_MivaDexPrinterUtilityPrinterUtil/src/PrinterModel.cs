@@ -244,6 +244,8 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         // 018's logo editor names the models of its store presenter's switches.
         TSP654IIBI,
         SM_L200_350,
+        DK2_WT,
+        TSP100iii,
         SMT300i = SM_T300i,
         SMT400i = SM_T400i,
         SML200 = SM_L200,
@@ -262,6 +264,18 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         DR_3 = TUP592,
         DR_4 = TUP900,
         DR_5 = TUP542,
-        DR_6 = TUP500
+        DR_6 = TUP500,
+        MCPOP = POP10,
+        mCPrint2 = MCP20_old,
+        mCPrint3 = MCP31_old,
+        mCPrint3L = MCP31,
+        mCLabel2 = MCL21,
+        mCLabel3 = MCL32,
+        mCDrawer = MCD10,
+        FVP10_BK = FVP10,
+        FVP10_WT = FVP10,
+        mC31_BK = MCP31,
+        mC31_WT = MCP31,
+        mC31_Gold = MCP31
     }
 }
