@@ -275,6 +275,7 @@ namespace PrinterUtility.Tests
             private readonly Thread thread;
             private readonly List<Exception> errors = new List<Exception>();
             private readonly HashSet<Form> answered = new HashSet<Form>();
+            private readonly Control posts = WindowsFormsThread.Posts;
             private Form form;
 
             public Ui()
@@ -282,6 +283,7 @@ namespace PrinterUtility.Tests
                 var ready = new ManualResetEventSlim();
                 thread = new Thread(() =>
                 {
+                    WindowsFormsThread.PostToThisThread();
                     Application.ThreadException += (s, e) => { lock (errors) errors.Add(e.Exception); };
                     form = new Form { ClientSize = new Size(700, 520) };
                     form.Shown += (s, e) => ready.Set();
@@ -423,6 +425,7 @@ namespace PrinterUtility.Tests
                 }
                 catch (InvalidOperationException) { }
                 thread.Join(Wait);
+                WindowsFormsThread.Posts = posts;
             }
         }
     }

@@ -168,6 +168,7 @@ namespace PrinterUtility.Tests
         {
             private readonly Thread thread;
             private readonly List<Exception> errors = new List<Exception>();
+            private readonly Control posts = WindowsFormsThread.Posts;
             private Form form;
 
             public UiHost(Func<Control> display)
@@ -175,6 +176,7 @@ namespace PrinterUtility.Tests
                 var ready = new ManualResetEventSlim();
                 thread = new Thread(() =>
                 {
+                    WindowsFormsThread.PostToThisThread();
                     Application.ThreadException += (s, e) => { lock (errors) errors.Add(e.Exception); };
                     form = new Form { ClientSize = new Size(700, 520), Text = "Printer Utility test" };
                     form.Shown += (s, e) => ready.Set();
@@ -286,6 +288,7 @@ namespace PrinterUtility.Tests
                 }
                 catch (InvalidOperationException) { }
                 thread.Join(Wait);
+                WindowsFormsThread.Posts = posts;
             }
         }
     }
