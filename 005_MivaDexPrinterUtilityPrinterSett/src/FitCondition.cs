@@ -12,5 +12,6 @@ namespace MivaDex.PrinterUtility.PrinterSettingsFn
         AllConnection = 1, // 機種に関わらずtrueを返します。
         PlusHidden = 2, // 接続機種と音色がぴったり一致する時はtrueを返し、
                         // 接続機種の音色集合の中に該当項目が含まれていればtrueを返します。
+        Env = 3, // true only when model, emulation and interface match the setting's environment.
     }
 }

@@ -76,8 +76,8 @@ namespace MivaDex.PrinterUtility.PrinterSettingsFn
                     {
                         view.View.Dispose();
                     }
-                    // Clearing both references means any event handler that runs after Dispose
-                    // will fail on null.
+                    // Clearing both references ends this presenter; the setting still holds its
+                    // ChangeDefaultOptionIndex handler, which then does nothing.
                     view = null;
 
                     setting = null;
@@ -135,6 +135,10 @@ namespace MivaDex.PrinterUtility.PrinterSettingsFn
 
         public void ChangeDefaultOptionIndex()
         {
+            if (view == null)
+            {
+                return;
+            }
             view.ShowSettingOptions(setting.OptionNames, setting.SelectedOptionIndex);
         }
         #endregion

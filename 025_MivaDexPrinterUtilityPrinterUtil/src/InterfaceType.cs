@@ -10,11 +10,16 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         /// numeric values.
         /// </summary>
         Serial,
+        RS232C = Serial,
         Parallel,
+        ParallelCentronics = Parallel,
         USB,
+        Ibutton = USB,
         Ethernet,
         Network = Ethernet,
+        Lan = Ethernet,
         WiFi,
+        W_Lan = WiFi,
         Bluetooth,
         USB_CDC,
         UsbCdc = USB_CDC,
@@ -23,6 +28,8 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         /// </summary>
         NotSet = 999,
         Undefined = NotSet,
-        iOS
+        Unknown = NotSet,
+        iOS,
+        IFBD
     }
 }

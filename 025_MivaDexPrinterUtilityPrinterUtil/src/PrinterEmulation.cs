@@ -15,7 +15,12 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         StarPRNT = StarLineMode,
         StarPageMode,
         StarPage = StarPageMode,
+        Star_Page = StarPageMode,
         ESCPOS,
+        EscPos = ESCPOS,
+        EscPosMode = ESCPOS,
+        ESCPOSMode = ESCPOS,
+        EscPosMobile = ESCPOS,
         STAR_PRESTIGE,
         Star_Dot_Impact
     }

@@ -82,6 +82,7 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         mPOP3,
         mPOP_EX,
         UC5,
-        DC5
+        DC5,
+        SP541
     }
 }
