@@ -310,7 +310,8 @@ namespace MivaDex.PrinterUtility.PrinterSettingsFn
                 return;
             }
 
-            SetDefaultsWizardPresenter wizard = Factory.I.New_SetDefaultsWizardPresenter(view.View, Factory.I.New_SetDefaultsWizardView(), printerConnection);
+            ISetDefaultsWizardView wizardView = Factory.I.New_SetDefaultsWizardView();
+            SetDefaultsWizardPresenter wizard = Factory.I.New_SetDefaultsWizardPresenter(view.View, wizardView, printerConnection);
             try
             {
                 DefaultSettingWizardResult result = printerConnection.PrinterModel.ToString().StartsWith("SK") ? wizard.NoShowViewSK1() : wizard.ShowView();
@@ -330,6 +331,7 @@ namespace MivaDex.PrinterUtility.PrinterSettingsFn
             finally
             {
                 wizard.DisposeSettings();
+                wizardView.View.Dispose();
             }
             LoadSettings();
         }

@@ -11,8 +11,9 @@ namespace MivaDex.PrinterUtility.PrinterSettingsFn
     /// <summary>
     /// The settings table, made from a model's supported-setting list and the resources: a
     /// setting's resource key is the "Setting&lt;switch&gt;_..._Title" key whose text is the entry's
-    /// title; its options are the keys "&lt;stem&gt;_Op1..n" (or "&lt;stem&gt;_Op..." in key order), each
-    /// taking the next value counted up within the mask; its description is "&lt;stem&gt;_Description".
+    /// title; its options are the keys "&lt;stem&gt;_Op1..n" (or "&lt;stem&gt;_Op..." in number, then
+    /// key order), each taking the next value counted up within the mask (options past what the
+    /// mask holds are left out); its description is "&lt;stem&gt;_Description".
     /// </summary>
     internal partial class SettingData
     {
@@ -63,7 +64,9 @@ namespace MivaDex.PrinterUtility.PrinterSettingsFn
             {
                 numbered.Add(stem + "_Op" + n);
             }
-            return numbered.Count > 0 ? numbered : keys.Where(k => k.StartsWith(stem + "_Op"));
+            // Otherwise the numbered keys ("_Op_30") in number order, then the others in key order.
+            return numbered.Count > 0 ? numbered : keys.Where(k => k.StartsWith(stem + "_Op"))
+                .OrderBy(k => { int n; return int.TryParse(k.Substring(stem.Length + 3).TrimStart('_'), out n) ? n : int.MaxValue; });
         }
 
         private static List<int> Ones(ushort mask)
