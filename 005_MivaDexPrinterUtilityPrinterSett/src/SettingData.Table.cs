@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using System.Resources;
 using MivaDex.PrinterUtility.PrinterSettingsFn.Properties;
 
 namespace MivaDex.PrinterUtility.PrinterSettingsFn

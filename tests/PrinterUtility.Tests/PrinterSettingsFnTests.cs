@@ -291,6 +291,20 @@ namespace PrinterUtility.Tests
         }
 
         [Fact]
+        public void Store_NewUsbClassOnUsb_QueueRenameEndsInItsFailureMessage()
+        {
+            Switches("0123456789ABCDEFGHIJKLMNOPQRSTUVWX");
+            Control page = Open(Connection(PrinterModel.BSC20, PrinterEmulation.StarLineMode, InterfaceType.USB));
+            Click(page, "loadButton");
+            Choose(page, "USB Class", 1);
+
+            Click(page, "storeButton");
+
+            Assert.True(Received("1B1D232B46 30303031 0A00"));
+            Assert.Equal(new[] { "Store Current Setting.", "Store Result Success.", "Usb Class Note.", "Printer Queue Name Changed Fail." }, messages.Select(m => m.Split('|').Last()));
+        }
+
+        [Fact]
         public void PrintSettings_SendsTheSelfPrint()
         {
             Control page = Open();
