@@ -60,7 +60,7 @@ namespace PrinterUtility.Tests
             }
         }
 
-        private const string Tsp100Banks = "012347 8BCEF";
+        private const string Tsp100Banks = "0123478BCEF";
 
         private bool Received(string hex)
         {
@@ -170,7 +170,7 @@ namespace PrinterUtility.Tests
 
         private Control Loaded(string values = null)
         {
-            Switches(Tsp100Banks.Replace(" ", ""), values);
+            Switches(Tsp100Banks, values);
             Control page = Open();
             Click(page, "loadButton");
             Assert.Empty(messages);
@@ -351,7 +351,7 @@ namespace PrinterUtility.Tests
         [Fact]
         public void RestoreDefaults_WizardChoice_RollsBackStoresAndReloads()
         {
-            Switches(Tsp100Banks.Replace(" ", ""), "0=0010");
+            Switches(Tsp100Banks, "0=0010");
             Control page = Open();
             onWizard = wizard =>
             {
