@@ -10,8 +10,11 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         /// numeric values.
         /// </summary>
         Serial,
+        RS232C = Serial,
         Parallel,
+        ParallelCentronics = Parallel,
         USB,
+        Ibutton = USB,
         USBPrinterClass = USB,
         Usb = USB,
         Ethernet,
@@ -23,6 +26,7 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         Net = Ethernet,
         Lan = Ethernet,
         WiFi,
+        W_Lan = WiFi,
         WirelessLAN = WiFi,
         Bluetooth,
         USB_CDC,
@@ -31,9 +35,11 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         /// NotSet is fixed at 999 so that adding new types before it leaves its value unchanged.
         /// </summary>
         NotSet = 999,
+        Unknown = NotSet,
         Undefined = NotSet,
         iOS,
         BluetoothLE,
+        IFBD,
         UsbSerialPrinterClass = USB,
         Lpt = Parallel,
         BluetoothRFCOMM = Bluetooth,

@@ -246,6 +246,7 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         SM_L200_350,
         DK2_WT,
         TSP100iii,
+        SP541,
         SMT300i = SM_T300i,
         SMT400i = SM_T400i,
         SML200 = SM_L200,

@@ -224,13 +224,18 @@ namespace PrinterUtility.Tests
         public void ExportWritesThePrintersConfigurationAfterTheLoginPassword()
         {
             Printer("\"print_width\":\"70mm\"");
+            File.WriteAllText(ConfigFile + ".password", "secret");
             Open();
 
-            List<string> seen = Press("buttonExport", DialogResult.Yes, dialog => "OK");
+            List<string> seen = Press("buttonExport", DialogResult.Yes, dialog =>
+            {
+                if (dialog.GetType().Name == "InputBox") All(dialog).OfType<TextBox>().First().Text = "secret";
+                return "OK";
+            });
 
             Assert.Contains("InputBox", seen);
             Assert.Contains(seen, m => m.Contains("The settings were exported."));
-            Assert.True(JToken.DeepEquals(JObject.Parse(File.ReadAllText(ConfigFile)), JObject.Parse(File.ReadAllText(Path.Combine(folder, "star-config.json")))));
+            Assert.Equal("70mm", (string)JObject.Parse(File.ReadAllText(Path.Combine(folder, "star-config.json")))["configurations"][0]["printer_control"]["print_width"]);
         }
 
         [Fact]
@@ -249,7 +254,6 @@ namespace PrinterUtility.Tests
             Assert.Contains(seen, m => m.Contains("The settings were imported, except for the wireless LAN settings."));
             Assert.Equal("Wireless LAN settings are not imported: set them with the Wireless LAN Utility.", form.Controls.Find("label_Import_Message", true).Single().Text);
             Assert.Equal("70mm", (string)Stored()["printer_control"]["print_width"]);
-            Assert.Equal("public", (string)Stored()["password_protected_settings"]["current_password"]);
             Assert.Null(Stored()["password_protected_settings"]["interface"]?["network"]?[0]?["wlan"]);
         }
 

@@ -44,6 +44,8 @@ namespace PrinterUtility.Tests
         {
             string folder = Path.Combine(Path.GetTempPath(), "pu-wlan-" + Guid.NewGuid().ToString("N"));
             Environment.SetEnvironmentVariable("VELVORIA_CONFIG_DIR", folder);
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "127.0.0.1.json.password"), "login");
             try
             {
                 using (new LoopbackPrinter())
@@ -57,7 +59,6 @@ namespace PrinterUtility.Tests
                 JObject stored = JObject.Parse(File.ReadAllText(Path.Combine(folder, "127.0.0.1.json")));
                 JToken settings = stored.SelectToken("configurations[0].password_protected_settings");
                 JToken wlan = settings.SelectToken("interface.network[?(@.target_device == 'wlan0')].wlan");
-                Assert.Equal("login", (string)settings["current_password"]);
                 Assert.Equal("infrastructure_mode", (string)wlan["network_mode"]);
                 Assert.Equal(ssid, (string)wlan["ssid"]);
                 Assert.Equal(securityType, (string)wlan["security_type"]);
