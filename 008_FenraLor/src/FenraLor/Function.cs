@@ -210,8 +210,9 @@ namespace FenraLor {
 						}
 						reader.MoveToElement();
 					}
-					// Go to recursive process when the element is along with child elements.
-					string retVal = getXmlValueRecursive(reader, root + reader.LocalName + "/", valueName);
+					// Go to recursive process when the element is along with child elements (an empty
+					// element has no end element to stop it).
+					string retVal = reader.IsEmptyElement ? null : getXmlValueRecursive(reader, root + reader.LocalName + "/", valueName);
 					if (retVal != null) {
 						return retVal;
 					}
