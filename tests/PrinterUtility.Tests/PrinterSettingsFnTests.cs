@@ -327,7 +327,7 @@ namespace PrinterUtility.Tests
             Click(page, "importButton", DialogResult.OK, file);
 
             Assert.Equal(6, Options(page, "Print Density").SelectedIndex);
-            Assert.Contains("Model=\"TSP100IV\"", File.ReadAllText(file));
+            Assert.Contains("Model=\"" + PrinterModel.TSP100IV + "\"", File.ReadAllText(file));
             Assert.Equal(new[] { "Export Result Success.", "Import Result Success." }, messages.Select(m => m.Split('|').Last()));
         }
 

@@ -227,15 +227,23 @@ namespace PrinterUtility.Tests
             File.WriteAllText(ConfigFile + ".password", "secret");
             Open();
 
-            List<string> seen = Press("buttonExport", DialogResult.Yes, dialog =>
+            string exported = Path.Combine(folder, "star-config.json");
+            List<string> seen = Answer(DialogResult.Yes, dialog =>
             {
                 if (dialog.GetType().Name == "InputBox") All(dialog).OfType<TextBox>().First().Text = "secret";
                 return "OK";
+            }, () =>
+            {
+                // The export reads the printer after the dialogs, without a progress display.
+                ((Button)form.Controls.Find("buttonExport", true).Single()).PerformClick();
+                Stopwatch watch = Stopwatch.StartNew();
+                while (!File.Exists(exported) && watch.ElapsedMilliseconds < 30000) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+                WaitForProgress();
             });
 
             Assert.Contains("InputBox", seen);
             Assert.Contains(seen, m => m.Contains("The settings were exported."));
-            Assert.Equal("70mm", (string)JObject.Parse(File.ReadAllText(Path.Combine(folder, "star-config.json")))["configurations"][0]["printer_control"]["print_width"]);
+            Assert.Equal("70mm", (string)JObject.Parse(File.ReadAllText(exported))["configurations"][0]["printer_control"]["print_width"]);
         }
 
         [Fact]
