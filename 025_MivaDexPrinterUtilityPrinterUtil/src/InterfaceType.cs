@@ -10,16 +10,20 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         /// numeric values.
         /// </summary>
         Serial,
+        CS_COM3_F = Serial,
         Parallel,
         USB,
         USBPrinterClass = USB,
+        CS_USB = USB,
         Ethernet,
         Network = Ethernet,
         LAN = Ethernet,
         IP = Ethernet,
+        CS_TCP_IP = Ethernet,
         WiFi,
         WirelessLAN = WiFi,
         Bluetooth,
+        CS_BLUETOOTH = Bluetooth,
         USB_CDC,
         UsbCdc = USB_CDC,
         /// <summary>

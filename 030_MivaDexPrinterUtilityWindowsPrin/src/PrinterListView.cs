@@ -96,7 +96,7 @@ namespace MivaDex.PrinterUtility.WindowsPrinterQueueFn
                     newPrinterName = dataGridView_PrinterQueue.Rows[e.RowIndex].Cells[PrinterNameColumn.Index].Value.ToString();
                 }
 
-                IProgressDisplay progressDisplay = ProgressDisplay.Factory.I.New_ProgressDisplay();
+                IProgressDisplay progressDisplay = Helpers.ProgressDisplay.Factory.I.New_ProgressDisplay();
                 progressDisplay.Title = Resources1.CHANGING;
                 progressDisplay.Size = new Size(200, 60);
                 progressDisplay.Style = ProgressBarStyle.Marquee;
@@ -232,7 +232,7 @@ namespace MivaDex.PrinterUtility.WindowsPrinterQueueFn
 
         private void button_RefreshQueue_Click(object sender, EventArgs e)
         {
-            IProgressDisplay progressDisplay = ProgressDisplay.Factory.I.New_ProgressDisplay();
+            IProgressDisplay progressDisplay = Helpers.ProgressDisplay.Factory.I.New_ProgressDisplay();
             progressDisplay.Title = Resources1.UPDATING;
             progressDisplay.Size = new Size(200, 60);
             progressDisplay.Style = ProgressBarStyle.Marquee;
