@@ -11,10 +11,10 @@ namespace MivaDex.PrinterUtility.WindowsPrinterQueueFn
     /// </summary>
     internal class InstallDriverView : UserControl, IInstallDriverView
     {
-        private readonly Label label_Driver = new Label { Location = new Point(12, 12), Size = new Size(420, 20), Text = "The printer driver is not installed." };
-        private readonly Button button_InstallDriver = new Button { Location = new Point(12, 36), Size = new Size(160, 27), Text = "Install Driver" };
-        private readonly Label label_ComSettings = new Label { Location = new Point(12, 76), Size = new Size(420, 20), Text = "The COM port settings do not match the printer connection." };
-        private readonly Button button_ConfigureCom = new Button { Location = new Point(12, 100), Size = new Size(160, 27), Text = "Configure COM Port" };
+        private readonly Label label_Driver = new Label { Name = "label_Driver", Location = new Point(12, 12), Size = new Size(420, 20), Text = "The printer driver is not installed." };
+        private readonly Button button_InstallDriver = new Button { Name = "button_InstallDriver", Location = new Point(12, 36), Size = new Size(160, 27), Text = "Install Driver" };
+        private readonly Label label_ComSettings = new Label { Name = "label_ComSettings", Location = new Point(12, 76), Size = new Size(420, 20), Text = "The COM port settings do not match the printer connection." };
+        private readonly Button button_ConfigureCom = new Button { Name = "button_ConfigureCom", Location = new Point(12, 100), Size = new Size(160, 27), Text = "Configure COM Port" };
 
         private event ConfigureComSettingsEventHandler configureComSettingsEvent;
         private event InstallDriverEventHandler installDriverEvent;

@@ -360,7 +360,11 @@ namespace MivaDex.PrinterUtility.WindowsPrinterQueueFn
             }
 
             // The value order must match the column order: name, default mark, shared mark.
-            dataGridView_PrinterQueue.Rows.Add(new Object[] { printerName, defaultImage, sharedImage });
+            // The row gets its values before it is added: Mono's Rows.Add(values) selects a first row
+            // while its cells are still empty, and the selection handler reads the name.
+            DataGridViewRow row = new DataGridViewRow();
+            row.CreateCells(dataGridView_PrinterQueue, new Object[] { printerName, defaultImage, sharedImage });
+            dataGridView_PrinterQueue.Rows.Add(row);
         }
 
         void IPrinterListView.ClearAllPrinters()
