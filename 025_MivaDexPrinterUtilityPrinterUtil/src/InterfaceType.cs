@@ -10,14 +10,17 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         /// numeric values.
         /// </summary>
         Serial,
+        CS_COM3_F = Serial,
         RS232C = Serial,
         Parallel,
         ParallelCentronics = Parallel,
         USB,
+        CS_USB = USB,
         Ibutton = USB,
         USBPrinterClass = USB,
         Usb = USB,
         Ethernet,
+        CS_TCP_IP = Ethernet,
         Network = Ethernet,
         LAN = Ethernet,
         IP = Ethernet,
@@ -29,6 +32,7 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         W_Lan = WiFi,
         WirelessLAN = WiFi,
         Bluetooth,
+        CS_BLUETOOTH = Bluetooth,
         USB_CDC,
         UsbCdc = USB_CDC,
         /// <summary>
