@@ -4,18 +4,6 @@ using System.Windows.Forms;
 
 namespace MivaDex.PrinterUtility.OneTouchLabelFn
 {
-    public delegate void OneTouchLabelViewLoadEventHandler();
-
-    public delegate void OneTouchLabelViewReloadEventHandler();
-
-    public delegate void OneTouchLabelApplyClickEventHandler(bool enabledOneTouchLabel);
-
-    public delegate void OneTouchLabelSelectedRadioButtonEventHandler(bool enabled);
-
-    public delegate void OneTouchLabelUpdateDictionaryEventHandler(OneTouchLabelInfo oneTouchLabelInfo);
-
-    public delegate void OneTouchLabelSettingButtonClickedEventHandler(uint buttonNumber);
-
     public partial class OneTouchLabelView : UserControl, IOneTouchLabelView
     {
         private event OneTouchLabelViewLoadEventHandler oneTouchLabelViewLoadEvent;

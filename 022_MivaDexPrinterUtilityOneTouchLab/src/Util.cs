@@ -115,14 +115,16 @@ namespace MivaDex.PrinterUtility.OneTouchLabelFn
         /// </summary>
         public void RetrieveInformation(CommandParser parser, int timeout)
         {
-            parser.RetrieveInformationAsync(
+            // Waits for the parser, whose result the caller reads next; run on the pool so that a
+            // caller on the UI thread does not block the parser's own continuations.
+            Task.Run(() => parser.RetrieveInformationAsync(
                 async (commands, writetimeout) => {
                     WritePort(commands.ToArray());
                 },
                 async (size) => {
                     return ReadPort();
                 },
-                timeout);
+                timeout)).Wait();
         }
 
         uint WritePort(byte[] data)

@@ -24,6 +24,7 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         WiFi,
         WirelessLAN = WiFi,
         Bluetooth,
+        StarPrinterWrapper = Bluetooth,
         USB_CDC,
         UsbCdc = USB_CDC,
         /// <summary>
