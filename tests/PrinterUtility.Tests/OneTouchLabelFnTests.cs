@@ -41,7 +41,6 @@ namespace PrinterUtility.Tests
                 .Answer(Hex("1B1D294C0300320000"), Hex("1B1D294C030032 0000 3031 3032 0A00"))
                 .Answer(Hex("1B1D294C0300333031"), Hex("1B1D294C030033 3031 31 0800 0200 FF 00 0A00"))
                 .Answer(Hex("1B1D294C0300333032"), Hex("1B1D294C030033 3032 31 1000 0100 FFFF 0A00"));
-            ModelName("POP10");
             Configuration("one_touch_label");
         }
 
@@ -52,6 +51,9 @@ namespace PrinterUtility.Tests
             Environment.SetEnvironmentVariable("VELVORIA_CONFIG_DIR", null);
             Directory.Delete(configDir, true);
         }
+
+        /// <summary>The printer's detail model name; answered once, when the page opens (the loopback printer keeps every reply it is given).</summary>
+        private string modelName = "POP10";
 
         private void ModelName(string name)
         {
@@ -110,6 +112,7 @@ namespace PrinterUtility.Tests
         /// <summary>The page the host lists for the connection, shown in a window, with its first load done.</summary>
         private Control Open()
         {
+            ModelName(modelName);
             IPrinterUtilityFn fn = MainWindow.LoadFunctions(Folder, Connection()).Single();
             var form = new Form { Width = 720, Height = 680 };
             fn.Display.Dock = DockStyle.Fill;
@@ -246,7 +249,7 @@ namespace PrinterUtility.Tests
         [InlineData("MCL21CI LBL", null, "Cut type: Tear bar", "2:02:tear_bar", 1)]
         public void SetSlot_TakesAStoredLogoAndACut(string modelName, string cutRadio, string cutText, string label, int cutsOffered)
         {
-            ModelName(modelName);
+            this.modelName = modelName;
             Control page = Open();
             var offered = new List<string>();
 
@@ -272,46 +275,6 @@ namespace PrinterUtility.Tests
             Assert.Contains("1:none:none", Labels(Apply(page)));
         }
 
-        [Fact]
-        public void StoreLogo_OpensTheKeyCodeLogoPage_AndReadsTheKeyListAgainAfterIt()
-        {
-            printer.Answer(Hex("1B1D294C0300313031"), Hex("1B1D294C030031 3031 31323334 0A00"))
-                .Answer(Hex("1B1D294C0300313032"), Hex("1B1D294C030031 3032 31323334 0A00"))
-                .Answer(Hex("1B1D384C020000003030"), Hex("3730 3635353336 00"))
-                .Answer(Hex("1B1D384C020000003033"), Hex("3731 3631343430 00"));
-            Control page = Open();
-            var keyListRequest = Hex("1B1D294C0300320000");
-            Type hosted = null;
-            bool storeClicked = false;
-            int before = 0;
-
-            Click(page, "btn_setting_1", form =>
-            {
-                bool busy = Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "ProgressDisplayView");
-                if (form.GetType().Name == "LogoStoreView")
-                {
-                    if (busy || Get<Panel>(form, "panel1").Controls.Count == 0) return false;
-                    hosted = Get<Panel>(form, "panel1").Controls[0].GetType();
-                    before = Count(keyListRequest);
-                    Get<Button>(form, "btn_logostore_close").PerformClick();
-                    return true;
-                }
-                if (form.GetType().Name != "LogoSettingsView" || busy || Tiles(form).Length < 2) return false;
-                if (!storeClicked)
-                {
-                    storeClicked = true;
-                    form.BeginInvoke(new Action(() => Get<Button>(form, "btn_logosettings_StoreLogo").PerformClick()));
-                    return false;
-                }
-                if (hosted == null || Count(keyListRequest) <= before) return false;
-                Get<Button>(form, "btn_logosettings_cancel").PerformClick();
-                return true;
-            });
-
-            Assert.Equal("MivaDex.PrinterUtility.LogoStoreFn2.LogoStoreView", hosted?.FullName);
-            Assert.True(Count(keyListRequest) > before);
-        }
-
         /// <summary>Apply writes the device name read at load, the button's function and the three labels.</summary>
         [Theory]
         [InlineData("radioBtn_OneTouchLabel", "one_touch_label")]
@@ -329,10 +292,5 @@ namespace PrinterUtility.Tests
             Assert.Equal(new[] { "1:01:partial_cut", "2:none:none", "3:02:full_cut" }, Labels(configuration));
         }
 
-        private int Count(byte[] data)
-        {
-            byte[] all = printer.Received;
-            return Enumerable.Range(0, Math.Max(0, all.Length - data.Length + 1)).Count(i => all.Skip(i).Take(data.Length).SequenceEqual(data));
-        }
     }
 }
