@@ -32,6 +32,7 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
         W_Lan = WiFi,
         WirelessLAN = WiFi,
         Bluetooth,
+        StarPrinterWrapper = Bluetooth,
         CS_BLUETOOTH = Bluetooth,
         USB_CDC,
         UsbCdc = USB_CDC,
