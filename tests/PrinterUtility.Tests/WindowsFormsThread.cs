@@ -1,5 +1,6 @@
 using System;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit.Sdk;
 
@@ -34,8 +35,11 @@ namespace PrinterUtility.Tests
         {
             if (thisThreads == null)
             {
+                // A new control installs Mono's context on its thread; the thread keeps its own.
+                SynchronizationContext context = SynchronizationContext.Current;
                 thisThreads = new Control();
                 thisThreads.CreateControl();
+                SynchronizationContext.SetSynchronizationContext(context);
             }
             Posts = thisThreads;
         }
