@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using MivaDex.PrinterUtility.PrinterUtilityFn;
+using static MivaDex.PrinterUtility.PrinterUtilityFn;
 
 namespace MivaDex.PrinterUtility.WindowsPrinterQueueFn
 {

@@ -96,7 +96,7 @@ namespace MivaDex.PrinterUtility.WindowsPrinterQueueFn
                     newPrinterName = dataGridView_PrinterQueue.Rows[e.RowIndex].Cells[PrinterNameColumn.Index].Value.ToString();
                 }
 
-                IProgressDisplay progressDisplay = Helpers.ProgressDisplay.Factory.I.New_ProgressDisplay();
+                IProgressDisplay progressDisplay = ProgressDisplay.Factory.I.New_ProgressDisplay();
                 progressDisplay.Title = Resources1.CHANGING;
                 progressDisplay.Size = new Size(200, 60);
                 progressDisplay.Style = ProgressBarStyle.Marquee;
@@ -232,7 +232,7 @@ namespace MivaDex.PrinterUtility.WindowsPrinterQueueFn
 
         private void button_RefreshQueue_Click(object sender, EventArgs e)
         {
-            IProgressDisplay progressDisplay = Helpers.ProgressDisplay.Factory.I.New_ProgressDisplay();
+            IProgressDisplay progressDisplay = ProgressDisplay.Factory.I.New_ProgressDisplay();
             progressDisplay.Title = Resources1.UPDATING;
             progressDisplay.Size = new Size(200, 60);
             progressDisplay.Style = ProgressBarStyle.Marquee;
@@ -360,11 +360,7 @@ namespace MivaDex.PrinterUtility.WindowsPrinterQueueFn
             }
 
             // The value order must match the column order: name, default mark, shared mark.
-            // The row gets its values before it is added: Mono's Rows.Add(values) selects a first row
-            // while its cells are still empty, and the selection handler reads the name.
-            DataGridViewRow row = new DataGridViewRow();
-            row.CreateCells(dataGridView_PrinterQueue, new Object[] { printerName, defaultImage, sharedImage });
-            dataGridView_PrinterQueue.Rows.Add(row);
+            dataGridView_PrinterQueue.Rows.Add(new Object[] { printerName, defaultImage, sharedImage });
         }
 
         void IPrinterListView.ClearAllPrinters()
