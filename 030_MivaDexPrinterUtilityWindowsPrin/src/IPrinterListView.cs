@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using static MivaDex.PrinterUtility.PrinterUtilityFn;
+using MivaDex.PrinterUtility.PrinterUtilityFn;
 
 namespace MivaDex.PrinterUtility.WindowsPrinterQueueFn
 {

@@ -27,8 +27,9 @@ namespace MivaDex.PrinterUtility.WindowsPrinterQueueFn
                     textBox1.Visible = true;
                 }
             }
-            // Label setup is offered when the model's enum name contains "MCL".
-            if (model.ToString().Contains("MCL"))
+            // Label setup is offered for the MCL models (their enum names contain "MCL"; the
+            // aliases make ToString's pick among the names arbitrary, so the values are compared).
+            if (model == PrinterModel.MCL32 || model == PrinterModel.MCL21)
             {
                 this.button_LabelSetup.Visible = true;
             }
@@ -96,7 +97,7 @@ namespace MivaDex.PrinterUtility.WindowsPrinterQueueFn
                     newPrinterName = dataGridView_PrinterQueue.Rows[e.RowIndex].Cells[PrinterNameColumn.Index].Value.ToString();
                 }
 
-                IProgressDisplay progressDisplay = ProgressDisplay.Factory.I.New_ProgressDisplay();
+                IProgressDisplay progressDisplay = Helpers.ProgressDisplay.Factory.I.New_ProgressDisplay();
                 progressDisplay.Title = Resources1.CHANGING;
                 progressDisplay.Size = new Size(200, 60);
                 progressDisplay.Style = ProgressBarStyle.Marquee;
@@ -232,7 +233,7 @@ namespace MivaDex.PrinterUtility.WindowsPrinterQueueFn
 
         private void button_RefreshQueue_Click(object sender, EventArgs e)
         {
-            IProgressDisplay progressDisplay = ProgressDisplay.Factory.I.New_ProgressDisplay();
+            IProgressDisplay progressDisplay = Helpers.ProgressDisplay.Factory.I.New_ProgressDisplay();
             progressDisplay.Title = Resources1.UPDATING;
             progressDisplay.Size = new Size(200, 60);
             progressDisplay.Style = ProgressBarStyle.Marquee;
@@ -360,7 +361,11 @@ namespace MivaDex.PrinterUtility.WindowsPrinterQueueFn
             }
 
             // The value order must match the column order: name, default mark, shared mark.
-            dataGridView_PrinterQueue.Rows.Add(new Object[] { printerName, defaultImage, sharedImage });
+            // The row gets its values before it is added: Mono's Rows.Add(values) selects a first row
+            // while its cells are still empty, and the selection handler reads the name.
+            DataGridViewRow row = new DataGridViewRow();
+            row.CreateCells(dataGridView_PrinterQueue, new Object[] { printerName, defaultImage, sharedImage });
+            dataGridView_PrinterQueue.Rows.Add(row);
         }
 
         void IPrinterListView.ClearAllPrinters()
