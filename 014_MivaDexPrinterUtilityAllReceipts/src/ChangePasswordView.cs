@@ -3,6 +3,8 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using MivaDex.PrinterUtility.AllReceiptsFn.Properties;
+// The cloud library of 008, under the name this view gives it.
+using MivaDexCloudClassLibrary_PSA = FenraLor;
 
 namespace MivaDex.PrinterUtility.AllReceiptsFn
 {

@@ -210,8 +210,9 @@ namespace FenraLor {
 						}
 						reader.MoveToElement();
 					}
-					// Go to recursive process when the element is along with child elements.
-					string retVal = getXmlValueRecursive(reader, root + reader.LocalName + "/", valueName);
+					// Go to recursive process when the element is along with child elements (an empty
+					// element has no end element to stop it).
+					string retVal = reader.IsEmptyElement ? null : getXmlValueRecursive(reader, root + reader.LocalName + "/", valueName);
 					if (retVal != null) {
 						return retVal;
 					}
@@ -233,7 +234,7 @@ namespace FenraLor {
 						jsonString += "\"UserName\":\"" + System.Web.HttpUtility.JavaScriptStringEncode(userName) + "\", ";
 						jsonString += "\"Password\":\"" + System.Web.HttpUtility.JavaScriptStringEncode(password) + "\"}";
 
-						string responseString = client.UploadString("http://account-register.example/Service1.svc/Apply001", jsonString);
+						string responseString = client.UploadString(serviceUrl("http://account-register.example/Service1.svc/Apply001"), jsonString);
 						
 						if (responseString.IndexOf("\"Result\"") < 0) {
 							throw new Exception(responseString);
@@ -268,7 +269,7 @@ namespace FenraLor {
 						values.Add("user_name", userName);
 						values.Add("password", password);
 
-						var responce = client.UploadValues("https://portal.example/api/login", values);
+						var responce = client.UploadValues(serviceUrl("https://portal.example/api/login"), values);
 						var serializer = new DataContractJsonSerializer(typeof(LoginResponse));
 						using (var ms = new MemoryStream(responce)) {
 							var response = (LoginResponse)serializer.ReadObject(ms);
@@ -309,7 +310,7 @@ namespace FenraLor {
 						values.Add("key", key);
 						values.Add("session", retailerSession);
 
-						var responce = client.UploadValues("https://devices.example/devices", values);
+						var responce = client.UploadValues(serviceUrl("https://devices.example/devices"), values);
 						var serializer = new DataContractJsonSerializer(typeof(CreateResponse));
 						using (var ms = new MemoryStream(responce)) {
 							var response = (CreateResponse)serializer.ReadObject(ms);
@@ -340,7 +341,7 @@ namespace FenraLor {
 						values.Add("session", retailerSession);
 						values.Add("device_id", deviceId);
 
-						var responce = client.UploadValues("https://devices.example/devices/connect", values);
+						var responce = client.UploadValues(serviceUrl("https://devices.example/devices/connect"), values);
 						var serializer = new DataContractJsonSerializer(typeof(ConnectResponse));
 						using (var ms = new MemoryStream(responce)) {
 							var response = (ConnectResponse)serializer.ReadObject(ms);
@@ -388,7 +389,7 @@ namespace FenraLor {
 								jsonString += "\"Content\":\"" + Convert.ToBase64String(bytes) + "\", ";
 								jsonString += "\"FileName\":\"" + System.Web.HttpUtility.JavaScriptStringEncode(Path.GetFileNameWithoutExtension(fileList[i].Name)) + "\"}";
 
-								receive = client.UploadString("https://device-service.example/Service1.svc/UploadPngFile001", jsonString);
+								receive = client.UploadString(serviceUrl("https://device-service.example/Service1.svc/UploadPngFile001"), jsonString);
 							}
 						}
 						appendLog("UploadPngFile001 : [" + receive + "]");
@@ -445,7 +446,7 @@ namespace FenraLor {
 								MemoryStream buffer = new MemoryStream();
 								serializer.WriteObject(buffer, uploadBinParameter);
 								string stringData = Encoding.UTF8.GetString(buffer.ToArray());
-								receive = client.UploadString("https://emulator-service.example/Service1.svc/UploadBinFile001", stringData);
+								receive = client.UploadString(serviceUrl("https://emulator-service.example/Service1.svc/UploadBinFile001"), stringData);
 							}
 						}
 						appendLog("UploadBinFile001 : [" + receive + "]");
@@ -522,7 +523,7 @@ namespace FenraLor {
 						jsonString += "\"Session\":\"" + System.Web.HttpUtility.JavaScriptStringEncode(deviceSession) + "\", ";
 						jsonString += "\"Code\":\"" + System.Web.HttpUtility.JavaScriptStringEncode(code) + "\"}";
 	
-						var responce = client.UploadString("https://device-service.example/Service1.svc/UpdateStatus001", jsonString);
+						var responce = client.UploadString(serviceUrl("https://device-service.example/Service1.svc/UpdateStatus001"), jsonString);
 						appendLog("UpdateStatus001 : [" + responce + "]");
 					}
 				} else { 
@@ -630,6 +631,15 @@ namespace FenraLor {
 				}
 			}
 			return ret;
+		}
+
+		/// <summary>
+		/// The service address of a call: the URL written here, or the same path on the server that the
+		/// environment variable FENRALOR_SERVICE_URL names (for example http://127.0.0.1:8080).
+		/// </summary>
+		private static string serviceUrl(string url) {
+			string server = Environment.GetEnvironmentVariable("FENRALOR_SERVICE_URL");
+			return string.IsNullOrEmpty(server) ? url : server.TrimEnd('/') + new Uri(url).PathAndQuery;
 		}
 
 		private void appendLog(String message) {
