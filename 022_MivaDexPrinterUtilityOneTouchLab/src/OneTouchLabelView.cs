@@ -356,6 +356,9 @@ namespace MivaDex.PrinterUtility.OneTouchLabelFn
         /// </summary>
         private void OneTouchLabelView_Load(object sender, EventArgs e)
         {
+            // Mono lays out the slot table only when asked: a page that a window shows after
+            // it is open would keep the three slots on top of each other.
+            tableLayoutPanel_oneTouchLabel.PerformLayout();
             oneTouchLabelViewLoadEvent?.Invoke();
         }
 

@@ -109,16 +109,16 @@ namespace PrinterUtility.Tests
 
         private static string Text(Control page, string name) { return Get<Label>(page, name).Text; }
 
-        /// <summary>The page the host lists for the connection, shown in a window, with its first load done.</summary>
+        /// <summary>The page the host lists for the connection, put in an open window as the host does, with its first load done.</summary>
         private Control Open()
         {
             ModelName(modelName);
             IPrinterUtilityFn fn = MainWindow.LoadFunctions(Folder, Connection()).Single();
             var form = new Form { Width = 720, Height = 680 };
             fn.Display.Dock = DockStyle.Fill;
-            form.Controls.Add(fn.Display);
             forms.Add(form);
-            Run(() => { form.Show(); Pump(() => !Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "ProgressDisplayView"), 500); Quiet(); });
+            form.Show();
+            Run(() => { form.Controls.Add(fn.Display); Pump(() => !Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "ProgressDisplayView"), 500); Quiet(); });
             return fn.Display;
         }
 
@@ -219,6 +219,8 @@ namespace PrinterUtility.Tests
             Assert.True(Get<Label>(page, "register_2_no_image").Visible);
             Assert.Equal("Cut type: Full cut", Text(page, "label_CutType_Nunber3"));
             Assert.Equal(16, Get<PictureBox>(page, "pictureBox3").Image.Width);
+            int[] tops = { Get<GroupBox>(page, "groupBox1").Top, Get<GroupBox>(page, "groupBox2").Top, Get<GroupBox>(page, "groupBox3").Top };
+            Assert.True(tops[0] < tops[1] && tops[1] < tops[2], "the slots are laid out one below the other: " + string.Join(",", tops));
             Assert.True(Get<Button>(page, "btn_Apply").Enabled);
             Assert.Empty(messages);
         }
