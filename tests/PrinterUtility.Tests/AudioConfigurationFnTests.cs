@@ -12,6 +12,7 @@ using MivaDex.PrinterUtility.AudioConfigurationFn;
 using MivaDex.PrinterUtility.PrinterUtilityFn;
 using MivaDex.PrinterUtility.PrinterUtilityFn.App;
 using Xunit;
+using static PrinterUtility.Tests.ControlTree;
 
 namespace PrinterUtility.Tests
 {
@@ -151,17 +152,6 @@ namespace PrinterUtility.Tests
                 timer.Start();
                 action();
             }
-        }
-
-        private static IEnumerable<FieldInfo> Fields(Type type)
-        {
-            for (; type != null; type = type.BaseType)
-                foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly)) yield return f;
-        }
-
-        private static object Field(object o, string name)
-        {
-            return Fields(o.GetType()).First(f => f.Name == name).GetValue(o);
         }
 
         [Fact]

@@ -15,6 +15,7 @@ using MivaDex.PrinterUtility.BarcodeReaderSettings;
 using MivaDex.PrinterUtility.PrinterUtilityFn;
 using MivaDex.PrinterUtility.PrinterUtilityFn.App;
 using Xunit;
+using static PrinterUtility.Tests.ControlTree;
 
 namespace PrinterUtility.Tests
 {
@@ -395,26 +396,6 @@ namespace PrinterUtility.Tests
             public void AssertNoErrors()
             {
                 lock (errors) Assert.True(errors.Count == 0, string.Join("\n", errors));
-            }
-
-            private static IEnumerable<Control> All(Control parent)
-            {
-                foreach (Control c in parent.Controls)
-                {
-                    yield return c;
-                    foreach (Control child in All(c)) yield return child;
-                }
-            }
-
-            private static IEnumerable<FieldInfo> Fields(Type type)
-            {
-                for (; type != null; type = type.BaseType)
-                    foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly)) yield return f;
-            }
-
-            private static object Field(object o, string name)
-            {
-                return Fields(o.GetType()).First(f => f.Name == name).GetValue(o);
             }
 
             public void Dispose()

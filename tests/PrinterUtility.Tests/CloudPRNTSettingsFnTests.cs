@@ -14,6 +14,7 @@ using MivaDex.PrinterUtility.PrinterUtilityFn.App;
 using MivaDex.StarCommandManager.CommandParser;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static PrinterUtility.Tests.ControlTree;
 
 namespace PrinterUtility.Tests
 {
@@ -226,17 +227,6 @@ namespace PrinterUtility.Tests
                     ((Button)Field(form, "OK_button")).PerformClick();
                 }
             }
-        }
-
-        private static IEnumerable<FieldInfo> Fields(Type type)
-        {
-            for (; type != null; type = type.BaseType)
-                foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly)) yield return f;
-        }
-
-        private static object Field(object o, string name)
-        {
-            return Fields(o.GetType()).First(f => f.Name == name).GetValue(o);
         }
 
         private Control LoggedInStarConfigurationPage()

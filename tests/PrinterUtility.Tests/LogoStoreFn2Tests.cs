@@ -11,6 +11,7 @@ using MivaDex.PrinterUtility.LogoStoreFn2;
 using MivaDex.PrinterUtility.PrinterUtilityFn;
 using MivaDex.PrinterUtility.PrinterUtilityFn.App;
 using Xunit;
+using static PrinterUtility.Tests.ControlTree;
 
 namespace PrinterUtility.Tests
 {
@@ -209,24 +210,7 @@ namespace PrinterUtility.Tests
             }
         }
 
-        private static IEnumerable<FieldInfo> Fields(Type type)
-        {
-            for (; type != null; type = type.BaseType)
-                foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly)) yield return f;
-        }
-
-        private static object Field(object o, string name) { return Fields(o.GetType()).First(f => f.Name == name).GetValue(o); }
-
         private static T Get<T>(object o, string name) { return (T)Field(o, name); }
-
-        private static IEnumerable<Control> All(Control parent)
-        {
-            foreach (Control c in parent.Controls)
-            {
-                yield return c;
-                foreach (Control child in All(c)) yield return child;
-            }
-        }
 
         [Fact]
         public void Page_shows_the_printers_stored_logos_with_their_size_and_the_capacity()

@@ -5,6 +5,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
+using static PrinterUtility.Tests.ControlTree;
 
 namespace PrinterUtility.Tests
 {
@@ -118,7 +119,7 @@ namespace PrinterUtility.Tests
                     foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                     {
                         if (form.GetType().Name != "MsgBox" || !form.Visible) continue;
-                        texts.Add(string.Join("\n", AllControls(form).Select(c => c.Text)));
+                        texts.Add(string.Join("\n", All(form).Select(c => c.Text)));
                         form.DialogResult = answer;
                     }
                 };
@@ -126,15 +127,6 @@ namespace PrinterUtility.Tests
                 action();
             }
             return texts;
-        }
-
-        private static IEnumerable<Control> AllControls(Control parent)
-        {
-            foreach (Control c in parent.Controls)
-            {
-                yield return c;
-                foreach (Control child in AllControls(c)) yield return child;
-            }
         }
     }
 }

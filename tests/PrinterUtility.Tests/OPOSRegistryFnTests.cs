@@ -8,6 +8,7 @@ using MivaDex.PrinterUtility.OPOSRegistryFn;
 using MivaDex.PrinterUtility.PrinterUtilityFn;
 using MivaDex.PrinterUtility.PrinterUtilityFn.App;
 using Xunit;
+using static PrinterUtility.Tests.ControlTree;
 
 namespace PrinterUtility.Tests
 {
@@ -113,15 +114,6 @@ namespace PrinterUtility.Tests
                 Get<TextBox>(form, "textBox_Input").Text = text;
                 form.DialogResult = DialogResult.OK;
             };
-        }
-
-        private static IEnumerable<Control> All(Control parent)
-        {
-            foreach (Control c in parent.Controls)
-            {
-                yield return c;
-                foreach (Control child in All(c)) yield return child;
-            }
         }
 
         private static void Click(object owner, string button)

@@ -10,6 +10,7 @@ using MivaDex.PrinterUtility.PrinterUtilityFn;
 using MivaDex.PrinterUtility.PrinterUtilityFn.App;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static PrinterUtility.Tests.ControlTree;
 
 namespace PrinterUtility.Tests
 {
@@ -90,15 +91,6 @@ namespace PrinterUtility.Tests
             {
                 Application.DoEvents();
                 Thread.Sleep(20);
-            }
-        }
-
-        private static IEnumerable<Control> All(Control parent)
-        {
-            foreach (Control c in parent.Controls)
-            {
-                yield return c;
-                foreach (Control child in All(c)) yield return child;
             }
         }
 

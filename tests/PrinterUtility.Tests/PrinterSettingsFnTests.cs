@@ -10,6 +10,7 @@ using MivaDex.PrinterUtility.PrinterUtilityFn;
 using MivaDex.PrinterUtility.PrinterUtilityFn.App;
 using MivaDex.PrinterUtility.PrinterSettingsFn;
 using Xunit;
+using static PrinterUtility.Tests.ControlTree;
 
 namespace PrinterUtility.Tests
 {
@@ -117,24 +118,9 @@ namespace PrinterUtility.Tests
             Application.DoEvents();
         }
 
-        private static IEnumerable<FieldInfo> Fields(Type type)
-        {
-            for (; type != null; type = type.BaseType)
-                foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly)) yield return f;
-        }
-
         private static object Field(object o, string name)
         {
             return Fields(o.GetType()).FirstOrDefault(f => f.Name == name)?.GetValue(o);
-        }
-
-        private static IEnumerable<Control> All(Control parent)
-        {
-            foreach (Control c in parent.Controls)
-            {
-                yield return c;
-                foreach (Control child in All(c)) yield return child;
-            }
         }
 
         private static Button Button(Control view, string name) { return (Button)Field(view, name); }

@@ -10,6 +10,7 @@ using MivaDex.PrinterUtility.PrinterUtilityFn;
 using MivaDex.PrinterUtility.PrinterUtilityFn.App;
 using MivaDex.PrinterUtility.SoundUploadFn;
 using Xunit;
+using static PrinterUtility.Tests.ControlTree;
 
 namespace PrinterUtility.Tests
 {
@@ -167,17 +168,6 @@ namespace PrinterUtility.Tests
                 timer.Start();
                 action();
             }
-        }
-
-        private static IEnumerable<FieldInfo> Fields(Type type)
-        {
-            for (; type != null; type = type.BaseType)
-                foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly)) yield return f;
-        }
-
-        private static object Field(object o, string name)
-        {
-            return Fields(o.GetType()).First(f => f.Name == name).GetValue(o);
         }
 
         /// <summary>Sound n's upload block: ESC GS s D n, 4-byte little-endian size.</summary>

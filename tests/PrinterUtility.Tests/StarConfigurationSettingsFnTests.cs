@@ -10,6 +10,7 @@ using MivaDex.PrinterUtility.StarConfigurationSettingsFn;
 using MivaDex.StarConfigurationFormatHelpers;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static PrinterUtility.Tests.ControlTree;
 
 namespace PrinterUtility.Tests
 {
@@ -204,15 +205,6 @@ namespace PrinterUtility.Tests
                 action();
             }
             return seen;
-        }
-
-        private static IEnumerable<Control> All(Control parent)
-        {
-            foreach (Control c in parent.Controls)
-            {
-                yield return c;
-                foreach (Control child in All(c)) yield return child;
-            }
         }
 
         private List<string> Press(string button, DialogResult messageAnswer, Func<Form, string> dialogButton)

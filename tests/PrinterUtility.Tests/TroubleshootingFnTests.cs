@@ -9,6 +9,7 @@ using MivaDex.PrinterUtility.PrinterUtilityFn;
 using MivaDex.PrinterUtility.PrinterUtilityFn.App;
 using MivaDex.PrinterUtility.TroubleshootingFn;
 using Xunit;
+using static PrinterUtility.Tests.ControlTree;
 
 namespace PrinterUtility.Tests
 {
@@ -85,12 +86,6 @@ namespace PrinterUtility.Tests
                 timer.Start();
                 action();
             }
-        }
-
-        private static IEnumerable<FieldInfo> Fields(Type type)
-        {
-            for (; type != null; type = type.BaseType)
-                foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly)) yield return f;
         }
 
         private bool Received(byte[] data)
