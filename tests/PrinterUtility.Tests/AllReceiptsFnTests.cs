@@ -84,8 +84,7 @@ namespace PrinterUtility.Tests
                         FileDialog dialog = Fields(open.GetType()).Select(f => f.GetValue(open)).OfType<FileDialog>().FirstOrDefault();
                         if (dialog != null)
                         {
-                            ((ComboBox)Field(dialog, "fileNameComboBox")).Text = path;
-                            ((Button)Field(dialog, "openSaveButton")).PerformClick();
+                            ControlTree.ChooseFile(dialog, path);
                         }
                         else if (open.GetType().Name == "MsgBox")
                         {

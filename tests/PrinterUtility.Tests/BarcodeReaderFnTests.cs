@@ -388,8 +388,7 @@ namespace PrinterUtility.Tests
                     .SelectMany(f => Fields(f.GetType()).Select(fi => fi.GetValue(f))).OfType<FileDialog>().FirstOrDefault()) != null);
                 Do(() =>
                 {
-                    ((ComboBox)Field(dialog, "fileNameComboBox")).Text = path;
-                    ((Button)Field(dialog, "openSaveButton")).PerformClick();
+                    ControlTree.ChooseFile(dialog, path);
                 });
             }
 

@@ -205,8 +205,7 @@ namespace PrinterUtility.Tests
                 FileDialog dialog = Fields(form.GetType()).Select(f => f.GetValue(form)).OfType<FileDialog>().FirstOrDefault();
                 if (dialog != null && files.Count > 0)
                 {
-                    ((ComboBox)Field(dialog, "fileNameComboBox")).Text = files.Dequeue();
-                    ((Button)Field(dialog, "openSaveButton")).PerformClick();
+                    ControlTree.ChooseFile(dialog, files.Dequeue());
                 }
                 else if (type == "MsgBox")
                 {

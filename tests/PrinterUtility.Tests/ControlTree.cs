@@ -34,5 +34,18 @@ namespace PrinterUtility.Tests
         {
             return Fields(o.GetType()).First(f => f.Name == name).GetValue(o);
         }
+
+        /// <summary>
+        /// Types the path into an open file dialog and presses its open or save button, as a user
+        /// would. The name box is widened first: under Mono a name wider than the box scrolls it,
+        /// and that scroll can wait for ever on an X event that does not come.
+        /// </summary>
+        public static void ChooseFile(object dialog, string path)
+        {
+            var name = (ComboBox)Field(dialog, "fileNameComboBox");
+            name.Width = 4000;
+            name.Text = path;
+            ((Button)Field(dialog, "openSaveButton")).PerformClick();
+        }
     }
 }

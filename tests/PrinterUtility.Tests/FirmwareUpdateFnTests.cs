@@ -135,8 +135,7 @@ namespace PrinterUtility.Tests
                         object dialog = Fields(form.GetType()).Select(f => f.GetValue(form)).OfType<FileDialog>().FirstOrDefault();
                         if (dialog != null && queue.Count > 0)
                         {
-                            ((ComboBox)Field(dialog, "fileNameComboBox")).Text = queue.Dequeue();
-                            ((Button)Field(dialog, "openSaveButton")).PerformClick();
+                            ControlTree.ChooseFile(dialog, queue.Dequeue());
                         }
                         else if (!boxes && (form.GetType().Name == "DownloadForm" || form.GetType().Name == "UpdateForm"))
                         {
@@ -162,11 +161,6 @@ namespace PrinterUtility.Tests
         {
             for (; type != null && type != typeof(Form); type = type.BaseType)
                 foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly)) yield return f;
-        }
-
-        private static object Field(object o, string name)
-        {
-            return Fields(o.GetType()).First(f => f.Name == name).GetValue(o);
         }
 
         private static Action<Form> Press(string button)

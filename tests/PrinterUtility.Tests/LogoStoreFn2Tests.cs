@@ -184,8 +184,7 @@ namespace PrinterUtility.Tests
                             if (files.Count == 0) { form.DialogResult = DialogResult.Cancel; continue; }
                             // Changing the type rereads the dialog's folder, which may be gone (it starts in the last folder used).
                             if (filterIndex != 1) try { ((ComboBox)Field(dialog, "fileTypeComboBox")).SelectedIndex = filterIndex - 1; } catch (IOException) { }
-                            ((ComboBox)Field(dialog, "fileNameComboBox")).Text = files.Dequeue();
-                            ((Button)Field(dialog, "openSaveButton")).PerformClick();
+                            ControlTree.ChooseFile(dialog, files.Dequeue());
                         }
                         else if (form.GetType().Name == "MsgBox")
                         {

@@ -121,8 +121,7 @@ namespace PrinterUtility.Tests
                                 form.DialogResult = DialogResult.Cancel;
                                 continue;
                             }
-                            ((ComboBox)Field(dialog, "fileNameComboBox")).Text = files.Dequeue();
-                            ((Button)Field(dialog, "openSaveButton")).PerformClick();
+                            ControlTree.ChooseFile(dialog, files.Dequeue());
                         }
                         else if (form.GetType().Name == "MsgBox")
                         {

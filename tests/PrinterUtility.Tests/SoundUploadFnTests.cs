@@ -150,8 +150,7 @@ namespace PrinterUtility.Tests
                         {
                             string[] file = queue.Dequeue().Split('|');
                             if (file.Length > 1) ((ComboBox)Field(dialog, "fileTypeComboBox")).SelectedIndex = int.Parse(file[1]) - 1;
-                            ((ComboBox)Field(dialog, "fileNameComboBox")).Text = file[0];
-                            ((Button)Field(dialog, "openSaveButton")).PerformClick();
+                            ControlTree.ChooseFile(dialog, file[0]);
                         }
                         else if (form.GetType().Name == "MsgBox" || form.GetType().Name == "MessageBoxForm")
                         {

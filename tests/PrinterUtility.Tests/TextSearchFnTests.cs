@@ -93,8 +93,7 @@ namespace PrinterUtility.Tests
                         object dialog = Fields(form.GetType()).Select(f => f.GetValue(form)).OfType<FileDialog>().FirstOrDefault();
                         if (dialog != null && files.Count > 0)
                         {
-                            ((ComboBox)Field(dialog, "fileNameComboBox")).Text = files.Dequeue();
-                            ((Button)Field(dialog, "openSaveButton")).PerformClick();
+                            ControlTree.ChooseFile(dialog, files.Dequeue());
                         }
                         else if (dialog != null)
                         {

@@ -72,9 +72,7 @@ namespace PrinterUtility.Tests
                         object dialog = Fields(open.GetType()).Select(f => f.GetValue(open)).OfType<FileDialog>().FirstOrDefault();
                         if (dialog != null)
                         {
-                            FieldInfo Field(string name) => Fields(dialog.GetType()).First(f => f.Name == name);
-                            ((ComboBox)Field("fileNameComboBox").GetValue(dialog)).Text = path;
-                            ((Button)Field("openSaveButton").GetValue(dialog)).PerformClick();
+                            ControlTree.ChooseFile(dialog, path);
                         }
                         else if (open.GetType().Name == "MsgBox" || open.GetType().Name == "MessageBoxForm")
                         {
