@@ -195,7 +195,7 @@ namespace MivaDex.PrinterUtility.AllReceiptsFn
         /// <summary>
         /// http://msdn.microsoft.com/en-us/library/windows/desktop/dd183263(v=vs.85).aspx
         /// </summary>
-        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
         public struct PRINTER_INFO_2
         {
             public string pServerName;

@@ -174,8 +174,11 @@ namespace PrinterUtility.Tests
             Assert.Equal("", UserName(page).Text);
 
             Combo(page, 2).SelectedIndex = 2;
+            All(page).OfType<CheckBox>().Last().Checked = true;
             Answering(() => page.GetType().GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { EventArgs.Empty }));
             Assert.Contains("data\tReceipts B\tSCS\tQRCodeSize\t4\t02000000", File.ReadAllLines(StateFile));
+            // Bidirectional communication is switched on in the queue, which is written back whole: its names stay.
+            Assert.Contains("printer\tReceipts B\t127.0.0.1\tStar TSP800II\t\t2048\t0\t0", File.ReadAllLines(StateFile));
             Assert.Empty(messages);
 
             ComboBox queues = Combo(page, 0);
