@@ -270,59 +270,14 @@ namespace PrinterUtility.Tests
         /// The page as the host gives it (its plug-in loader on a folder holding the plug-in, a BSC10
         /// on LAN), in a window on its own UI thread; the test reads and works it from outside.
         /// </summary>
-        private sealed class Ui : IDisposable
+        private sealed class Ui : UiHost
         {
             private const string Rows = "MivaDex.PrinterUtility.BarcodeReaderSettings.Commands+";
-            private readonly Thread thread;
-            private readonly List<Exception> errors = new List<Exception>();
             private readonly HashSet<Form> answered = new HashSet<Form>();
-            private readonly Control posts = WindowsFormsThread.Posts;
-            private Form form;
 
-            public Ui()
+            public Ui() : base(() => MainWindow.LoadFunctions(Folder, Connection(PrinterModel.BSC10)).Single().Display, Wait)
             {
-                var ready = new ManualResetEventSlim();
-                thread = new Thread(() =>
-                {
-                    WindowsFormsThread.PostToThisThread();
-                    Application.ThreadException += (s, e) => { lock (errors) errors.Add(e.Exception); };
-                    form = new Form { ClientSize = new Size(700, 520) };
-                    form.Shown += (s, e) => ready.Set();
-                    try
-                    {
-                        Control page = MainWindow.LoadFunctions(Folder, Connection(PrinterModel.BSC10)).Single().Display;
-                        page.Dock = DockStyle.Fill;
-                        form.Controls.Add(page);
-                        Application.Run(form);
-                    }
-                    catch (Exception e)
-                    {
-                        lock (errors) errors.Add(e);
-                        ready.Set();
-                    }
-                });
-                thread.SetApartmentState(ApartmentState.STA);
-                thread.IsBackground = true;
-                thread.Start();
-                Assert.True(ready.Wait(Wait), "the window did not open");
-                AssertNoErrors();
             }
-
-            public T Get<T>(Func<T> read) { return (T)form.Invoke(read); }
-
-            public void Do(Action action) { form.Invoke(action); }
-
-            /// <summary>Queued on the UI thread without waiting: for a click that opens a modal dialog.</summary>
-            public void Later(Action action)
-            {
-                form.BeginInvoke(new Action(() =>
-                {
-                    try { action(); }
-                    catch (Exception e) { lock (errors) errors.Add(e); }
-                }));
-            }
-
-            public T Find<T>(string name) where T : Control { return (T)form.Controls.Find(name, true).Single(); }
 
             public T Row<T>(string key) where T : Control { return (T)Find<FlowLayoutPanel>("flowLayoutPanel").Controls[Rows + key]; }
 
@@ -343,26 +298,10 @@ namespace PrinterUtility.Tests
                     .Select(c => c.Name.StartsWith(Rows) ? c.Name.Substring(Rows.Length) : c.Name).ToArray();
             }
 
-            public bool ProgressShown()
-            {
-                return Get(() => Application.OpenForms.Cast<Form>().Any(f => f.Visible && f.GetType().Name == "ProgressDisplayView"));
-            }
-
             /// <summary>The settings are read: the progress display is gone and Store is enabled.</summary>
             public void Loaded()
             {
                 WaitFor(() => !ProgressShown() && Find<Button>("buttonStore").Enabled);
-            }
-
-            public void WaitFor(Func<bool> condition)
-            {
-                var watch = System.Diagnostics.Stopwatch.StartNew();
-                while (!Get(condition))
-                {
-                    AssertNoErrors();
-                    Assert.True(watch.ElapsedMilliseconds < Wait, "timed out waiting");
-                    Thread.Sleep(100);
-                }
             }
 
             public Form WaitForMessage()
@@ -390,22 +329,6 @@ namespace PrinterUtility.Tests
                 {
                     ControlTree.ChooseFile(dialog, path);
                 });
-            }
-
-            public void AssertNoErrors()
-            {
-                lock (errors) Assert.True(errors.Count == 0, string.Join("\n", errors));
-            }
-
-            public void Dispose()
-            {
-                try
-                {
-                    if (form.IsHandleCreated) form.BeginInvoke(new Action(() => form.Close()));
-                }
-                catch (InvalidOperationException) { }
-                thread.Join(Wait);
-                WindowsFormsThread.Posts = posts;
             }
         }
     }
