@@ -18,9 +18,12 @@
  * A missing file is created with the local ports COM1:-COM4:, LPT1:-LPT3:, FILE: and the
  * built-in forms Letter and A4. Every call reads the file; a call that changes the state writes it.
  * Strings come and go as UTF-16 (CharSet.Unicode), the structures are laid out as the callers'
- * C# structs, and the last error is left in errno, which Mono reads for SetLastError.
+ * C# structs, and the last error is left in errno, which Mono reads for SetLastError. One call
+ * runs at a time: the callers call from their UI and worker threads, and every call rereads the
+ * state into the same records.
  */
 #include <errno.h>
+#include <pthread.h>
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -43,6 +46,11 @@ typedef int BOOL;
 #define ERROR_INVALID_PRINTER_NAME 1801
 #define ERROR_PRINTER_ALREADY_EXISTS 1802
 #define ERROR_INVALID_FORM_NAME 1902
+
+/* Held from the start of an exported call until it returns. */
+static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
+static void unlock(int *unused) { pthread_mutex_unlock(&lock); }
+#define LOCKED pthread_mutex_lock(&lock); int locked __attribute__((cleanup(unlock))) = 1; (void)locked
 
 #define MAXREC 512
 #define MAXF 8
@@ -351,6 +359,7 @@ static void fill_form(Packer *pk, int i, int r)
 
 BOOL EnumPrinterDriversW(WCHAR *pName, WCHAR *pEnvironment, DWORD Level, uint8_t *buf, DWORD cbBuf, DWORD *pcbNeeded, DWORD *pcReturned)
 {
+    LOCKED;
     load();
     if (Level == 1) return enumerate("driver", sizeof(WCHAR *), fill_driver1, buf, cbBuf, pcbNeeded, pcReturned);
     if (Level != 6) return fail(ERROR_INVALID_LEVEL);
@@ -359,6 +368,7 @@ BOOL EnumPrinterDriversW(WCHAR *pName, WCHAR *pEnvironment, DWORD Level, uint8_t
 
 BOOL EnumPrintersW(DWORD Flags, WCHAR *Name, DWORD Level, uint8_t *buf, DWORD cbBuf, DWORD *pcbNeeded, DWORD *pcReturned)
 {
+    LOCKED;
     load();
     if (Level != 2) return fail(ERROR_INVALID_LEVEL);
     return enumerate("printer", sizeof(PRINTER_INFO_2W), fill_printer, buf, cbBuf, pcbNeeded, pcReturned);
@@ -366,6 +376,7 @@ BOOL EnumPrintersW(DWORD Flags, WCHAR *Name, DWORD Level, uint8_t *buf, DWORD cb
 
 BOOL EnumPortsW(WCHAR *pName, DWORD Level, uint8_t *buf, DWORD cbBuf, DWORD *pcbNeeded, DWORD *pcReturned)
 {
+    LOCKED;
     load();
     if (Level == 1) return enumerate("port", sizeof(WCHAR *), fill_port1, buf, cbBuf, pcbNeeded, pcReturned);
     if (Level != 2) return fail(ERROR_INVALID_LEVEL);
@@ -376,6 +387,7 @@ BOOL EnumPortsW(WCHAR *pName, DWORD Level, uint8_t *buf, DWORD cbBuf, DWORD *pcb
  * monitor or a port for XcvDataW; any other name must be a queue. */
 BOOL OpenPrinterW(WCHAR *pPrinterName, void **phPrinter, PRINTER_DEFAULTSW *pDefault)
 {
+    LOCKED;
     char *name = to_utf8(pPrinterName);
     int kind = H_PRINTER;
     const char *key = name;
@@ -396,6 +408,7 @@ BOOL OpenPrinterW(WCHAR *pPrinterName, void **phPrinter, PRINTER_DEFAULTSW *pDef
 
 BOOL ClosePrinter(void *h)
 {
+    LOCKED;
     int i = handle_of(h, 0);
     if (i < 0) return fail(ERROR_INVALID_HANDLE);
     free(handles[i].name);
@@ -406,6 +419,7 @@ BOOL ClosePrinter(void *h)
 
 void *AddPrinterW(WCHAR *pName, DWORD Level, PRINTER_INFO_2W *p)
 {
+    LOCKED;
     if (Level != 2) { errno = ERROR_INVALID_LEVEL; return 0; }
     char *name = to_utf8(p->pPrinterName), *port = to_utf8(p->pPortName), *driver = to_utf8(p->pDriverName),
          *share = to_utf8(p->pShareName), attr[16];
@@ -428,6 +442,7 @@ void *AddPrinterW(WCHAR *pName, DWORD Level, PRINTER_INFO_2W *p)
 
 BOOL DeletePrinter(void *h)
 {
+    LOCKED;
     int r = printer_of(h);
     if (r < 0) return 0;
     char *name = strdup(rec[r][1]);
@@ -442,6 +457,7 @@ BOOL DeletePrinter(void *h)
 
 BOOL GetPrinterW(void *h, DWORD Level, uint8_t *buf, DWORD cbBuf, DWORD *pcbNeeded)
 {
+    LOCKED;
     int r = printer_of(h);
     if (r < 0) return 0;
     if (Level != 2) return fail(ERROR_INVALID_LEVEL);
@@ -460,6 +476,7 @@ BOOL GetPrinterW(void *h, DWORD Level, uint8_t *buf, DWORD cbBuf, DWORD *pcbNeed
 /* Level 2 changes the queue's attributes and share name; the queue is the one the handle names. */
 BOOL SetPrinterW(void *h, DWORD Level, PRINTER_INFO_2W *p, DWORD Command)
 {
+    LOCKED;
     int r = printer_of(h);
     char attr[16];
     if (r < 0) return 0;
@@ -480,6 +497,7 @@ BOOL SetPrinterW(void *h, DWORD Level, PRINTER_INFO_2W *p, DWORD Command)
  * its IP address (empty for a local port). */
 BOOL XcvDataW(void *h, WCHAR *pszDataName, uint8_t *in, DWORD cbIn, void *out, DWORD cbOut, DWORD *pcbOutputNeeded, DWORD *pdwStatus)
 {
+    LOCKED;
     int i = handle_of(h, 0);
     char *what = to_utf8(pszDataName);
     BOOL ok = 1;
@@ -509,6 +527,7 @@ BOOL XcvDataW(void *h, WCHAR *pszDataName, uint8_t *in, DWORD cbIn, void *out, D
 
 BOOL ConfigurePortW(WCHAR *pName, void *hWnd, WCHAR *pPortName)
 {
+    LOCKED;
     char *port = to_utf8(pPortName);
     load();
     int r = find("port", port);
@@ -520,6 +539,7 @@ BOOL ConfigurePortW(WCHAR *pName, void *hWnd, WCHAR *pPortName)
 
 BOOL EnumFormsW(void *h, DWORD Level, uint8_t *buf, DWORD cbBuf, DWORD *pcbNeeded, DWORD *pcReturned)
 {
+    LOCKED;
     if (printer_of(h) < 0) return 0;
     if (Level != 1) return fail(ERROR_INVALID_LEVEL);
     return enumerate("form", sizeof(FORM_INFO_1W), fill_form, buf, cbBuf, pcbNeeded, pcReturned);
@@ -538,6 +558,7 @@ static void set_size(int r, FORM_INFO_1W *f)
 
 BOOL AddFormW(void *h, DWORD Level, FORM_INFO_1W *f)
 {
+    LOCKED;
     if (printer_of(h) < 0) return 0;
     if (Level != 1) return fail(ERROR_INVALID_LEVEL);
     char *name = to_utf8(f->pName);
@@ -551,6 +572,7 @@ BOOL AddFormW(void *h, DWORD Level, FORM_INFO_1W *f)
 
 BOOL SetFormW(void *h, WCHAR *pFormName, DWORD Level, FORM_INFO_1W *f)
 {
+    LOCKED;
     if (printer_of(h) < 0) return 0;
     if (Level != 1) return fail(ERROR_INVALID_LEVEL);
     char *name = to_utf8(pFormName);
@@ -566,6 +588,7 @@ BOOL SetFormW(void *h, WCHAR *pFormName, DWORD Level, FORM_INFO_1W *f)
 
 BOOL DeleteFormW(void *h, WCHAR *pFormName)
 {
+    LOCKED;
     if (printer_of(h) < 0) return 0;
     char *name = to_utf8(pFormName);
     int r = find("form", name);
@@ -590,6 +613,7 @@ static int data_of(const char *printer, WCHAR *key, WCHAR *value, char **k, char
 
 DWORD SetPrinterDataExW(void *h, WCHAR *pKeyName, WCHAR *pValueName, DWORD Type, uint8_t *pData, DWORD cbData)
 {
+    LOCKED;
     int p = printer_of(h), r;
     char *k, *v, type[16], *hex;
     if (p < 0) return errno;
@@ -607,6 +631,7 @@ DWORD SetPrinterDataExW(void *h, WCHAR *pKeyName, WCHAR *pValueName, DWORD Type,
 
 DWORD GetPrinterDataExW(void *h, WCHAR *pKeyName, WCHAR *pValueName, DWORD *pType, uint8_t *pData, DWORD nSize, DWORD *pcbNeeded)
 {
+    LOCKED;
     int p = printer_of(h), r;
     char *k, *v;
     if (p < 0) return errno;
@@ -632,6 +657,7 @@ static int comm_port(const char *name)
 
 BOOL GetDefaultCommConfigW(WCHAR *lpszName, COMMCONFIG *cc, DWORD *size)
 {
+    LOCKED;
     char *name = to_utf8(lpszName);
     load();
     int known = comm_port(name), r = find("comm", name);
@@ -656,6 +682,7 @@ BOOL GetDefaultCommConfigW(WCHAR *lpszName, COMMCONFIG *cc, DWORD *size)
 
 BOOL SetDefaultCommConfigW(WCHAR *lpszName, COMMCONFIG *cc, DWORD size)
 {
+    LOCKED;
     char *name = to_utf8(lpszName), f[5][16];
     load();
     int known = comm_port(name), r = find("comm", name);
