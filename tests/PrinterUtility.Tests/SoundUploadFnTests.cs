@@ -266,7 +266,8 @@ namespace PrinterUtility.Tests
 
             Find<CheckBox>(page, "checkIsPrinterSpeaker").Checked = true;
             Click(page, "buttonPlayPreUploadSound");
-            Assert.True(Received("1B1D7350 1B1D7351 F5010000"));
+            // Stop and play come on two connections, which the loopback printer serves on two threads.
+            Assert.True(Received("1B1D7350") && Received("1B1D7351 F5010000"));
             Assert.Equal(Hex("1B1D735210 1B1D735212 1B1D735213 1B1D7350 1B1D7351 F5010000").Length + 501, printer.Received.Length);
             Assert.Empty(messages);
         }
@@ -321,7 +322,7 @@ namespace PrinterUtility.Tests
             Find<NumericUpDown>(page, "numericUpDownStoredSoundNumber").Value = 2;
 
             Click(page, "buttonPlayPostUploadSound");
-            Assert.True(Received("1B1D7350 1B1D734F 00 01 02 0100 0000 0000"));
+            Assert.True(Received("1B1D7350") && Received("1B1D734F 00 01 02 0100 0000 0000"));
 
             int before = printer.Received.Length;
             Click(page, "buttonStopPostUploadSound");
