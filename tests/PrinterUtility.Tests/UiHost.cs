@@ -17,6 +17,7 @@ namespace PrinterUtility.Tests
         private readonly List<Exception> errors = new List<Exception>();
         private readonly Control posts = WindowsFormsThread.Posts;
         private Form form;
+        private volatile bool ending;
 
         public UiHost(Func<Control> display, int wait = 20000)
         {
@@ -33,7 +34,15 @@ namespace PrinterUtility.Tests
                     Control control = display();
                     control.Dock = DockStyle.Fill;
                     form.Controls.Add(control);
-                    Application.Run(form);
+                    // The thread's own message loop, which Dispose ends: Application.Run at times
+                    // went on after its window was closed.
+                    form.Show();
+                    while (!ending)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(10);
+                    }
+                    form.Dispose();
                 }
                 catch (Exception e)
                 {
@@ -128,15 +137,33 @@ namespace PrinterUtility.Tests
             }
         }
 
+        /// <summary>
+        /// Ends the dialogs still open on the window thread, the innermost first, then its message
+        /// loop, and waits for the thread to end: a window thread left running would use the X
+        /// display beside the later tests.
+        /// </summary>
         public void Dispose()
         {
-            try
+            var watch = System.Diagnostics.Stopwatch.StartNew();
+            bool closed = false;
+            string open = "";
+            while (!closed && thread.IsAlive && watch.ElapsedMilliseconds < wait)
             {
-                if (form.IsHandleCreated) form.BeginInvoke(new Action(() => form.Close()));
+                closed = Get(() =>
+                {
+                    List<Form> dialogs = Application.OpenForms.Cast<Form>().Where(f => f != form && !f.InvokeRequired).ToList();
+                    open = string.Join(", ", dialogs.Select(f => f.GetType().Name + " " + f.Text));
+                    if (dialogs.Count == 0) return true;
+                    if (dialogs.Last().Modal) dialogs.Last().DialogResult = DialogResult.Cancel;
+                    else dialogs.Last().Close();
+                    return false;
+                });
+                if (!closed) Thread.Sleep(50);
             }
-            catch (InvalidOperationException) { }
-            thread.Join(wait);
+            ending = true;
+            bool ended = thread.Join(wait);
             WindowsFormsThread.Posts = posts;
+            Assert.True(ended, "the window thread did not end; still open: " + open);
         }
     }
 }
