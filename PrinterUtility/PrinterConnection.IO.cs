@@ -215,10 +215,14 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn.App
 
         /// <summary>
         /// Runs the work on a worker while the progress display is shown, and returns the error
-        /// message of a failure, or null.
+        /// message of a failure, or null. A call from a worker (the media wizard's paper type
+        /// load) shows the display on the parent window's thread: under Mono a second window
+        /// thread would use the X display beside the first.
         /// </summary>
         private static string RunWithProgress(IWin32Window parentWindow, string title, ProgressBarStyle style, int maximum, Action<IProgressDisplay> work)
         {
+            var window = parentWindow as Control;
+            if (window != null && window.InvokeRequired) return (string)window.Invoke(new Func<string>(() => RunWithProgress(parentWindow, title, style, maximum, work)));
             IProgressDisplay display = ProgressDisplayFactory.I.New_ProgressDisplay();
             display.Title = title;
             display.Style = style;
@@ -257,6 +261,8 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn.App
 
         private static DialogResult ShowMessage(IWin32Window parentWindow, string error, MessageBoxButtons buttons)
         {
+            var window = parentWindow as Control;
+            if (window != null && window.InvokeRequired) return (DialogResult)window.Invoke(new Func<DialogResult>(() => ShowMessage(parentWindow, error, buttons)));
             return MsgBoxFactory.I.New_MsgBoxProvider().Show(parentWindow, "The printer could not be reached.\n" + error, "Printer Utility", buttons, MessageBoxIcon.Warning);
         }
     }

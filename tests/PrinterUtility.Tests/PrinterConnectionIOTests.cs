@@ -109,6 +109,29 @@ namespace PrinterUtility.Tests
             Assert.Equal(DialogResult.Cancel, result);
             Assert.Null(status);
             Assert.Single(retries);
+
+            // A worker's call (the media wizard's paper type load) shows its dialogs on the
+            // window's thread.
+            using (var window = new Form())
+            {
+                window.Show();
+                var worker = new Thread(() => Connection().GetPrinterStatus(window, out status, out result));
+                bool elsewhere = false;
+                retries = MessageBoxAnswer.Run(DialogResult.Cancel, () =>
+                {
+                    worker.Start();
+                    var watch = System.Diagnostics.Stopwatch.StartNew();
+                    while (worker.IsAlive && watch.ElapsedMilliseconds < 20000)
+                    {
+                        elsewhere |= Application.OpenForms.Cast<Form>().Any(f => f.InvokeRequired);
+                        Application.DoEvents();
+                        Thread.Sleep(10);
+                    }
+                });
+                Assert.False(elsewhere, "a dialog opened on the worker's thread");
+                Assert.False(worker.IsAlive);
+                Assert.Single(retries);
+            }
         }
     }
 }
