@@ -31,6 +31,7 @@ namespace PrinterUtility.Tests
         private readonly string folder = Path.Combine(Path.GetTempPath(), "pu-firmware-" + Guid.NewGuid().ToString("N"));
         private readonly LoopbackPrinter printer = new LoopbackPrinter().Answer(StatusRequest, OnlineStatus);
         private readonly List<string> messages = new List<string>();
+        private int boxesOnOtherThreads;
         private readonly List<Form> forms = new List<Form>();
         private Process service;
 
@@ -127,6 +128,7 @@ namespace PrinterUtility.Tests
                     foreach (Form form in open.Where(f => f.GetType().Name == "MsgBox" || f.GetType().Name == "MessageBoxForm"))
                     {
                         boxes = true;
+                        if (form.InvokeRequired) boxesOnOtherThreads++;
                         messages.Add(string.Join("|", Fields(form.GetType()).Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(form)).Concat(form.Controls.Cast<Control>().Select(c => c.Text)).Where(t => t != null)));
                         form.DialogResult = DialogResult.OK;
                     }
@@ -260,6 +262,7 @@ namespace PrinterUtility.Tests
             Assert.True(Received("02 10 00000000 000102030405060708090A0B0C0D0E0F 03"));
             Assert.True(Received("1B1D3F3130 0A00"));
             Assert.Contains("Please check Firmware version after turning ON and OFF the printer.", messages.Single());
+            Assert.Equal(0, boxesOnOtherThreads);
         }
 
         [Theory]

@@ -152,10 +152,11 @@ namespace MivaDex.PrinterUtility.FirmwareUpdateFn
 
                 System.Globalization.CultureInfo cultureInfo = System.Threading.Thread.CurrentThread.CurrentUICulture;
 
-                // The message box gets its own thread so it does not hold up the restart check or
-                // the closing of the form below.
-                System.Threading.Thread myThread2 = new System.Threading.Thread(
-                    delegate ()
+                // The message box is posted to the window thread, so it does not hold up the restart
+                // check or the closing of the form below. (On a thread of its own it would, under
+                // Mono, use the X display beside the window thread.)
+                System.Threading.SynchronizationContext.Current.Post(
+                    delegate (object state)
                     {
                         // Set culture to each thread
                         System.Threading.Thread.CurrentThread.CurrentUICulture = cultureInfo;
@@ -176,9 +177,7 @@ namespace MivaDex.PrinterUtility.FirmwareUpdateFn
                             MessageBoxButtons.OK,
                             MessageBoxIcon.Information);
                         }
-                    }
-                );
-                myThread2.Start();
+                    }, null);
 
                 if (IsSupportedMotFilePrinter() == true)
                 {
