@@ -158,9 +158,6 @@ namespace MivaDex.PrinterUtility.FirmwareUpdateFn
                 System.Threading.SynchronizationContext.Current.Post(
                     delegate (object state)
                     {
-                        // Set culture to each thread
-                        System.Threading.Thread.CurrentThread.CurrentUICulture = cultureInfo;
-
                         if (IsSupportedMotFilePrinter() == true)
                         {
                             MessageBox.Show(
@@ -195,7 +192,7 @@ namespace MivaDex.PrinterUtility.FirmwareUpdateFn
                 else
                 {
                     // DisplayResult is itself reached through Invoke, so here Invoke runs Close at
-                    // once on the UI thread. The message box thread above may still be showing.
+                    // once on the UI thread. The message box posted above opens after it.
                     this.Invoke(new UIControlDelegateCloseForm(this.Close));
                 }
             }
