@@ -410,6 +410,7 @@ namespace MivaDex.PrinterUtility.WindowsPrinterQueueFn
                 if (row.Cells[PrinterNameColumn.Index].Value.ToString() == name)
                 {
                     dataGridView_PrinterQueue.Rows.Remove(row);
+                    break;
                 }
             }
         }

@@ -247,14 +247,15 @@ namespace PrinterUtility.Tests
         [InlineData(2, true)]
         public void Delete_queue_after_confirmation_is_refused_while_jobs_are_printing(int jobs, bool refused)
         {
-            Tsp100State("printer|Counter|127.0.0.1|" + Driver + "||0|0|" + jobs);
+            Tsp100State("printer|Counter|127.0.0.1|" + Driver + "||0|0|" + jobs, "printer|Kitchen|127.0.0.1|" + Driver + "||0|0|0");
             Control page = Open(Lan());
 
             Click(page, "button_Delete", DialogResult.Yes, "Counter");
 
             Assert.Equal(refused, messages.Any(m => m.Contains("Cannot remove this printer")));
-            Assert.Equal(refused ? new[] { Queue, "Counter" } : new[] { Queue }, Rows(page));
-            Assert.Equal(refused ? 2 : 1, Records("printer").Length);
+            Assert.DoesNotContain(messages, m => m.Contains("Not able to delete printer"));
+            Assert.Equal(refused ? new[] { Queue, "Counter", "Kitchen" } : new[] { Queue, "Kitchen" }, Rows(page));
+            Assert.Equal(refused ? 3 : 2, Records("printer").Length);
         }
 
         [Theory]
