@@ -2,7 +2,8 @@
  * Stand-in for the Windows print spooler (winspool.drv) and the serial port defaults of
  * kernel32.dll (GetDefaultCommConfigW, SetDefaultCommConfigW), with user32's FindWindowA for
  * the print-UI windows that 011's window control looks for, which 011's printing toolbox,
- * 004's printer wrapper and 014's printer data helper call through P/Invoke. Those projects build
+ * 004's printer wrapper and 014's printer data helper call through P/Invoke, and user32's
+ * HideCaret, which 016's and 017's file path boxes call. Those projects build
  * it with `cc` as libMivaDexSpooler.so and map the DLL names to it in their .dll.config (Mono's
  * dllmap).
  *
@@ -705,6 +706,13 @@ BOOL SetDefaultCommConfigW(WCHAR *lpszName, COMMCONFIG *cc, DWORD size)
 
 /* The print-UI stand-in opens no windows, so no window has the title asked for. */
 void *FindWindowA(const char *lpClassName, const char *lpWindowName)
+{
+    errno = 0;
+    return 0;
+}
+
+/* Mono draws its text boxes' caret itself, out of this call's reach: there is no Windows caret to hide. */
+BOOL HideCaret(void *hWnd)
 {
     errno = 0;
     return 0;

@@ -345,6 +345,7 @@ namespace PrinterUtility.Tests
             Select(page, "httpsTrustLevelComboBox", 1);
             files.Enqueue(ca);
             Click(page, "selectCertificateButton", () => Find<Control>(page, "cafilePathtextBox").Text != "");
+            Assert.True(Find<Control>(page, "cafilePathtextBox").Focus());
             answer = DialogResult.Yes;
 
             Click(page, "applyButton", () => messages.Count == 2);

@@ -216,9 +216,11 @@ namespace PrinterUtility.Tests
             string file = WriteFile("tsp100iv.mot", Mot("51"));
 
             Click(page, "button_SelectFile", new[] { file });
+            TextBox box = Find<TextBox>(page, "textBox_File");
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { EventArgs.Empty });
 
             Assert.True(Received("1B0601 1B1D294901 0032"));
-            Assert.Equal(file, Find<TextBox>(page, "textBox_File").Text);
+            Assert.Equal(file, box.Text);
             Assert.True(Find<Button>(page, "button_StartUpdate").Enabled);
             Assert.Empty(messages);
         }
