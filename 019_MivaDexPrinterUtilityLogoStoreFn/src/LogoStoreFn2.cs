@@ -96,7 +96,6 @@ namespace MivaDex.PrinterUtility.LogoStoreFn2
                 (printerConnection.PrinterModel == PrinterModel.FVP90IIJ) ||
                 (printerConnection.PrinterModel == PrinterModel.FVPOS) ||
                 (printerConnection.PrinterModel == PrinterModel.mPOP) ||
-                (printerConnection.PrinterModel == PrinterModel.BSC10Old) ||
                 (printerConnection.PrinterModel == PrinterModel.MPOP30) ||
                 (printerConnection.PrinterModel == PrinterModel.HSPLite) ||
                 (printerConnection.PrinterModel == PrinterModel.HSP73))

@@ -1428,7 +1428,6 @@ namespace MivaDex.PrinterUtility.LogoStoreFn2
                     maxPrintableWidth = 576;
                     defPrintableWidth = 576;
                     break;
-                case PrinterModel.BSC10Old:
                 case PrinterModel.BSC10II_C_or_later:
                     maxPrintableWidth = 576;
                     defPrintableWidth = 576;
