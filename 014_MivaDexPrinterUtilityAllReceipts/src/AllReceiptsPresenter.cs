@@ -193,7 +193,7 @@ namespace MivaDex.PrinterUtility.AllReceiptsFn
             account["RetailerSession"] = function.GetRetailerSession();
             account["DeviceSession"] = function.GetDeviceSession();
             account["DeviceName"] = function.GetDeviceName();
-            account["RetailerName"] = function.GetRetailerNameForDriver();
+            account["RetailerName"] = function.GetRetailerName();
             account["DeviceId"] = function.GetDeviceId();
             account["RetailerId"] = function.GetRetailerId();
             view.Online = true;

@@ -355,9 +355,9 @@ namespace MivaDex.PrinterUtility.AllReceiptsFn
         /// <param name="value">The value.</param>
         public static void SetString(IntPtr printer, string keyName, string valueName, string value)
         {
-            // The byte count includes the terminating null. For example, "ABC" is sent as (3 + 1)
-            // * 2 = 8 bytes when the default character size is 2.
-            if (SetPrinterDataEx_SZ(printer, keyName, valueName, REG_SZ, value, (uint)(value.Length + 1) * (uint)Marshal.SystemDefaultCharSize) != ERROR_SUCCESS)
+            // The byte count includes the terminating null, at the 2 bytes a UTF-16 character that
+            // the W call takes on every runtime. For example, "ABC" is sent as (3 + 1) * 2 = 8 bytes.
+            if (SetPrinterDataEx_SZ(printer, keyName, valueName, REG_SZ, value, (uint)(value.Length + 1) * sizeof(char)) != ERROR_SUCCESS)
             {
                 throw new Win32Exception(Marshal.GetLastWin32Error());
             }

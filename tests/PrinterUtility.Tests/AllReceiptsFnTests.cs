@@ -148,8 +148,16 @@ namespace PrinterUtility.Tests
             Click(page, "Register printer");
             Assert.Contains(messages, m => m.Contains(message));
             Assert.True(Shows(page, state));
-            if (state == "Online")
-                Assert.Equal(new[] { "/api/login", "/devices", "/devices/connect" }, calls.Select(c => c.Split(':')[0]));
+            if (state != "Online") return;
+            Assert.Equal(new[] { "/api/login", "/devices", "/devices/connect" }, calls.Select(c => c.Split(':')[0]));
+
+            // The page's own load reads back whole what it kept in the queue's printer data.
+            UserName(page).Text = Password(page).Text = "";
+            Click(page, "Reload");
+            Assert.Equal("shop@example.com", UserName(page).Text);
+            Assert.Equal(password, Password(page).Text);
+            var account = (Dictionary<string, string>)Field(((Delegate)Field(page, "reloadEvent")).Target, "account");
+            Assert.Equal(new[] { "KEY000001", "DS000006", "Shop" }, new[] { account["Key"], account["DeviceSession"], account["RetailerName"] });
         }
 
         [Fact]
