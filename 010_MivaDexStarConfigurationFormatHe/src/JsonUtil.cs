@@ -2550,7 +2550,7 @@ namespace MivaDex.StarConfigurationFormatHelpers
 
             // This overload sets only the current password. A new password that is already in the
             // input survives the round trip unchanged.
-            JToken token = JObject.Parse(JsonConvert.SerializeObject(root));
+            JToken token = JObject.Parse(JsonConvert.SerializeObject(root, new StringEnumConverter()));
 
             RemoveNullValues(token);
 
@@ -2578,7 +2578,7 @@ namespace MivaDex.StarConfigurationFormatHelpers
 
             // Reparsing turns the typed model into a token tree so that null members can be
             // removed before the JSON is written.
-            JToken token = JObject.Parse(JsonConvert.SerializeObject(root));
+            JToken token = JObject.Parse(JsonConvert.SerializeObject(root, new StringEnumConverter()));
 
             RemoveNullValues(token);
 

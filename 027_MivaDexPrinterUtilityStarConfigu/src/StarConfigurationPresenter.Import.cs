@@ -24,6 +24,7 @@ namespace MivaDex.PrinterUtility.StarConfigurationSettingsFn
             try
             {
                 var (importJson, wlanRemoved) = RemoveWlanSettings(json);
+                var starPrinterWrapper = MivaDex.VelvoRiaHelpers.StarPrinterWrapper.Factory.I.New_StarPrinterWrapper(printerConnection.PortName);
                 // A file exported without the password protected settings is stored as it is.
                 if (JObject.Parse(importJson).SelectToken("configurations[0].password_protected_settings") != null)
                 {
@@ -32,12 +33,18 @@ namespace MivaDex.PrinterUtility.StarConfigurationSettingsFn
                         return;
                     }
                     var jsonUtil = new JsonUtil();
+                    // As the export does: the printer reads its configuration with the login
+                    // password and says whether it is wrong; then nothing is stored.
+                    if (jsonUtil.GetJsonValue(starPrinterWrapper.GetStarConfigurationAsync(loginPassword, 60000).Result, "password_protected_settings.information").Contains("wrong_password"))
+                    {
+                        view.ShowMessageBox(Resources.String_Warning_Wrong_Password, Resources.String_Warning, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        return;
+                    }
                     importJson = ShowInputPasswordMessageBox(view.View, out string newPassword) == DialogResult.OK
                         ? jsonUtil.SetJsonPasswordProtectedSection(importJson, loginPassword, newPassword)
                         : jsonUtil.SetJsonPasswordProtectedSection(importJson, loginPassword);
                 }
 
-                var starPrinterWrapper = MivaDex.VelvoRiaHelpers.StarPrinterWrapper.Factory.I.New_StarPrinterWrapper(printerConnection.PortName);
                 starPrinterWrapper.SetStarConfigurationAsync(importJson, 60000).Wait();
 
                 //Storeしてからの待ち時間

@@ -238,22 +238,40 @@ namespace PrinterUtility.Tests
             Assert.Equal("70mm", (string)JObject.Parse(File.ReadAllText(exported))["configurations"][0]["printer_control"]["print_width"]);
         }
 
-        [Fact]
-        public void ImportStoresTheFileWithoutItsWirelessLanSettings()
+        /// <summary>
+        /// The file is stored with the login password (the stand-in's default "public"); with a
+        /// wrong one the printer's read says so and nothing is stored.
+        /// </summary>
+        [Theory]
+        [InlineData("public", "The settings were imported, except for the wireless LAN settings.")]
+        [InlineData("badpass", "The login password is wrong.")]
+        public void ImportStoresTheFileWithoutItsWirelessLanSettings(string loginPassword, string message)
         {
             Printer("\"print_width\":\"72mm\"");
             Open();
+            JToken before = Stored().DeepClone();
             File.WriteAllText(Path.Combine(folder, "star-config.json"), "{\"title\":\"star_configuration\",\"version\":\"1.4.0\",\"configurations\":[{\"device_name\":\"mC-Label3\"," +
-                "\"password_protected_settings\":{\"interface\":{\"network\":[{\"target_device\":\"wlan0\",\"wlan\":{\"ssid\":\"shop\"}}]}}," +
+                "\"password_protected_settings\":{\"cloudprnt\":{\"https_trust_level\":\"all\"},\"interface\":{\"network\":[{\"target_device\":\"wlan0\",\"wlan\":{\"ssid\":\"shop\"}}]}}," +
                 "\"printer_control\":{\"print_width\":\"70mm\"}}]}");
 
-            List<string> seen = Press("buttonImport", DialogResult.OK, dialog => dialog.GetType().Name == "InputBox" ? "OK" : "Cancel");
+            List<string> seen = Press("buttonImport", DialogResult.OK, dialog =>
+            {
+                if (dialog.GetType().Name != "InputBox") return "Cancel";
+                All(dialog).OfType<TextBox>().First().Text = loginPassword;
+                return "OK";
+            });
 
             Assert.Contains("InputBox", seen);
+            Assert.Contains(seen, m => m.Contains(message));
+            if (loginPassword != "public")
+            {
+                Assert.True(JToken.DeepEquals(before, Stored()), Stored().ToString());
+                return;
+            }
             Assert.Contains("InputNewPasswordForm", seen);
-            Assert.Contains(seen, m => m.Contains("The settings were imported, except for the wireless LAN settings."));
             Assert.Equal("Wireless LAN settings are not imported: set them with the Wireless LAN Utility.", form.Controls.Find("label_Import_Message", true).Single().Text);
             Assert.Equal("70mm", (string)Stored()["printer_control"]["print_width"]);
+            Assert.Equal("all", (string)Stored()["password_protected_settings"]["cloudprnt"]["https_trust_level"]);
             Assert.Null(Stored()["password_protected_settings"]["interface"]?["network"]?[0]?["wlan"]);
         }
 
