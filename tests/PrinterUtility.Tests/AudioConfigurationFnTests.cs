@@ -33,6 +33,7 @@ namespace PrinterUtility.Tests
         private readonly LoopbackPrinter printer = new LoopbackPrinter().Answer(StatusRequest, OnlineStatus);
         private readonly List<Form> forms = new List<Form>();
         private readonly List<string> messages = new List<string>();
+        private readonly Queue<Func<DialogResult>> answers = new Queue<Func<DialogResult>>();
 
         public AudioConfigurationFnTests()
         {
@@ -121,8 +122,9 @@ namespace PrinterUtility.Tests
         }
 
         /// <summary>
-        /// Runs an action that opens modal dialogs and answers them: message boxes with the given
-        /// answer (their texts are kept), file dialogs with the next "path|filter index".
+        /// Runs an action that opens modal dialogs and answers them: message boxes with the queued
+        /// answers, then the given answer (their texts are kept), file dialogs with the next
+        /// "path|filter index".
         /// </summary>
         private void Answering(DialogResult answer, Action action, params string[] files)
         {
@@ -144,7 +146,7 @@ namespace PrinterUtility.Tests
                         else if (form.GetType().Name == "MsgBox")
                         {
                             messages.Add(string.Join("|", form.Controls.Cast<Control>().Select(c => c.Text)));
-                            form.DialogResult = answer;
+                            form.DialogResult = answers.Count > 0 ? answers.Dequeue()() : answer;
                         }
                     }
                 };
@@ -238,18 +240,20 @@ namespace PrinterUtility.Tests
         }
 
         [Fact]
-        public void Load_PrinterNotAnswering_OffersRetryOrCancel_ThenShowsDefaults()
+        public void Load_PrinterNotAnswering_RetryOnceItIsBack_ShowsItsSettings()
         {
+            AnswerSettings(Payload);
             var closed = new TcpListener(IPAddress.Loopback, 0);
             closed.Start();
             int port = ((IPEndPoint)closed.LocalEndpoint).Port;
             closed.Stop();
             Environment.SetEnvironmentVariable("STARIO_TCP_PORT", port.ToString());
+            answers.Enqueue(() => { Environment.SetEnvironmentVariable("STARIO_TCP_PORT", printer.Port.ToString()); return DialogResult.Retry; });
 
-            Control page = Open(DialogResult.Cancel);
+            Control page = Open();
 
             Assert.Contains("Failed to get the printer setting.", messages.Single());
-            Assert.All(Events, e => Assert.Equal(new[] { "Default", "1", "0", "1" }, Row(page, e)));
+            Assert.Equal(Events.Select((e, i) => new[] { (i + 1).ToString(), "2", "5", "1" }), Events.Select(e => Row(page, e)));
         }
 
         /// <summary>

@@ -259,15 +259,19 @@ namespace MivaDex.Helpers.ProgressDisplay
 		/// </summary>
 		void IProgressDisplay.Show(IWin32Window owner)
 		{
-			// A closed modal form is disposed, so the dialog can be shown only once.
+			// A closed modal form is not disposed and can be shown again; a disposed one cannot.
 			if (IsDisposed)
 				return;
 
-			// A worker that finished before the dialog was shown has already asked to close it.
+			// A worker that finished before the dialog was shown has already asked to close it;
+			// that close is used up here.
 			lock (closeLock)
 			{
 				if (closeRequested)
+				{
+					closeRequested = false;
 					return;
+				}
 			}
 
 			if (InvokeRequired)
@@ -293,7 +297,10 @@ namespace MivaDex.Helpers.ProgressDisplay
 			lock (closeLock)
 			{
 				if (closeRequested)
+				{
+					closeRequested = false;
 					return;
+				}
 			}
 
 			if (InvokeRequired)
@@ -366,6 +373,20 @@ namespace MivaDex.Helpers.ProgressDisplay
 
 			if (closeNow)
 				Close();
+		}
+
+		/// <summary>
+		/// Each showing starts afresh: the close of this one must not end the next.
+		/// </summary>
+		protected override void OnFormClosed(FormClosedEventArgs e)
+		{
+			base.OnFormClosed(e);
+
+			lock (closeLock)
+			{
+				shown = false;
+				closeRequested = false;
+			}
 		}
 		
 		/// <summary>
