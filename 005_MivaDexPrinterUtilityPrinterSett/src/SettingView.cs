@@ -13,13 +13,14 @@ namespace MivaDex.PrinterUtility.PrinterSettingsFn
         private readonly ComboBox optionBox = new ComboBox { Location = new Point(265, 0), Size = new Size(260, 21), DropDownStyle = ComboBoxStyle.DropDownList };
         private SettingOptionChangeCommittedEventHandler settingOptionChangeCommitted;
         private ClickOnSettingTitleEventHandler clickOnSettingTitle;
+        private bool showingOptions;
 
         public SettingView()
         {
             Size = new Size(530, 26);
             Controls.Add(titleLabel);
             Controls.Add(optionBox);
-            optionBox.SelectionChangeCommitted += (s, e) => settingOptionChangeCommitted?.Invoke(optionBox.SelectedIndex);
+            optionBox.SelectedIndexChanged += (s, e) => { if (!showingOptions) settingOptionChangeCommitted?.Invoke(optionBox.SelectedIndex); };
             titleLabel.Click += (s, e) => clickOnSettingTitle?.Invoke(titleLabel);
         }
 
@@ -37,9 +38,11 @@ namespace MivaDex.PrinterUtility.PrinterSettingsFn
 
         public void ShowSettingOptions(string[] settingOptions, int initiallySelectedOption)
         {
+            showingOptions = true;
             optionBox.Items.Clear();
             optionBox.Items.AddRange(settingOptions);
             optionBox.SelectedIndex = initiallySelectedOption < settingOptions.Length ? initiallySelectedOption : -1;
+            showingOptions = false;
         }
 
         public void SubscribeSettingOptionChangeCommittedEvent(SettingOptionChangeCommittedEventHandler handler)

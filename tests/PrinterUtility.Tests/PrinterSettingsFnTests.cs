@@ -264,13 +264,16 @@ namespace PrinterUtility.Tests
             Control page = Loaded();
             Choose(page, "Asian Character", 1);
             Choose(page, "Print Density", 5);
+            // Print Speed by the keyboard: Down twice on its list, from Option 1 to Option 3.
+            for (int i = 0; i < 2; i++) typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Options(page, "Print Speed"), new object[] { new KeyEventArgs(Keys.Down) });
 
             Click(page, button);
 
             // Switch 0: Asian character (0x0010) set; the rest of its masks 0x7000|0x0700|0x0020 reset.
+            // Switch 2: print speed 0x0020 and print density 0x0005 set.
             Assert.True(Received("1B1D232B30 30303130 0A00" + "1B1D232D30 37373230 0A00"
                 + "1B1D232B31 30303030 0A00" + "1B1D232D31 30303546 0A00"
-                + "1B1D232B32 30303035 0A00" + "1B1D232D32 31313332 0A00"));
+                + "1B1D232B32 30303235 0A00" + "1B1D232D32 31313132 0A00"));
             Assert.True(Received("1B1D232B46 30303030 0A00" + "1B1D232D46 30333030 0A00" + store));
             Assert.Contains("Store Result Success.", messages.Last());
         }
