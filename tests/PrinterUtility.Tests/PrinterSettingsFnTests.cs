@@ -149,7 +149,6 @@ namespace PrinterUtility.Tests
         {
             ComboBox box = Options(page, title);
             box.SelectedIndex = index;
-            typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { EventArgs.Empty });
             Application.DoEvents();
         }
 
