@@ -29,6 +29,7 @@ namespace BackupUtility
 
                 if (useWaitForExit == true)
                 {
+                    p.StandardOutput.ReadToEnd();
                     p.WaitForExit();
                 }
                 // Close releases the handle only; an unwaited command keeps running.
