@@ -102,7 +102,7 @@ namespace MivaDex.PrinterUtility.USBVendorClassEnumeration
 					{
 						// Matching needs five or six semicolon-separated tags, with the model in
 						// the third tag after "MDL:".
-						if ( tags.Length == 5 || tags.Length == 6 )
+						if ( tags != null && ( tags.Length == 5 || tags.Length == 6 ) )
 						{
 							if ( tags [ 2 ].StartsWith ( "MDL:" ) )
 							{
