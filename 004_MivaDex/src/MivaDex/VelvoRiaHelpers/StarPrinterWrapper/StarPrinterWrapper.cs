@@ -84,7 +84,7 @@ namespace MivaDex.VelvoRiaHelpers.StarPrinterWrapper
                     PRINTER_DEFAULTSW defaulter = new PRINTER_DEFAULTSW();
                     defaulter.pDevMode = IntPtr.Zero;
                     // Access mask requested for the printer handle when opening the queue.
-                    defaulter.DesiredAccess = 0x000F000C;
+                    defaulter.DesiredAccess = 0x00000008;
                     defaulter.pDatatype = "RAW";
 
                     if (!nativeMethods.OpenPrinterW(printerName, ref hPrinter, ref defaulter))
