@@ -266,7 +266,10 @@ namespace MivaDex.PrinterUtility.BarcodeReaderSettings
       if (port == null)
         return false;
       if (!port.GetOnlineStatus())
+      {
+        this.ClosePort(ref port);
         return false;
+      }
       return true;
     }
 
@@ -939,7 +942,7 @@ namespace MivaDex.PrinterUtility.BarcodeReaderSettings
       int ack = this.AckCheck(ref byteList);
       // A NAK disables storing. An ACK without the "ESC D ump" block, or an unrecognised reply,
       // leaves the controls as they were.
-      if (ack != 0)
+      if (ack != -1)
       {
         if (ack == 1)
         {

@@ -197,6 +197,19 @@ namespace PrinterUtility.Tests
             }
         }
 
+        [Fact]
+        public void Load_ReaderAnswersNAK_StoreStaysDisabled()
+        {
+            using (var printer = Printer().Answer(ReaderDataRequest, Reply("NAK\r")))
+            using (var ui = new Ui())
+            {
+                ui.WaitFor(() => printer.ReceivedContains(Frame("ZLST")));
+                ui.WaitFor(() => !ui.ProgressShown());
+                Assert.False(ui.Get(() => ui.Find<Button>("buttonStore").Enabled));
+                ui.AssertNoErrors();
+            }
+        }
+
         /// <summary>Where the dump parsers read a setting, and what they make of the bytes there.</summary>
         [Theory]
         [InlineData("SystemControl", "PoweronMusic", "0000", 6, "3", true)]
