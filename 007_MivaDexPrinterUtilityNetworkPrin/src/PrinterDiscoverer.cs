@@ -34,6 +34,7 @@ namespace MivaDex.PrinterUtility.NetworkPrinterDiscovery
             var printerList = new List<NetworkPrinterData>();
             var threadList = new List<BackgroundWorker>();
             var lockObject = new object();
+            var doneEvents = new List<ManualResetEvent>();
             var discoveredPrinterList = new List<NetworkPrinterData>();
             var localInterfaceList = NetworkInterface.GetAllNetworkInterfaces();
 
@@ -54,15 +55,24 @@ namespace MivaDex.PrinterUtility.NetworkPrinterDiscovery
                     
                     // Run the search in a BackgroundWorker
                     var backgroundWorker = new BackgroundWorker();
+                    var doneEvent = new ManualResetEvent(false);
+                    doneEvents.Add(doneEvent);
                     backgroundWorker.DoWork += (sender, e) =>
                         {
-                            var data = DiscoveryStarPrinter(unicastAddress, timeout);
-                            foreach(var item in data)
+                            try
                             {
-                                // Workers add concurrently, and List is not thread-safe.
-                                lock (lockObject) {
-                                    discoveredPrinterList.Add(item);
+                                var data = DiscoveryStarPrinter(unicastAddress, timeout);
+                                foreach(var item in data)
+                                {
+                                    // Workers add concurrently, and List is not thread-safe.
+                                    lock (lockObject) {
+                                        discoveredPrinterList.Add(item);
+                                    }
                                 }
+                            }
+                            finally
+                            {
+                                doneEvent.Set();
                             }
                         };
                     backgroundWorker.RunWorkerAsync();
@@ -71,12 +81,12 @@ namespace MivaDex.PrinterUtility.NetworkPrinterDiscovery
             }
             
             // Wait for all background threads to complete
-            foreach (var thread in threadList) 
+            foreach (var doneEvent in doneEvents) 
             {
-                // Polls every 10 ms, so the call returns only after the slowest address has
+                // Waits for each worker, so the call returns only after the slowest address has
                 // finished.
-                while (thread.IsBusy)
-                    Thread.Sleep(10);
+                doneEvent.WaitOne();
+                doneEvent.Close();
             }
             
             // Purge duplicates
