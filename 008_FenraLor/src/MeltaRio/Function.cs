@@ -213,7 +213,7 @@ namespace MeltaRio
 
             if ((value = ReadConfig(path, "keepAlive")) != null)
             {
-                this.qrCodeSize = Convert.ToInt32(value);
+                this.keepAlive = Convert.ToInt32(value);
             }
 
             if ((value = ReadConfig(path, "microReceiptType")) != null)
@@ -285,7 +285,7 @@ namespace MeltaRio
 
                             if (reader.Name.ToLower() == "name")
                             {
-                                if ((jump + reader.Value).ToLower() == config.ToLower())
+                                if (reader.Value.ToLower() == config.ToLower())
                                 {
                                     if (reader.Read())
                                     {
@@ -326,7 +326,7 @@ namespace MeltaRio
                     {
                         webClient.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
 
-                        string parameters = "RetailerName=" + retailerName + "&UserName=" + userName + "&Password=" + password + "&";
+                        string parameters = "RetailerName=" + WebUtility.UrlEncode(retailerName) + "&UserName=" + WebUtility.UrlEncode(userName) + "&Password=" + WebUtility.UrlEncode(password) + "&";
                         result = webClient.UploadString("https://accounts.example/Framework/CreateServiceAccount", parameters);
                     }
                 }
@@ -342,7 +342,7 @@ namespace MeltaRio
 
                 SaveErrorLog("CreateServiceAccount: " + result + "\r\n");
 
-                if (result.IndexOf("The user name or password provided is incorrect.") == -1)
+                if (result.IndexOf("Success") == -1 && result.IndexOf("The user name or password provided is incorrect.") == -1)
                 {
                     if (result.IndexOf("User name has been already taken.") != -1)
                     {
@@ -575,7 +575,7 @@ namespace MeltaRio
                             {
                                 byte[] imageData = new byte[data.Length];
                                 data.Read(imageData, 0, imageData.Length);
-                                string parameters = "Key=" + this.dynamic + "&RetailerSession=" + this.deviceSession + "&DeviceId=" + this.deviceId + "&RetailerId=" + this.retailerId + "&Base64=" + Convert.ToBase64String(imageData) + "&FileName=" + Path.GetFileNameWithoutExtension(fifTemps[i].Name) + "&";
+                                string parameters = "Key=" + this.dynamic + "&RetailerSession=" + this.deviceSession + "&DeviceId=" + this.deviceId + "&RetailerId=" + this.retailerId + "&Base64=" + WebUtility.UrlEncode(Convert.ToBase64String(imageData)) + "&FileName=" + Path.GetFileNameWithoutExtension(fifTemps[i].Name) + "&";
                                 
                                 result = webClientUpload.UploadString("http://files.example/SoapHttpPort/UploadReceiptServicePNG", parameters);
                             }
@@ -1002,7 +1002,7 @@ namespace MeltaRio
                     Write(textWriter, "retailerSession", this.retailerSession);
                     Write(textWriter, "productionUrl", this.productionUrl);
                     WriteBool(textWriter, "isALLReceiptsAvailable", isALLReceiptsAvailable);
-                    WriteNumber(textWriter, "keepAlive", (uint)this.qrCodeSize);
+                    WriteNumber(textWriter, "keepAlive", (uint)this.keepAlive);
                     WriteNumber(textWriter, "microReceiptType", (uint)this.microReceiptType);
                     WriteNumber(textWriter, "characterCode", (uint)this.characterCode);
                     WriteNumber(textWriter, "printWidth", (uint)this.printWidth);
