@@ -217,6 +217,9 @@ namespace MivaDex.PrinterUtility.AudioConfigurationFn
                 {
                     reader.ReadToFollowing("event");
                     byte readPrinterEvent = byte.Parse(reader.GetAttribute("type"));
+                    // An event code that PRINTER_EVENT lacks fails the import, so every event gets its block.
+                    if (!Enum.IsDefined(typeof(PRINTER_EVENT), readPrinterEvent))
+                        throw new FormatException();
 
                     reader.ReadToFollowing("area");
                     // area must fit a byte; other values fail the import.
@@ -235,7 +238,7 @@ namespace MivaDex.PrinterUtility.AudioConfigurationFn
                     int readInterval = int.Parse(reader.ReadString());
 
 
-                    soundParamsDic.Add(eventCategory, new SoundParameters(readOutputSelector, readSetting, readCount, readDelay, readInterval));
+                    soundParamsDic.Add((PRINTER_EVENT)readPrinterEvent, new SoundParameters(readOutputSelector, readSetting, readCount, readDelay, readInterval));
                 }
 
 

@@ -240,6 +240,24 @@ namespace PrinterUtility.Tests
         }
 
         [Fact]
+        public void Import_EventsInAnotherOrder_LandOnTheirOwnEvents()
+        {
+            AnswerSettings(Payload);
+            Control page = Open();
+            string xml = Path.Combine(Folder, "reordered.xml");
+            Click(page, "buttonExport", DialogResult.OK, xml + "|1");
+            var document = System.Xml.Linq.XDocument.Load(xml);
+            document.Root.ReplaceNodes(document.Root.Elements("event").Reverse().ToList());
+            document.Save(xml);
+            Click(page, "buttonReset");
+
+            Click(page, "buttonImport", DialogResult.OK, xml);
+
+            Assert.Equal(new[] { "1", "2", "5", "1" }, Row(page, "CUTTER_ERROR"));
+            Assert.Equal(new[] { "12", "2", "5", "1" }, Row(page, "PRINT_READY"));
+        }
+
+        [Fact]
         public void Load_PrinterNotAnswering_RetryOnceItIsBack_ShowsItsSettings()
         {
             AnswerSettings(Payload);
