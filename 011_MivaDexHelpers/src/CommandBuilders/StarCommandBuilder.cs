@@ -142,6 +142,7 @@ namespace MivaDex.Helpers.CommandBuilders {
                     }
                 }
             }
+            imageData.Dispose();
         }
 
         private static void ConvertLastTestDataStar(int raw, byte[] TestImadeData, int Lastraw, int rawCount, Bitmap image) {
@@ -159,7 +160,7 @@ namespace MivaDex.Helpers.CommandBuilders {
                     }
                 }
             }
-
+            image2.Dispose();
         }
 
         /// <summary>
