@@ -142,6 +142,22 @@ namespace PrinterUtility.Tests
         }
 
         [Fact]
+        public void StarPageCommandBuilder_ImageTallerThanThePage_SendsThePageHeightOfRows()
+        {
+            var image = new Bitmap(8, 3);
+            for (int y = 0; y < 3; y++)
+                for (int x = 0; x < 8; x++)
+                    image.SetPixel(x, y, x == 0 && y == 0 ? Color.Black : Color.White);
+
+            Assert.Equal(
+                new byte[] { 0x1b, 0x43, 0x0a, 0x00, 0x1b, 0x44, 0x30, 0x30, 0x31, 0x30, 0x0a, 0x00 }
+                    .Concat(new byte[] { 0x1b, 0x51, 0x3b, 0x30, 0x30, 0x30, 0x30, 0x2c, 0x30, 0x30, 0x30, 0x30, 0x2c, 0x30, 0x30, 0x30, 0x32, 0x2c, 0x30, 0x30, 0x31, 0x2c })
+                    .Concat(new byte[] { 0x80, 0x0a, 0x00, 0x0a, 0x00 })
+                    .Concat(new byte[] { 0x1b, 0x42, 0x0a, 0x00, 0x1b, 0x49, 0x0a, 0x00 }),
+                StarPageCommandBuilder.BuildThermalPageModeImagePrintCommand(image, 2));
+        }
+
+        [Fact]
         public void RegistryPlumber_RoundTripsAKeyAndValue()
         {
             const string path = @"Software\PrinterUtilityTests\Helpers";

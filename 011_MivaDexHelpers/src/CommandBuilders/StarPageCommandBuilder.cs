@@ -61,8 +61,8 @@ namespace MivaDex.Helpers.CommandBuilders
             //
             int maxHeightBytes = 0;
             int maxHeightDots0 = 0;
-            // A height above maxHeightDots sets the page to maxHeightDots, but the raster loop
-            // below still emits every row of the image.
+            // A height above maxHeightDots sets the page to maxHeightDots, and the raster loop
+            // below emits only that many rows of the image.
             if (image.Height > maxHeightDots)
             {
                 // The Height of the image is larger than the maximum user specified height.
@@ -114,7 +114,7 @@ namespace MivaDex.Helpers.CommandBuilders
                                                   (byte)widthBytesChars[2], 0x2c
                                                 });
 
-            for (int y = 0; y < image.Height; y++)
+            for (int y = 0; y < maxHeightDots0; y++)
             {
                 for (int x = 0; x < widthBytes; x++)
                 {
