@@ -19,15 +19,14 @@ namespace MivaDex.Helpers.MsgBox {
         }
 
         /// <summary>
-        /// Shown modeless, so the returned result is whatever the form holds right after opening,
-        /// not the user's choice.
+        /// Shown modally at the given point, so the returned result is the user's choice.
         /// </summary>
         DialogResult IMsgBoxProvider.Show(Point centerlocation, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) {
             MsgBox win = new MsgBox(text, caption, buttons, icon);
-            win.Show();
-            // Location is set after Show, so the form appears first and then moves; the point
-            // becomes its top-left corner.
+            // The point becomes the form's top-left corner.
+            win.StartPosition = FormStartPosition.Manual;
             win.Location = centerlocation;
+            win.ShowDialog();
             return win.DialogResult;
         }
     }
