@@ -733,9 +733,15 @@ namespace MivaDex.Helpers.Printing {
 
             uint size = (uint)marshal.SizeOf(typeof(COMMCONFIG));
             IntPtr pcc = marshal.AllocHGlobal((int)size);
-            // The COMMCONFIG starts from freshly allocated, uninitialized native memory. Only the
-            // DCB fields below are set, and every other field keeps whatever those bytes held.
-            COMMCONFIG cc = (COMMCONFIG)marshal.PtrToStructure(pcc, typeof(COMMCONFIG));
+            // The COMMCONFIG starts from the port's current default configuration. Only the
+            // DCB fields below are set, and every other field keeps its current default value.
+            uint currentSize = size;
+            COMMCONFIG current = new COMMCONFIG();
+            if (!NativeMethods.GetDefaultCommConfigW(portName, ref current, ref currentSize)) {
+                marshal.FreeHGlobal(pcc);
+                throw new Win32Exception(marshal.GetLastWin32Error());
+            }
+            COMMCONFIG cc = current;
 
             cc.dcb.BaudRate = _BaudRate;
             cc.dcb.ByteSize = (byte)_DataBits;
@@ -749,7 +755,7 @@ namespace MivaDex.Helpers.Printing {
                 // if there was a problem try again with larger memory size
                 size = (uint)(marshal.SizeOf(typeof(COMMCONFIG)) + 600);
                 pcc = marshal.AllocHGlobal((int)size);
-                cc = (COMMCONFIG)marshal.PtrToStructure(pcc, typeof(COMMCONFIG));
+                cc = current;
 
                 cc.dcb.BaudRate = _BaudRate;
                 cc.dcb.ByteSize = (byte)_DataBits;
