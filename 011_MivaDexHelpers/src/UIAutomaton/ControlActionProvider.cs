@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Automation;
 using System.Threading;
 
@@ -21,13 +22,29 @@ namespace MivaDex.Helpers.UIAutomaton
 
 			// Invoke on a button that opens a modal dialog may not return until the dialog closes,
 			// so it runs on its own thread; Join still blocks here until it returns.
-			Thread t = new Thread(() => ((InvokePattern)button.GetCurrentPattern(InvokePattern.Pattern)).Invoke());
+			Exception invokeError = null;
+			Thread t = new Thread(() =>
+			{
+				try
+				{
+					((InvokePattern)button.GetCurrentPattern(InvokePattern.Pattern)).Invoke();
+				}
+				catch (Exception e)
+				{
+					invokeError = e;
+				}
+			});
 			t.Start();
 			t.Join();
 
 			Automation.RemoveAutomationEventHandler(WindowPattern.WindowOpenedEvent,
 								 modalDialogParent,
 								 modalDialogOpenedHandler);
+
+			if (invokeError != null)
+			{
+				throw invokeError;
+			}
 		}
 
 		public static string GetTextBoxText(AutomationElement textBox)
