@@ -446,10 +446,18 @@ internal sealed class DeflateDecoder
 
         internal void ReadRawBytes(byte[] data, int offset, int count)
         {
-            // Stream.Read may return fewer bytes than asked for. Only the bytes actually read are
-            // counted.
-            int read = stream.Read(data, offset, count);
-            TotalBitsRead += read << 3;
+            // Stream.Read may return fewer bytes than asked for, so it is called until all are read.
+            while (count > 0)
+            {
+                int read = stream.Read(data, offset, count);
+                if (read <= 0)
+                {
+                    throw new InvalidDataException();
+                }
+                TotalBitsRead += read << 3;
+                offset += read;
+                count -= read;
+            }
         }
     }
 
