@@ -80,7 +80,7 @@ class WaveParser
 		i = i + 2;
 		data.BitPerSample = BitConverter.ToInt16(e.Skip(i).Take(2).ToArray(), 0);
 
-		int findAddress2 = ascii.ToUpper().IndexOf(SUBCHUNK2_ID);
+		int findAddress2 = ascii.ToUpper().IndexOf(SUBCHUNK2_ID.ToUpper());
 		if (findAddress2 < 0)
 		{
 			throw new InvalidDataException("Subchunk ID could not be found.");
