@@ -292,7 +292,7 @@ namespace PrinterUtility.Tests
             Click(page, "loginButton", () => Find<Control>(page, "serverUrlTextBox").Text != "");
 
             Assert.Equal("fresh", File.ReadAllText(ConfigPath + ".password"));
-            Assert.Equal(2, prompts.Count);
+            Assert.Equal(1, prompts.Count);
         }
 
         [Fact]

@@ -87,6 +87,7 @@ namespace MivaDex.PrinterUtility.CloudPRNTSettingsFn.StarConfigType
                 IsCommunicating.Value = true;
                 await updatePasswordUseCase.Execute(printerConnection, settings);
                 IsCommunicating.Value = false;
+                currentPassword = password;
                 CloudPrntParameter.Value.webConfigurationPassword = password;
                 CloudPrntParameter.Value.newWebConfigurationPassword = null;
                 await FetchCloudPrntSettings();
