@@ -184,7 +184,7 @@ namespace MivaDex.PrinterUtility
                 }
 
                 // An empty list from the server is taken to mean a wrong password.
-                if (firmwareList.FileList.Count != 0)
+                if (firmwareList.FileList != null && firmwareList.FileList.Count != 0)
                 {
                     for (int i = 0; i <= firmwareList.FileList.Count - 1; i++)
                     {
@@ -258,7 +258,7 @@ namespace MivaDex.PrinterUtility
                     }
                 }
                 // Empty content is reported as a network error, not as a bad file.
-                if (firmwareData.Content.Length == 0)
+                if (firmwareData.Content == null || firmwareData.Content.Length == 0)
                 {
                     System.Windows.Forms.MessageBox.Show(Properties.Resources.String_NetworkError, Properties.Resources.String_Failure, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
