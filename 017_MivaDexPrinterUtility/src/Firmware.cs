@@ -384,7 +384,7 @@ namespace MivaDex.PrinterUtility
                 {
                     return result;
                 }
-                for (int i = 0; i < dataLength; i++)
+                for (int i = 0; i + 11 < dataLength; i++)
                 {
                     // when the Data from printer = 1B 1D 5D 46 31 length res.
                     // Response Data fixed length = 12 Bytes.
@@ -401,7 +401,8 @@ namespace MivaDex.PrinterUtility
                         // Here continue moves on to the next position of the for loop and skips
                         // the error check below. A value of 2 matches its own case even though it
                         // is written after default. Only that case falls through to byte 12, where
-                        // 0 means WrongParameter and anything else means MemoryShortage.
+                        // 0 means WrongParameter and anything else means MemoryShortage; a reply
+                        // that ends before byte 12 is still an error and gives WrongParameter.
                         switch (mod)
                         {
                             case (byte)0x00:
@@ -416,6 +417,7 @@ namespace MivaDex.PrinterUtility
                                 // Error.
                                 break;
                         }
+                        if (i + 12 >= dataLength) { result = StarPrinterResult.WrongParameter; continue; }
                         byte mod2 = data[i + 12];
                         if (mod2 == 0) 
                             result = StarPrinterResult.WrongParameter;
