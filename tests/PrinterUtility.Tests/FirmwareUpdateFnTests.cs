@@ -228,6 +228,7 @@ namespace PrinterUtility.Tests
         [Theory]
         [InlineData("not firmware\r\n", Incorrect)]
         [InlineData("S0040000\r\n", Incorrect)]
+        [InlineData("S0040000G1AA\r\nS9030000FC\r\n", Incorrect)]
         [InlineData("S00400004DAA\r\nS9030000FC\r\n", "Firmware file is not for this model.")]
         public void SelectFile_RefusesAFileThatIsNotFirmwareOfThisModel(string content, string message)
         {

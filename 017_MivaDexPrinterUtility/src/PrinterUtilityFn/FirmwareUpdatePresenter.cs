@@ -163,7 +163,7 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
 
         /// <summary>
         /// Converts two hex characters to a byte; for example "0A" gives 10. Any failure is
-        /// rethrown as a plain Exception, which the caller's specific handlers do not catch.
+        /// rethrown as an ArgumentOutOfRangeException, which the caller reports as a bad file.
         /// </summary>
         private byte HexStringToValue(string str)
         {
@@ -173,7 +173,7 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
             }
             catch (Exception)
             {
-                throw new Exception();
+                throw new ArgumentOutOfRangeException(nameof(str));
             }
         }
 
@@ -308,7 +308,7 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
             // positive threshold.
             RetrieveInformation(parser, 5000);
             float version;
-            float.TryParse(parser.Version, out version);
+            float.TryParse(parser.Version, NumberStyles.Float, CultureInfo.InvariantCulture, out version);
             if (specifiedFirmwareVersion <= version)
             {
                 flag = true;
