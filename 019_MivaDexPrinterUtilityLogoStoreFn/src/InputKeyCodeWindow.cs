@@ -46,6 +46,7 @@ namespace MivaDex.PrinterUtility.LogoStoreFn2
             }
             this.pictureBox1.Image = bitmap;
             this.textBox_InputKeyCode.Text = defaultKeyCode;
+            this.button_OK.Enabled = this.textBox_InputKeyCode.Text.Length == 2;
             // This range is display text only; the handlers here test the key code's length, not
             // its characters.
             this.label_UsableCharacterCodeRange.Text = "(" + Properties.Resources.String_AsciiCode + ": 0x20 - 0x7E)";
