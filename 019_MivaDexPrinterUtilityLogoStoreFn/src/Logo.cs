@@ -184,6 +184,7 @@ namespace MivaDex.PrinterUtility.LogoStoreFn2
             int newWidth = this.originalBitmap.Size.Width > maxWidth ? maxWidth : this.originalBitmap.Size.Width;
 
             this.scaledBitmap = this.originalBitmap.Resize(newWidth);
+            this.size = this.scaledBitmap.Size;
             this.ditheringMethod = DitheringMethod.FloydSteignberg;
             this.brightness = 1.0f;
             this.scaledAndDitheredBitmap = this.scaledBitmap.DoFloydSteinbergDithering(this.brightness);
