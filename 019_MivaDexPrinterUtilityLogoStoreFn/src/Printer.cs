@@ -582,12 +582,12 @@ namespace MivaDex.PrinterUtility.LogoStoreFn2
                 }
 
                 // Width and height are 16-bit little-endian values; each row takes whole bytes.
-                // Example: width 100, height 50 gives 13 × 50 = 650 bytes, plus 7 for the header
-                // and 2 for the footer, 659 in all.
+                // Example: width 100, height 50 gives 13 × 50 = 650 bytes, plus 14 for the header
+                // through the height and 2 for the footer, 666 in all, counted from the header.
                 int gdhXWidth = targetData[10 + headerPos] + (targetData[11 + headerPos] << 8);
                 int gdhYWidth = targetData[12 + headerPos] + (targetData[13 + headerPos] << 8);
 
-                int expectImageDataLength = ((gdhXWidth + 7) >> 3) * gdhYWidth + header.Count + footer.Count;
+                int expectImageDataLength = headerPos + (12 + 2) + ((gdhXWidth + 7) >> 3) * gdhYWidth + footer.Count;
 
                 if (targetData.Count < expectImageDataLength)
                 {
