@@ -222,6 +222,7 @@ namespace MivaDex.PrinterUtility.LogoStoreFn2
                     // This early return skips the common tail, so layout and the progress display
                     // are handled here.
                     view.IsVisibleNoPreviewImageMessage = true;
+                    view.IsSupportedFullCut = IsSupportedFullCut(printerConnection);
                     view.View.ResumeLayout();
                     progressDisplay.Close();
                     return;
