@@ -74,6 +74,7 @@ namespace MivaDex.PrinterUtility.NetworkSettingsFn.CustomCtrl
             // unfocused, editable and has a placeholder.
             if (m.Msg == 0x000F && Enabled && !ReadOnly && !Focused && _placeholder != null && _placeholder.Length > 0 && TextLength == 0)
             {
+                base.WndProc(ref m);
                 using (Graphics g = CreateGraphics())
                 {
                     g.FillRectangle(new SolidBrush(BackColor), ClientRectangle);
@@ -86,6 +87,7 @@ namespace MivaDex.PrinterUtility.NetworkSettingsFn.CustomCtrl
                         (ForeColor.B >> 1) + (BackColor.B >> 1));
                     g.DrawString(_placeholder, Font, new SolidBrush(color), 1.0f, 1.0f);
                 }
+                return;
             }
             switch (m.Msg)
             {

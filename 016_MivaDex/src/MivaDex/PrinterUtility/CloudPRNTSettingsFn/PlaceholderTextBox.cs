@@ -103,6 +103,7 @@ namespace MivaDex.PrinterUtility.CloudPRNTSettingsFn
         _placeholder.Length > 0 &&
         TextLength == 0)
             {
+                base.WndProc(ref m);
                 using (Graphics g = CreateGraphics())
                 {
                     g.FillRectangle(new SolidBrush(BackColor), this.ClientRectangle);
@@ -114,6 +115,7 @@ namespace MivaDex.PrinterUtility.CloudPRNTSettingsFn
                                                (ForeColor.B >> 1) + (BackColor.B >> 1));
                     g.DrawString(_placeholder, Font, new SolidBrush(drawnColor), 1, 1);
                 }
+                return;
             }
 
             // Both cases return without calling base.WndProc, which swallows the message.
