@@ -384,8 +384,8 @@ namespace MivaDex.PrinterUtility.NetworkSettingsFn
       var responsePassword = string.Empty;
       var dialogResult = DialogResult.OK;
 
-      // The loop repeats until login succeeds or the user cancels. Exceptions and
-      // LoginState.Unknown retry at once with no delay or limit.
+      // The loop repeats until login succeeds or the user cancels. An exception or
+      // LoginState.Unknown shows an error, unchecks DNS and leaves the loop.
       while (true)
       {
         try
@@ -416,7 +416,7 @@ namespace MivaDex.PrinterUtility.NetworkSettingsFn
               UpdateUpdateLogInPassword(dialogResult, responsePassword);
               break;
             case LoginState.Unknown:
-              break;
+              throw new InvalidOperationException();
           }
 
           // Cancel leaves the loop with DNS unchecked by SetDNSVisibility. The Store button then
@@ -424,7 +424,18 @@ namespace MivaDex.PrinterUtility.NetworkSettingsFn
           if ((loginState == LoginState.Success) || (dialogResult == DialogResult.Cancel))
             break;
         }
-        catch (Exception) { }
+        catch (Exception)
+        {
+          view.View.Invoke(new MethodInvoker(delegate {
+            view.DNSEnabled_Lan = false;
+            view.ShowMessageBox(
+              Properties.Resources.String_Failure_Message,
+              Properties.Resources.String_Failure,
+              MessageBoxButtons.OK,
+              MessageBoxIcon.Error );
+          }));
+          break;
+        }
       }
 
       view.View.Invoke(new MethodInvoker(delegate { 
