@@ -210,9 +210,8 @@ namespace MivaDex.PrinterUtility.OPOSRegistryFn
             get { return uint.Parse((string)this.values["Timeout"]); }
             set
             {
-                // This accepts 199 to 30001, one wider on each side than LoadRegistration allows
-                // (200 to 30000).
-                if ((value < 199) || (value > 30001)) { throw new Exception(); }
+                // This accepts 200 to 30000, the same bounds LoadRegistration allows.
+                if ((value < 200) || (value > 30000)) { throw new Exception(); }
                 this.values["Timeout"] = value.ToString();
             }
         }
@@ -739,9 +738,7 @@ namespace MivaDex.PrinterUtility.OPOSRegistryFn
             /*** Verify any common optional settings ***/
 
             int timeOut = int.Parse((string)this.values["Timeout"]);
-            // The load check accepts 200 to 30000, while the TimeOut setter accepts 199 to 30001.
-            // A value of 199 or 30001 can therefore be saved, and the next load of that key will
-            // throw.
+            // The load check accepts 200 to 30000, the same range as the TimeOut setter.
             if (timeOut < 200 || timeOut > 30000) { throw new Exception(); }
 
             // Channel1 is always "0" or "1" by this point, because any other value already threw
