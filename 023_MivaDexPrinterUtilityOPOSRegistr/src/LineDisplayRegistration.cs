@@ -140,7 +140,7 @@ namespace MivaDex.PrinterUtility.OPOSRegistryFn
             {
                 // Accepts 200 through 30000 inclusive. For example, 199 and 30001 are rejected and
                 // 200 is accepted, which matches the range LoadRegistration checks.
-                if (value < 199 || value > 30001)
+                if (value < 200 || value > 30000)
                     throw new Exception();
                 // Changes only the in-memory table. Nothing reaches the registry until
                 // SaveRegistration is called.
@@ -161,10 +161,10 @@ namespace MivaDex.PrinterUtility.OPOSRegistryFn
         {
             PrinterModel printerModel = printerConnection.PrinterModel;
             InterfaceType printerInterface = printerConnection.InterfaceType;
-            // The model is mapped with the CashDrawer target here, while CreateRegistration and
-            // LoadRegistration use LineDisplay.
-            values["Model"] = OPOSValues.MapModel(printerModel, printerInterface, TargetDevice.CashDrawer);
-            values["Description"] = "DALTEREL " + OPOSValues.MapModel(printerModel, printerInterface, TargetDevice.CashDrawer) + " OPOS LineDisplay";
+            // The model is mapped with the LineDisplay target here, as in CreateRegistration and
+            // LoadRegistration.
+            values["Model"] = OPOSValues.MapModel(printerModel, printerInterface, TargetDevice.LineDisplay);
+            values["Description"] = "DALTEREL " + OPOSValues.MapModel(printerModel, printerInterface, TargetDevice.LineDisplay) + " OPOS LineDisplay";
             values["Timeout"] = "10000";
         }
 
