@@ -1065,7 +1065,7 @@ namespace MivaDex.PrinterUtility.OPOSRegistryFn
 
                 case PrinterModel.TUP592:
                 case PrinterModel.TUP542: //SpecialCase!!!Defined as TUP592
-                    modelString = (targetDevice == TargetDevice.EPOS ? VAL_TUP592_MODEL : VAL_TUP900_MODEL);
+                    modelString = (targetDevice == TargetDevice.EPOS ? VAL_TUP592_MODEL : VAL_TUP500_MODEL);
                     break;
 
                 case PrinterModel.FVP10:
