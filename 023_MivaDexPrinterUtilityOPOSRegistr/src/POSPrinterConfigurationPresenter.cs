@@ -521,6 +521,14 @@ namespace MivaDex.PrinterUtility.OPOSRegistryFn
                 }
 
                 view.DisplayTwoColorSetting(posPrinter.InkType, isDisplayTwoColor);
+
+                bool isDispBaseTextMag = false;
+                if (printerModel == PrinterModel.TSP100ECO_FuW)
+                {
+                    isDispBaseTextMag = true;
+                }
+
+                view.DisplayBaseTextMagnificationSetting(posPrinter.BaseTextMagnification, isDispBaseTextMag);
             }
             catch
             {
