@@ -535,7 +535,7 @@ namespace MivaDex.PrinterUtility.OPOSRegistryFn
 				return;
 
 			// A deselected state (-1) should not be sent as a setting.
-			if (this.comboBox_RecLineWidth.SelectedIndex == -1)
+			if (this.comboBox_TwoColorPrinting.SelectedIndex == -1)
 				return;
 
             // The meaning of index 0 here is the counterpart of the index chosen in
