@@ -135,11 +135,10 @@ namespace MivaDex.PrinterUtility.OPOSRegistryFn
 		{
 			PrinterModel m = printerConnection.PrinterModel;
 			InterfaceType i = printerConnection.InterfaceType;
-			// These use TargetDevice.CashDrawer, while CreateRegistration and LoadRegistration use
-			// TargetDevice.Scanner. For a model where the two mappings differ, the next
-			// LoadRegistration throws on Model.
-			values["Model"] = OPOSValues.MapModel(m, i, TargetDevice.CashDrawer);
-			values["Description"] = "DALTEREL " + OPOSValues.MapModel(m, i, TargetDevice.CashDrawer) + " OPOS Scanner";
+			// These use TargetDevice.Scanner, the same mapping CreateRegistration and
+			// LoadRegistration use.
+			values["Model"] = OPOSValues.MapModel(m, i, TargetDevice.Scanner);
+			values["Description"] = "DALTEREL " + OPOSValues.MapModel(m, i, TargetDevice.Scanner) + " OPOS Scanner";
 			values["Timeout"] = "10000";
 		}
 
