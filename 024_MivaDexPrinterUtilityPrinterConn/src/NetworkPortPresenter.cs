@@ -300,7 +300,7 @@ internal class NetworkPortPresenter
             }
         }
         else if ((this.currentlyListedPrinters.Length == 1)
-         && (this.printer.IPProtocol == IPProtocol.Icmp))
+         && (this.currentlyListedPrinters[0].EndsWith(" *") == true))
         {
             this.view.SelectPrinter(this.currentlyListedPrinters[0]);
 
