@@ -621,8 +621,7 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
 
 
                 // Only StarLineMode yields the plain "BSC20" name. Every other emulation yields
-                // "BSC20 ESP". That value is not handled in MapValue(String), which has no case
-                // for it and falls to the default throw.
+                // "BSC20 ESP". MapValue(String) maps that value back to BSC20 as well.
                 case PrinterModel.BSC20:
                     return emulation == PrinterEmulation.StarLineMode ? BSC20 : BSC20_ESP;
 
@@ -797,6 +796,8 @@ namespace MivaDex.PrinterUtility.PrinterUtilityFn
 
 
                 case BSC20:
+                    return PrinterModel.BSC20;
+                case BSC20_ESP:
                     return PrinterModel.BSC20;
 
                 case TSP100IV:
