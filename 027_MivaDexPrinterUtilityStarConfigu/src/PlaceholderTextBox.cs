@@ -71,6 +71,7 @@ namespace MivaDex.PrinterUtility.StarConfigurationSettingsFn
             // Only do when control is enabled, not read-only and unfocused and placeholder is not null/empty
             if (m.Msg == 0x0F && Enabled && !ReadOnly && !Focused && _placeholder != null && _placeholder.Length > 0 && TextLength == 0)
             {
+                base.WndProc(ref m);
                 using (var g = CreateGraphics())
                 {
                     g.FillRectangle(new SolidBrush(BackColor), ClientRectangle);
@@ -79,6 +80,7 @@ namespace MivaDex.PrinterUtility.StarConfigurationSettingsFn
                     var color = Color.FromArgb((ForeColor.A >> 1) + (BackColor.A >> 1), (ForeColor.R >> 1) + (BackColor.R >> 1), (ForeColor.G >> 1) + (BackColor.G >> 1), (ForeColor.B >> 1) + (BackColor.B >> 1));
                     g.DrawString(_placeholder, Font, new SolidBrush(color), new PointF(1, 1));
                 }
+                return;
             }
 
             switch (m.Msg)
