@@ -906,7 +906,7 @@ namespace MivaDex.PrinterUtility.StarConfigurationSettingsFn
                 { 
                     "MaintenanceCleaningNotificationLED", 
                     new StarConfigInfo(
-                        CATEGORY.CHARACTER, 
+                        CATEGORY.MAINTENANCE, 
                         JSON_KEY.MAINTENANCE_CLEANING_NOTIFICATION_LED, 
                         bemCombo, 
                         Resources.String_Key_Cleaning_Notification_Led, 
@@ -917,7 +917,7 @@ namespace MivaDex.PrinterUtility.StarConfigurationSettingsFn
                 { 
                     "MaintenanceCleaningNotificationPrint", 
                     new StarConfigInfo(
-                        CATEGORY.CHARACTER, 
+                        CATEGORY.MAINTENANCE, 
                         JSON_KEY.MAINTENANCE_CLEANING_NOTIFICATION_PRINT, 
                         bemCombo, 
                         Resources.String_Key_Cleaning_Notification_Print, 
@@ -928,7 +928,7 @@ namespace MivaDex.PrinterUtility.StarConfigurationSettingsFn
                 { 
                     "MaintenanceCleaningNotificationStatus", 
                     new StarConfigInfo(
-                        CATEGORY.CHARACTER, 
+                        CATEGORY.MAINTENANCE, 
                         JSON_KEY.MAINTENANCE_CLEANING_NOTIFICATION_STATUS, 
                         bemCombo, 
                         Resources.String_Key_Cleaning_Notification_Status, 
@@ -939,7 +939,7 @@ namespace MivaDex.PrinterUtility.StarConfigurationSettingsFn
                 { 
                     "MaintenanceReplacementNotificationLED", 
                     new StarConfigInfo(
-                        CATEGORY.CHARACTER, 
+                        CATEGORY.MAINTENANCE, 
                         JSON_KEY.MAINTENANCE_REPLACEMENT_NOTIFICATION_LED, 
                         bemCombo, 
                         Resources.String_Key_Replacement_Notification_Led, 
@@ -950,7 +950,7 @@ namespace MivaDex.PrinterUtility.StarConfigurationSettingsFn
                 { 
                     "MaintenanceReplacementNotificationPrint", 
                     new StarConfigInfo(
-                        CATEGORY.CHARACTER, 
+                        CATEGORY.MAINTENANCE, 
                         JSON_KEY.MAINTENANCE_REPLACEMENT_NOTIFICATION_PRINT, 
                         bemCombo, 
                         Resources.String_Key_Replacement_Notification_Print, 
@@ -961,7 +961,7 @@ namespace MivaDex.PrinterUtility.StarConfigurationSettingsFn
                 { 
                     "MaintenanceReplacementNotificationStatus", 
                     new StarConfigInfo(
-                        CATEGORY.CHARACTER, 
+                        CATEGORY.MAINTENANCE, 
                         JSON_KEY.MAINTENANCE_REPLACEMENT_NOTIFICATION_STATUS, 
                         bemCombo, 
                         Resources.String_Key_Replacement_Notification_Status, 
@@ -1054,8 +1054,8 @@ namespace MivaDex.PrinterUtility.StarConfigurationSettingsFn
             configuration.Interface.General = new General();
             configuration.Interface.Usb = new Usb();
             configuration.Character = new Character();
-            // Sound and Maintenance are created even though no entry in this class is tagged with
-            // their categories, so the template always has every section.
+            // Sound is created even though no entry in this class is tagged with its category, so
+            // the template always has every section.
             configuration.Sound = new Sound();
             configuration.Maintenance = new Maintenance();
 
