@@ -497,8 +497,7 @@ namespace MivaDex.PrinterUtility.StarConfigurationSettingsFn
 
 
             // Worker threads do not inherit the UI culture, so the culture captured at
-            // construction is applied here to keep resource strings and number parsing the same as
-            // in the UI.
+            // construction is applied here to keep resource strings the same as in the UI.
             ThreadStartSettings();
             bool EnabledStoreButton = false;
             try
@@ -593,10 +592,9 @@ namespace MivaDex.PrinterUtility.StarConfigurationSettingsFn
                                 // character makes Convert.ToDecimal throw, and the whole load then
                                 // fails.
                                 fwSettingValue = fwSettingValue.Replace(unitStr, string.Empty);
-                                // Convert.ToDecimal uses the current culture, which
-                                // ThreadStartSettings set earlier to the UI culture captured when
-                                // the presenter was created.
-                                decimal convertedValue = Convert.ToDecimal(fwSettingValue);
+                                // Convert.ToDecimal uses the invariant culture, because the JSON
+                                // value does not follow the number format of the local system.
+                                decimal convertedValue = Convert.ToDecimal(fwSettingValue, CultureInfo.InvariantCulture);
                                 view.View.Invoke(_SetUserCtrlNumericUpDownStatus, (CustomNumericUpDown)ctrl, convertedValue);
                             }
                             break;
@@ -699,7 +697,7 @@ namespace MivaDex.PrinterUtility.StarConfigurationSettingsFn
         private void ThreadStoreButton()
         {
             Func _GetFlowLayoutPanelControls = () => { return view.FlowLayoutPanelCommandView.Controls; };
-            GetUserCtrlNumericUpDownStatus _GetUserCtrlNumericUpDownStatus = (args) => new string[] { args.Name, args.NumericValue.ToString() };
+            GetUserCtrlNumericUpDownStatus _GetUserCtrlNumericUpDownStatus = (args) => new string[] { args.Name, args.NumericValue.ToString(CultureInfo.InvariantCulture) };
             GetUserCtrlComboBoxStatus _GetUserCtrlComboBoxStatus = (args) => new string[] { args.Name, args.SelectItemText };
 
             ThreadStartSettings();
