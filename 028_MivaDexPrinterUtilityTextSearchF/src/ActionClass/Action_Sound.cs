@@ -135,7 +135,7 @@ namespace MivaDex.PrinterUtility.TextSearchFn.ActionClass
         {
             get
             {
-                 return CommandClass.CommandCommonFunction.CommentOut(parameterList[parameterIndex], codepage);
+                 return CommandClass.CommandCommonFunction.CommentOut(parameterIndex < 0 ? "" : parameterList[parameterIndex], codepage);
             }
         }
 
