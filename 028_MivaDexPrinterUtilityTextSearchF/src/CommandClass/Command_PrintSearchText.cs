@@ -21,9 +21,9 @@ namespace MivaDex.PrinterUtility.TextSearchFn.CommandClass
         private byte[] GetCommand()
         {
             byte searchTextMacroSetting;
-            // Recording sends 0x00 and NoPrint sends 0x01; any other value, including
+            // Print sends 0x00 and NoPrint sends 0x01; any other value, including
             // ResumePrinting, sends 0x02.
-            if (this.printSetting == TextSearchPrintSetting.Recording)
+            if (this.printSetting == TextSearchPrintSetting.Print)
                 searchTextMacroSetting = 0x00;
             else if (this.printSetting == TextSearchPrintSetting.NoPrint)
                 searchTextMacroSetting = 0x01;
