@@ -90,6 +90,7 @@ namespace MivaDex.PrinterUtility.TroubleshootingFn
         {
             label_Title.Text = title;
             textBox_Description.Text = description;
+            panel1_Resize(this, EventArgs.Empty);
             button_RunTest.Visible = isRunButtonVisible;
         }
 
