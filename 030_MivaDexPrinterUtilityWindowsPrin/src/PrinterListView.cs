@@ -107,14 +107,19 @@ namespace MivaDex.PrinterUtility.WindowsPrinterQueueFn
                 // progress display and re-enabling the control must go back through Invoke,
                 // because those controls belong to the UI thread.
                 Task.Run(async () => {
-                    renamePrinterOnWindowsPrinterQueueEvent(newPrinterName);
+                    try
+                    {
+                        renamePrinterOnWindowsPrinterQueueEvent(newPrinterName);
 
-                    await RestartPrinterQueue();
-
-                    this.Invoke((Action)(() => {
-                        progressDisplay.Close();
-                        this.Enabled = true;
-                    }));
+                        await RestartPrinterQueue();
+                    }
+                    finally
+                    {
+                        this.Invoke((Action)(() => {
+                            progressDisplay.Close();
+                            this.Enabled = true;
+                        }));
+                    }
                 });
 
                 // The control stays disabled until the background work finishes, so no other queue
@@ -242,17 +247,22 @@ namespace MivaDex.PrinterUtility.WindowsPrinterQueueFn
             // The spooler is restarted first and the list is rebuilt afterwards, so the refreshed
             // list reflects the queues after the restart.
             Task.Run(async () => {
-                await RestartPrinterQueue();
-
-                this.Invoke((Action)(() => {
-                    // Handlers refill the grid, so they are raised inside Invoke on the UI thread.
-                    updateWindowsPrinterQueueEvent();
-                    progressDisplay.Close();
-                    // Turning the tooltip off and on again resets it after the grid has been
-                    // refilled.
-                    toolTip1.Active = false;
-                    toolTip1.Active = true;
-                }));
+                try
+                {
+                    await RestartPrinterQueue();
+                }
+                finally
+                {
+                    this.Invoke((Action)(() => {
+                        // Handlers refill the grid, so they are raised inside Invoke on the UI thread.
+                        updateWindowsPrinterQueueEvent();
+                        progressDisplay.Close();
+                        // Turning the tooltip off and on again resets it after the grid has been
+                        // refilled.
+                        toolTip1.Active = false;
+                        toolTip1.Active = true;
+                    }));
+                }
             });
             progressDisplay.Show();
         }
