@@ -12,35 +12,22 @@ namespace MivaDex.PrinterUtility.LogoStoreFn
 
         ILogoStoreView IFactory.New_LogoStoreView()
         {
-            ILogoStoreView iLogoStoreView = (ILogoStoreView)new LogoStoreView();
-            return iLogoStoreView;
+            return new LogoStoreView();
         }
 
         ILogoSequence IFactory.New_LogoSequence()
         {
-            ILogoSequence iLogoSequence;
-
-            iLogoSequence = new LogoSequence();
-
-            return iLogoSequence;
+            return new LogoSequence();
         }
 
         ILogo IFactory.New_Logo(string path, string ditheringMethod, string brightness, string size)
         {
-            ILogo iLogo;
-
-            iLogo = new Logo(path, ditheringMethod, brightness, size);
-            
-            return iLogo;
+            return new Logo(path, ditheringMethod, brightness, size);
         }
 
         ILogo IFactory.New_Logo(string path)
         {
-            ILogo iLogo;
-
-            iLogo = new Logo(path);
-
-            return iLogo;
+            return new Logo(path);
         }
 
         /// <summary>
@@ -54,8 +41,7 @@ namespace MivaDex.PrinterUtility.LogoStoreFn
 
         ILogoEditorView IFactory.New_LogoEditorView()
         {
-            ILogoEditorView iLogoEditorView = (ILogoEditorView)new LogoEditorView();
-            return iLogoEditorView;
+            return new LogoEditorView();
         }
 
         void IFactory.New_LogoEditorPresenter(ILogoEditorView view, int maxPrintableWidth, int defPrintableWidth, ILogo logo, IPrinterConnection printerConnection)
