@@ -60,9 +60,9 @@ namespace MivaDex.PrinterUtility.CloudPRNTSettingsFn.StarConfigType
                     cloudprnt.CloudprntServerUrl = cloudPrntParameter.CloudPrntServiceUrl;
                     // A polling time that does not parse as an integer is left unset rather than
                     // rejected.
-                    if (int.TryParse(cloudPrntParameter.CloudPrntServicePollingTime, out int s1))
+                    if (int.TryParse(cloudPrntParameter.CloudPrntServicePollingTime, out int pollingTime))
                     {
-                        cloudprnt.CloudprntPollingTime = s1;
+                        cloudprnt.CloudprntPollingTime = pollingTime;
                     }
                     cloudprnt.CloudprntHttpResponseTimeout = cloudPrntParameter.HttpResponseTimeout;
                 } else
@@ -216,9 +216,9 @@ namespace MivaDex.PrinterUtility.CloudPRNTSettingsFn.StarConfigType
 
             // The name length is split into two bytes, low byte first. With a 6-byte name, n1 = 6
             // and n2 = 0.
-            long s1 = fileName.Length;
-            long n1L = s1 % 256;
-            long n2L = (s1 / 256) % 256;
+            long sizeFileNameByte = fileName.Length;
+            long n1L = sizeFileNameByte % 256;
+            long n2L = (sizeFileNameByte / 256) % 256;
 
             //判定要素用の変数群
             long sizeFileDataByte = data.Length;
