@@ -38,7 +38,7 @@ namespace MivaDex.PrinterUtility.OPOSRegistryFn
 		/// </summary>
 		string[] IPOSPrinterRegistration.GetLogicalNames()
 		{
-			var values = (Hashtable)registryPlumber.ReadKeyValues(Registry.LocalMachine, @"SOFTWARE\OLEforRetail\ServiceOPOS\POSPrinter", Microsoft.Win32.RegistryValueKind.String);
+			var values = registryPlumber.ReadKeyValues(Registry.LocalMachine, @"SOFTWARE\OLEforRetail\ServiceOPOS\POSPrinter", Microsoft.Win32.RegistryValueKind.String);
 
 			var logicalNameList = new List<string>();
 
