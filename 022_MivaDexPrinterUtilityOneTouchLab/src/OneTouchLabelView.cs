@@ -379,17 +379,17 @@ namespace MivaDex.PrinterUtility.OneTouchLabelFn
         /// </summary>
         private bool IsEnabledOneTouchLabelSelectedRadioButton()
         {
-            bool a = false;
+            bool isOneTouchLabel = false;
             if (radioBtn_Feed.Checked)
             {
-                a = false;
+                isOneTouchLabel = false;
             }
             if (radioBtn_OneTouchLabel.Checked)
             {
-                a = true;
+                isOneTouchLabel = true;
             }
 
-            return a;
+            return isOneTouchLabel;
         }
 
         private void btn_Reload_Click(object sender, EventArgs e)
