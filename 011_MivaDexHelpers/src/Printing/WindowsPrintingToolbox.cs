@@ -732,13 +732,11 @@ namespace MivaDex.Helpers.Printing {
             }
 
             uint size = (uint)marshal.SizeOf(typeof(COMMCONFIG));
-            IntPtr pcc = marshal.AllocHGlobal((int)size);
             // The COMMCONFIG starts from the port's current default configuration. Only the
             // DCB fields below are set, and every other field keeps its current default value.
             uint currentSize = size;
             COMMCONFIG current = new COMMCONFIG();
             if (!NativeMethods.GetDefaultCommConfigW(portName, ref current, ref currentSize)) {
-                marshal.FreeHGlobal(pcc);
                 throw new Win32Exception(marshal.GetLastWin32Error());
             }
             COMMCONFIG cc = current;
@@ -750,11 +748,8 @@ namespace MivaDex.Helpers.Printing {
             cc.dcb.bitvector1 = _Flow;
 
             if (!nativeMethods.SetDefaultCommConfigW(portName, ref cc, size)) {
-                marshal.FreeHGlobal(pcc);
-
                 // if there was a problem try again with larger memory size
                 size = (uint)(marshal.SizeOf(typeof(COMMCONFIG)) + 600);
-                pcc = marshal.AllocHGlobal((int)size);
                 cc = current;
 
                 cc.dcb.BaudRate = _BaudRate;
@@ -764,11 +759,9 @@ namespace MivaDex.Helpers.Printing {
                 cc.dcb.bitvector1 = _Flow;
 
                 if (!nativeMethods.SetDefaultCommConfigW(portName, ref cc, size)) {
-                    marshal.FreeHGlobal(pcc);
                     throw new Win32Exception(marshal.GetLastWin32Error());
                 }
             }
-            marshal.FreeHGlobal(pcc);
         }
 
         void IWindowsPrintingToolbox.SharePrinter(string printerName, string shareName, bool share) {
