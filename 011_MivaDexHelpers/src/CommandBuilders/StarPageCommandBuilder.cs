@@ -131,10 +131,10 @@ namespace MivaDex.Helpers.CommandBuilders
                     }
                     command_imageData.Add(segment);
                 }
-                // Each raster row ends with LF, and the whole block ends with NUL below.
-                command_imageData.Add((byte)0x0a);
             }
 
+            // The data is the d1..dk bytes alone, followed by one LF and NUL.
+            command_imageData.Add((byte)0x0a);
             command_imageData.Add((byte)0x00);
 
             commandBytes.AddRange(command_imageData.ToArray());
