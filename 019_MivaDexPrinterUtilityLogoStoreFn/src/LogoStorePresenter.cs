@@ -545,6 +545,8 @@ namespace MivaDex.PrinterUtility.LogoStoreFn2
 
             // フォーマッタを生成する
             BinaryFormatter bf = new BinaryFormatter();
+            // The file may come from anyone, so it may name only the types an exported set holds.
+            bf.Binder = new LogoSetBinder();
             // ロゴリストをクリア
             logoList.Clear();
             try
@@ -1434,6 +1436,28 @@ namespace MivaDex.PrinterUtility.LogoStoreFn2
                     break;
                 default:
                     throw new System.NotSupportedException();
+            }
+        }
+
+        /// <summary>
+        /// Binds the types of an exported logo set and refuses any other.
+        /// </summary>
+        private sealed class LogoSetBinder : System.Runtime.Serialization.SerializationBinder
+        {
+            private static readonly Type[] LogoSetTypes =
+            {
+                typeof(Dictionary<string, ILogo>), typeof(KeyValuePair<string, ILogo>), EqualityComparer<string>.Default.GetType(),
+                typeof(Logo), typeof(Bitmap), typeof(Size), typeof(DitheringMethod)
+            };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = LogoSetTypes.FirstOrDefault(t => t.FullName == typeName);
+                if (type == null)
+                {
+                    throw new System.Runtime.Serialization.SerializationException(typeName);
+                }
+                return type;
             }
         }
     }

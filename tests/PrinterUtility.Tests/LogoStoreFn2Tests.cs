@@ -407,6 +407,20 @@ namespace PrinterUtility.Tests
         }
 
         [Fact]
+        public void Imported_set_naming_a_type_an_export_never_holds_is_refused()
+        {
+            string set = Path.Combine(Folder, "other.set");
+            Type logoType = typeof(LogoStoreFn2).Assembly.GetType("MivaDex.PrinterUtility.LogoStoreFn2.ILogo");
+            object logos = Activator.CreateInstance(typeof(Dictionary<,>).MakeGenericType(typeof(string), logoType), StringComparer.OrdinalIgnoreCase);
+            using (var file = File.Create(set)) new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(file, logos);
+            Control page = Open();
+
+            Click(page, "button_Import", other: null, paths: set);
+
+            Assert.Contains(messages, m => m.Contains("The file could not be imported."));
+        }
+
+        [Fact]
         public void Exported_prn_holds_the_store_commands()
         {
             string prn = Path.Combine(Folder, "logos.prn");
