@@ -58,10 +58,10 @@ namespace MivaDex.PrinterUtility.OPOSRegistryFn
         public const string REGKEY_SCANNER_CO_1_13_CLSID = @"Software\Classes\OPOS.Scanner.1.13\CLSID";
         public const string VAL_SCANNER_CO_PREFIX = @"OPOS Scanner Control";
         public const string VAL_SCANNER_CO = @"OPOS Scanner Control 1.13.000 [Public, by CRM/RCS-Dayton]";
-        public const string VAL_SCANNER_CO_CLSID = @"{CCB90042-B81E-11D2-AB74-0040054C3719}";
+        public const string VAL_SCANNER_CO_CLSID = @"{CCB90182-B81E-11D2-AB74-0040054C3719}";
         public const string VAL_SCANNER_CO_CURVER = @"OPOS.Scanner.1.13";
         public const string VAL_SCANNER_CO_1_13 = @"OPOS Scanner Control 1.13.000 [Public, by CRM/RCS-Dayton]";
-        public const string VAL_SCANNER_CO_1_13_CLSID = @"{CCB90042-B81E-11D2-AB74-0040054C3719}";
+        public const string VAL_SCANNER_CO_1_13_CLSID = @"{CCB90182-B81E-11D2-AB74-0040054C3719}";
         public const int VAL_SCANNER_CCO_VERSION = 1013000;
 
         public const string VAL_SCANNER_SO = @"DALTEREL OPOS Scanner ServiceObject 2009";
@@ -75,10 +75,10 @@ namespace MivaDex.PrinterUtility.OPOSRegistryFn
         public const string REGKEY_LINEDISPLAY_CO_1_13_CLSID = @"Software\Classes\OPOS.LineDisplay.1.13\CLSID";
         public const string VAL_LINEDISPLAY_CO_PREFIX = @"OPOS LineDisplay Control";
         public const string VAL_LINEDISPLAY_CO = @"OPOS LineDisplay Control 1.13.000 [Public, by CRM/RCS-Dayton]";
-        public const string VAL_LINEDISPLAY_CO_CLSID = @"{CCB90042-B81E-11D2-AB74-0040054C3719}";
+        public const string VAL_LINEDISPLAY_CO_CLSID = @"{CCB90102-B81E-11D2-AB74-0040054C3719}";
         public const string VAL_LINEDISPLAY_CO_CURVER = @"OPOS.LineDisplay.1.13";
         public const string VAL_LINEDISPLAY_CO_1_13 = @"OPOS LineDisplay Control 1.13.000 [Public, by CRM/RCS-Dayton]";
-        public const string VAL_LINEDISPLAY_CO_1_13_CLSID = @"{CCB90042-B81E-11D2-AB74-0040054C3719}";
+        public const string VAL_LINEDISPLAY_CO_1_13_CLSID = @"{CCB90102-B81E-11D2-AB74-0040054C3719}";
         public const int VAL_LINEDISPLAY_CCO_VERSION = 1013000;
 
         public const string VAL_LINEDISPLAY_SO = @"DALTEREL OPOS LineDisplay ServiceObject 2017";
@@ -92,10 +92,10 @@ namespace MivaDex.PrinterUtility.OPOSRegistryFn
         public const string REGKEY_TONEINDICATOR_CO_1_13_CLSID = @"Software\Classes\OPOS.ToneIndicator.1.13\CLSID";
         public const string VAL_TONEINDICATOR_CO_PREFIX = @"OPOS ToneIndicator Control";
         public const string VAL_TONEINDICATOR_CO = @"OPOS ToneIndicator Control 1.13.000 [Public, by CRM/RCS-Dayton]";
-        public const string VAL_TONEINDICATOR_CO_CLSID = @"{CCB90042-B81E-11D2-AB74-0040054C3719}";
+        public const string VAL_TONEINDICATOR_CO_CLSID = @"{CCB90202-B81E-11D2-AB74-0040054C3719}";
         public const string VAL_TONEINDICATOR_CO_CURVER = @"OPOS.ToneIndicator.1.13";
         public const string VAL_TONEINDICATOR_CO_1_13 = @"OPOS ToneIndicator Control 1.13.000 [Public, by CRM/RCS-Dayton]";
-        public const string VAL_TONEINDICATOR_CO_1_13_CLSID = @"{CCB90042-B81E-11D2-AB74-0040054C3719}";
+        public const string VAL_TONEINDICATOR_CO_1_13_CLSID = @"{CCB90202-B81E-11D2-AB74-0040054C3719}";
         public const int VAL_TONEINDICATOR_CCO_VERSION = 1013000;
 
         public const string VAL_TONEINDICATOR_SO = @"DALTEREL OPOS ToneIndicator ServiceObject 2018";
