@@ -231,7 +231,7 @@ namespace PrinterUtility.Tests
 
             Assert.True(Received("1B1D29420200 5100" + "1B1D29420200 3001" + "1B1D29420200 3100" + "1B1D29420200 3200"
                 + "1B1D29420900 40 01 01 05 544F54414C" + "1B1D29420800 40 02 02 04 43415348"
-                + "1B1D29420900 41 01 0500 1B1C700330" + "1B1D29420500 41 02 0100 1A"
+                + "1B1D29420C00 41 01 0800 1B64021B1C700330" + "1B1D29420500 41 02 0100 1A"
                 + "1B1D29420300 42 01 01" + "1B1D29420200 5000"));
             Assert.Empty(messages);
         }
@@ -266,7 +266,7 @@ namespace PrinterUtility.Tests
         [InlineData("Cut", "AB", "41421B6402")]
         [InlineData("Logo", "Image 3", "1B1C700330")]
         [InlineData("Logo & Cut", "Image 3", "1B1C7003301B6402")]
-        [InlineData("Cut & Logo", "Image 255", "1B1C70FF30")]
+        [InlineData("Cut & Logo", "Image 255", "1B6402 1B1C70FF30")]
         [InlineData("Sound", ".wav 2", "1B1D734F0001020100000000 00")]
         [InlineData("Peripheral Device 1", "200msec", "1B07141407")]
         [InlineData("Peripheral Device 2", "200msec", "1A")]

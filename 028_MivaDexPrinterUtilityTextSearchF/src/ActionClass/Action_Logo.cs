@@ -233,8 +233,7 @@ namespace MivaDex.PrinterUtility.TextSearchFn.ActionClass
     }
 
     /// <summary>
-    /// Builds the same bytes as Action_Logo, with no cut, but still reports 3 more bytes than it
-    /// produces.
+    /// A cut followed by the logo. The length adds 3 bytes for the cut, as Action_LogoCut does.
     /// </summary>
     class Action_CutLogo : Action_Logo
     {
@@ -243,6 +242,11 @@ namespace MivaDex.PrinterUtility.TextSearchFn.ActionClass
         protected override byte[] CreateMacroCommand()
         {
             List<byte[]> list = new List<byte[]>();
+
+            CommandClass.Command_Cut cut = CommandFactory.I.New_Command_Cut();
+            cut.Emulation = emulation;
+            list.Add(((ICommandSimple)cut).Command);
+
             list.Add(base.CreateMacroCommand());
             return StarCommandBuilder.Projection(list);
         }
@@ -440,7 +444,7 @@ namespace MivaDex.PrinterUtility.TextSearchFn.ActionClass
 
         protected override int GetLength()
         {
-            return base.GetLength() + 3;
+            return base.GetLength();
         }
 
         protected override string GetDescription()
@@ -465,13 +469,18 @@ namespace MivaDex.PrinterUtility.TextSearchFn.ActionClass
         protected override byte[] CreateMacroCommand()
         {
             List<byte[]> list = new List<byte[]>();
+
+            CommandClass.Command_Cut cut = CommandFactory.I.New_Command_Cut();
+            cut.Emulation = emulation;
+            list.Add(((ICommandSimple)cut).Command);
+
             list.Add(base.CreateMacroCommand());
             return StarCommandBuilder.Projection(list);
         }
 
         protected override int GetLength()
         {
-            return base.GetLength() + 3;
+            return base.GetLength();
         }
 
         protected override string GetDescription()
@@ -715,7 +724,7 @@ namespace MivaDex.PrinterUtility.TextSearchFn.ActionClass
 
         protected override int GetLength()
         {
-            return base.GetLength() + 3;
+            return base.GetLength();
         }
 
         protected override string GetDescription()
@@ -740,13 +749,18 @@ namespace MivaDex.PrinterUtility.TextSearchFn.ActionClass
         protected override byte[] CreateMacroCommand()
         {
             List<byte[]> list = new List<byte[]>();
+
+            CommandClass.Command_Cut cut = CommandFactory.I.New_Command_Cut();
+            cut.Emulation = emulation;
+            list.Add(((ICommandSimple)cut).Command);
+
             list.Add(base.CreateMacroCommand());
             return StarCommandBuilder.Projection(list);
         }
 
         protected override int GetLength()
         {
-            return base.GetLength() + 3;
+            return base.GetLength();
         }
 
         protected override string GetDescription()
