@@ -52,7 +52,7 @@ namespace MivaDex.PrinterUtility.TroubleshootingFn
 		static byte[] C_ActivateSnoutGreen { get { return new byte[] { 0x1B, 0x1D, 0x1A, 0x13, 0x01, 0x06, 0x06 }; } }
 		static byte[] C_ActivateSnoutRed { get { return new byte[] { 0x1B, 0x1D, 0x1A, 0x13, 0x02, 0x06, 0x06 }; } }
 
-		static byte[] C_PrintingSpeedLow { get { return (Definitions.PrintDensityHigh_Exists == true) ? new byte[] { 0x1d, 0x28, 0x4b, 0x02, 0x00, 0x32, 0x03 } : new byte[] { 0x1d, 0x45, 0x32 }; } }
+		static byte[] C_PrintingSpeedLow { get { return (Definitions.NewPrintSpeed_Exists == true) ? new byte[] { 0x1d, 0x28, 0x4b, 0x02, 0x00, 0x32, 0x03 } : new byte[] { 0x1d, 0x45, 0x32 }; } }
         static byte[] C_PrintingSpeedMid { get { return (Definitions.NewPrintSpeed_Exists == true) ? new byte[] { 0x1d, 0x28, 0x4b, 0x02, 0x00, 0x32, 0x06 } : new byte[] { 0x1d, 0x45, 0x10 }; } }
         static byte[] C_PrintingSpeedHigh { get { return (Definitions.NewPrintSpeed_Exists == true) ? new byte[] { 0x1d, 0x28, 0x4b, 0x02, 0x00, 0x32, 0x09 } : new byte[] { 0x1d, 0x45, 0x00 }; } }
 
@@ -118,7 +118,7 @@ namespace MivaDex.PrinterUtility.TroubleshootingFn
                 instructionByteArray.AddRange(C_LineFeed1);
 
                 instructionByteArray.AddRange(Sb("Code93\n"));
-                instructionByteArray.AddRange(C_BarCode_CODE93(Sb(""), 0x0A));
+                instructionByteArray.AddRange(C_BarCode_CODE93(Sb("ABCD123456"), 0x0A));
                 instructionByteArray.AddRange(C_LineFeed1);
 
                 instructionByteArray.AddRange(Sb("CodaBar\n"));

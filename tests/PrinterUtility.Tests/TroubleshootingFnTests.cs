@@ -150,6 +150,20 @@ namespace PrinterUtility.Tests
         }
 
         [Fact]
+        public void RunTest_BarcodesInEscPos_SendTheCode93DataItsLengthAnnounces()
+        {
+            printer.Answer(StatusRequest, OnlineStatus);
+            PrimaryView view = Open(Connection(PrinterModel.TSP100IV, PrinterEmulation.ESCPOS));
+
+            Select(view, "Print Head", "Barcodes");
+            Answering(() => Get<Button>(view, "button_RunTest").PerformClick());
+
+            // Code93 with its 10 announced characters, then the line feed that follows it.
+            Assert.True(Received(new byte[] { 0x1D, 0x6B, 0x48, 0x0A }.Concat(System.Text.Encoding.ASCII.GetBytes("ABCD123456")).Concat(new byte[] { 0x1B, 0x64, 0x01 }).ToArray()));
+            Assert.Empty(messages);
+        }
+
+        [Fact]
         public void PrintFromFile_SendsTheFileBytes()
         {
             printer.Answer(StatusRequest, OnlineStatus);
