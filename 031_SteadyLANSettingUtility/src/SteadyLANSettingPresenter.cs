@@ -109,9 +109,19 @@ namespace SteadyLANSettingUtility
             // configuration already reports tether LAN as enabled.
             if (this.modelName == ModelName.MCL32 && view.SteadyLANALLEnableChecked)
             {
-                // Any failure to read the configuration surfaces here as a plain exception from
-                // this async void handler. The progress display is not shown yet at this point.
-                if (await IsTetherLANEnabled())
+                // A failure to read the configuration is shown as a port error and stores nothing.
+                // The progress display is not shown yet at this point.
+                bool tetherLANEnabled;
+                try
+                {
+                    tetherLANEnabled = await IsTetherLANEnabled ();
+                }
+                catch (Exception)
+                {
+                    msgBoxProvider.Show (Control.FromHandle (Process.GetCurrentProcess ().MainWindowHandle), Properties.Resources.String_PortException, Properties.Resources.String_MessageBoxCaption_Error, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    return;
+                }
+                if (tetherLANEnabled)
                 {
                     IWin32Window owner = Control.FromHandle (Process.GetCurrentProcess ().MainWindowHandle);
 
@@ -1003,7 +1013,7 @@ namespace SteadyLANSettingUtility
                 float ver = 0.0F;
                 try
                 {
-                    ver = float.Parse (str_ver);
+                    ver = float.Parse (str_ver, CultureInfo.InvariantCulture);
                 }
                 catch (Exception)
                 {

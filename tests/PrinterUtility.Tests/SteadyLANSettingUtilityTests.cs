@@ -154,15 +154,27 @@ namespace PrinterUtility.Tests
             Assert.True(printer.ReceivedContains(ReadSetting));
         }
 
-        [Fact]
-        public void Setting_FirmwareTooOld_WarnsAndCloses()
+        [Theory]
+        [InlineData("en-US")]
+        [InlineData("de-DE")] // a comma separates the decimals
+        public void Setting_FirmwareTooOld_WarnsAndCloses(string cultureName)
         {
-            Printer("mC-Print3 Ver2.1");
-            SteadyLANSettingForm form = OpenSetting("Star MCP31", DialogResult.Cancel, out List<string> messages);
+            System.Globalization.CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                System.Globalization.CultureInfo.DefaultThreadCurrentCulture = Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(cultureName);
+                Printer("mC-Print3 Ver2.1");
+                SteadyLANSettingForm form = OpenSetting("Star MCP31", DialogResult.Cancel, out List<string> messages);
 
-            Assert.Contains(messages, m => m.Contains(Resources.String_FirmwareDependency_Warning1));
-            Assert.False(form.Visible);
-            Assert.False(printer.ReceivedContains(ReadSetting));
+                Assert.Contains(messages, m => m.Contains(Resources.String_FirmwareDependency_Warning1));
+                Assert.False(form.Visible);
+                Assert.False(printer.ReceivedContains(ReadSetting));
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.DefaultThreadCurrentCulture = null;
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         /// <summary>The model that the firmware and capability list name decides which settings are offered.</summary>
@@ -223,6 +235,25 @@ namespace PrinterUtility.Tests
 
             Assert.Contains(messages, m => m.Contains(Resources.Msg_StoreResult_Notice_Message_Windows));
             Assert.False(printer.ReceivedContains(Hex("1B1D294E03003901")));
+            Assert.False(File.Exists(CmdLog));
+            Assert.True(form.Visible);
+        }
+
+        [Fact]
+        public void Setting_StoreAllOnMCL32_ConfigurationUnreadable_SaysSoAndStoresNothing()
+        {
+            Printer("mC-Label3 Ver1.1", "", 0x00);
+            SteadyLANSettingForm form = OpenSetting("Star MCP31", DialogResult.OK, out _);
+            Find<RadioButton>(form, "radioButton_AllEnable").Checked = true;
+            printer.Dispose();
+
+            List<string> messages = MessageBoxAnswer.Run(DialogResult.OK, () =>
+            {
+                Find<Button>(form, "button_Store").PerformClick();
+                SpinWait.SpinUntil(() => { Application.DoEvents(); return false; }, 3000);
+            });
+
+            Assert.Contains(messages, m => m.Contains(Resources.String_PortException));
             Assert.False(File.Exists(CmdLog));
             Assert.True(form.Visible);
         }
