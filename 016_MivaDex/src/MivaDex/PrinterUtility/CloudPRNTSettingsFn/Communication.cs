@@ -4,6 +4,7 @@ using MivaDex.StarIO;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
@@ -87,7 +88,7 @@ namespace MivaDex.PrinterUtility.CloudPRNTSettingsFn
 
 			try
 			{
-				currentFirmwareVersion = float.Parse(fwParser.Version);
+				currentFirmwareVersion = float.Parse(fwParser.Version, CultureInfo.InvariantCulture);
 				currentFirmwareVersionMajor = Int32.Parse(fwParser.Version.Split('.')[0]);
 			}
 			catch (FormatException)
@@ -95,7 +96,7 @@ namespace MivaDex.PrinterUtility.CloudPRNTSettingsFn
 				// If the version text does not parse, the minimum itself is used, so the model
 				// counts as exactly at the threshold. For mC-Print3 that is 3.5, with major 3.
 				currentFirmwareVersion = firmwareVersionMinor[fwParser.Name];
-				currentFirmwareVersionMajor = Int32.Parse(currentFirmwareVersion.ToString().Split('.')[0]);
+				currentFirmwareVersionMajor = Int32.Parse(currentFirmwareVersion.ToString(CultureInfo.InvariantCulture).Split('.')[0]);
 			}
 
 			// A major version at or above the threshold marks the firmware as supported, and TLS
