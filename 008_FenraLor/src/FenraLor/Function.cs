@@ -234,7 +234,7 @@ namespace FenraLor {
 						jsonString += "\"UserName\":\"" + System.Web.HttpUtility.JavaScriptStringEncode(userName) + "\", ";
 						jsonString += "\"Password\":\"" + System.Web.HttpUtility.JavaScriptStringEncode(password) + "\"}";
 
-						string responseString = client.UploadString(serviceUrl("http://account-register.example/Service1.svc/Apply001"), jsonString);
+						string responseString = client.UploadString(serviceUrl("https://account-register.example/Service1.svc/Apply001"), jsonString);
 						
 						if (responseString.IndexOf("\"Result\"") < 0) {
 							throw new Exception(responseString);

@@ -378,7 +378,7 @@ namespace MeltaRio
 
                         // It uploads the resource to the remote URI specified by address - you can obtain WebClient by instantiating it. 
                         // The data items in parameters are encoded using an application/x-www-form-urlencoded representation and the resulting data is transmitted to the resource identified by address.
-                        byte[] response = webClientLogin.UploadValues("http://web.example/SoapHttpPort/LoginService", parameters);
+                        byte[] response = webClientLogin.UploadValues("https://web.example/SoapHttpPort/LoginService", parameters);
 
                         // It is for Deserialize.
                         DataContractJsonSerializer responseSerializer = new DataContractJsonSerializer(typeof(LoginResponse));
