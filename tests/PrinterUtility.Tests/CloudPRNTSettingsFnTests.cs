@@ -402,10 +402,8 @@ namespace PrinterUtility.Tests
         [Fact]
         public void Commands_FirmwareBelow3_5_OffersNoTLS13_WhereTheDecimalSeparatorIsAComma()
         {
-            System.Globalization.CultureInfo culture = Thread.CurrentThread.CurrentCulture;
-            try
+            InCulture.Run("de-DE", () =>
             {
-                System.Globalization.CultureInfo.DefaultThreadCurrentCulture = Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
                 CommandPrinter("mC-Print3 Ver3.4");
                 Control page = Open(PrinterModel.mC_Print3);
                 passwords.Enqueue("secret");
@@ -414,12 +412,7 @@ namespace PrinterUtility.Tests
                 Click(page, "loginButton", () => Find<Control>(page, "serverUrlTextBox").Text != "");
 
                 Assert.False(Find<ComboBox>(page, "tls13ComboBox").Visible);
-            }
-            finally
-            {
-                System.Globalization.CultureInfo.DefaultThreadCurrentCulture = null;
-                Thread.CurrentThread.CurrentCulture = culture;
-            }
+            });
         }
 
         [Fact]

@@ -129,4 +129,26 @@ namespace PrinterUtility.Tests
             return texts;
         }
     }
+
+    /// <summary>
+    /// Runs an action in the given culture, on this thread and the threads it starts, and then
+    /// puts the culture back.
+    /// </summary>
+    public static class InCulture
+    {
+        public static void Run(string name, Action action)
+        {
+            System.Globalization.CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                System.Globalization.CultureInfo.DefaultThreadCurrentCulture = Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(name);
+                action();
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.DefaultThreadCurrentCulture = null;
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+    }
 }

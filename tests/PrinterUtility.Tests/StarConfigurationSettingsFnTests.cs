@@ -130,26 +130,17 @@ namespace PrinterUtility.Tests
         [Fact]
         public void AFractionalSettingKeepsItsValueWhereTheDecimalSeparatorIsAComma()
         {
-            var german = new System.Globalization.CultureInfo("de-DE");
-            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
             File.WriteAllText(ConfigFile, "{\"title\":\"star_configuration\",\"version\":\"1.4.0\",\"configurations\":[{\"device_name\":\"mC-Label3\"," +
                 "\"printer_control\":{\"print_width\":\"72mm\"},\"printer_sensor\":{\"top_search\":{\"black_mark\":{\"stop_position_adjust\":\"1.5mm\"}}}}]}");
-            try
+            InCulture.Run("de-DE", () =>
             {
-                System.Globalization.CultureInfo.DefaultThreadCurrentCulture = german;
-                System.Threading.Thread.CurrentThread.CurrentCulture = german;
                 Open();
                 decimal shown = ((CustomNumericUpDown)Rows().Single(r => r.Name == "BlackMarkStopPositionAdjust")).NumericValue;
                 Click("buttonStore");
 
                 Assert.Equal(1.5M, shown);
                 Assert.Equal("1.5mm", (string)Stored()["printer_sensor"]["top_search"]["black_mark"]["stop_position_adjust"]);
-            }
-            finally
-            {
-                System.Globalization.CultureInfo.DefaultThreadCurrentCulture = null;
-                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
-            }
+            });
         }
 
         [Fact]

@@ -159,22 +159,15 @@ namespace PrinterUtility.Tests
         [InlineData("de-DE")] // a comma separates the decimals
         public void Setting_FirmwareTooOld_WarnsAndCloses(string cultureName)
         {
-            System.Globalization.CultureInfo culture = Thread.CurrentThread.CurrentCulture;
-            try
+            InCulture.Run(cultureName, () =>
             {
-                System.Globalization.CultureInfo.DefaultThreadCurrentCulture = Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(cultureName);
                 Printer("mC-Print3 Ver2.1");
                 SteadyLANSettingForm form = OpenSetting("Star MCP31", DialogResult.Cancel, out List<string> messages);
 
                 Assert.Contains(messages, m => m.Contains(Resources.String_FirmwareDependency_Warning1));
                 Assert.False(form.Visible);
                 Assert.False(printer.ReceivedContains(ReadSetting));
-            }
-            finally
-            {
-                System.Globalization.CultureInfo.DefaultThreadCurrentCulture = null;
-                Thread.CurrentThread.CurrentCulture = culture;
-            }
+            });
         }
 
         /// <summary>The model that the firmware and capability list name decides which settings are offered.</summary>
