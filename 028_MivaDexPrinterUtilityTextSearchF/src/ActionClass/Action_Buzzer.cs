@@ -164,8 +164,7 @@ namespace MivaDex.PrinterUtility.TextSearchFn.ActionClass
         {
             get
             {
-                // Throws when no parameter has been selected.
-                return CommandCommonFunction.CommentOut(parameterList[parameterIndex], codepage);
+                return CommandCommonFunction.CommentOut(parameterIndex < 0 ? "" : parameterList[parameterIndex], codepage);
             }
         }
 

@@ -271,8 +271,7 @@ namespace MivaDex.PrinterUtility.TextSearchFn.ActionClass
         }
 
         /// <summary>
-        /// Throws when parameterIndex is -1, unlike SelectedItem, so a parameter must be chosen
-        /// first.
+        /// With parameterIndex -1 the comment is empty, as SelectedItem is.
         /// </summary>
         byte[] ICommand.MacroDescriptionCommand
         {
@@ -280,11 +279,11 @@ namespace MivaDex.PrinterUtility.TextSearchFn.ActionClass
             {
                 if (emulation == PrinterEmulation.ESCPOS)
                 {
-                    return CommandCommonFunction.CommentOut(parameterList_escpos[parameterIndex], codepage);
+                    return CommandCommonFunction.CommentOut(parameterIndex < 0 ? "" : parameterList_escpos[parameterIndex], codepage);
                 }
                 else
                 {
-                    return CommandCommonFunction.CommentOut(((no == 1) ? parameterList_1[parameterIndex] : parameterList_2[parameterIndex]), codepage);
+                    return CommandCommonFunction.CommentOut(parameterIndex < 0 ? "" : ((no == 1) ? parameterList_1[parameterIndex] : parameterList_2[parameterIndex]), codepage);
                 }
             }
         } 

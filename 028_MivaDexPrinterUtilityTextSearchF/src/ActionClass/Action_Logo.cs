@@ -26,7 +26,7 @@ namespace MivaDex.PrinterUtility.TextSearchFn.ActionClass
         
         /// <summary>
         /// A value of -1 means nothing is selected. CreateMacroCommand then sends logo number 0,
-        /// and MacroDescriptionCommand would index out of range.
+        /// and MacroDescriptionCommand comments out an empty text.
         /// </summary>
         protected int parameterIndex = -1;
 
@@ -186,7 +186,7 @@ namespace MivaDex.PrinterUtility.TextSearchFn.ActionClass
         {
             get
             {
-                return CommandClass.CommandCommonFunction.CommentOut(parameterList[parameterIndex], codepage);
+                return CommandClass.CommandCommonFunction.CommentOut(parameterIndex < 0 ? "" : parameterList[parameterIndex], codepage);
             }
         }
 
@@ -597,7 +597,7 @@ namespace MivaDex.PrinterUtility.TextSearchFn.ActionClass
 
         /// <summary>
         /// Returns true only when every character is an ASCII digit, and only then parses the value
-        /// into num. An empty string passes the loop, and int.Parse would then throw.
+        /// into num. An empty string passes the loop but does not parse, so it returns false.
         /// </summary>
         private bool checkInputnum()
         {
@@ -612,8 +612,7 @@ namespace MivaDex.PrinterUtility.TextSearchFn.ActionClass
                 }
 
             }
-            num = int.Parse(message);
-            return true;
+            return int.TryParse(message, out num);
         }
 
         #region IAction メンバ
